@@ -1,0 +1,82 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using Data.Beans;
+using UnityEngine;
+
+namespace Data.Containers
+{
+	/// <summary>
+	/// Holds one configuration table loaded from a bundled binary file, as an ordered list plus a
+	/// lookup by t_id.
+	/// </summary>
+	public class t_storydialogueContainer : BaseContainer
+	{
+		private List<t_storydialogueBean> list = new List<t_storydialogueBean>();
+		private Dictionary<int, t_storydialogueBean> map = new Dictionary<int, t_storydialogueBean>();
+
+		public Type BinType = typeof(t_storydialogueBean);
+
+		public t_storydialogueContainer()
+		{
+		}
+
+		public override IList getList()
+		{
+			return list;
+		}
+
+		public override IDictionary getMap()
+		{
+			return map;
+		}
+
+		public void loadDataFromBin()
+		{
+			// Clearing first lets a reload replace the table instead of adding duplicate keys.
+			list.Clear();
+			map.Clear();
+
+			byte[] bytes = null;
+			TextAsset binFile = ResManager.Singleton.LoadObjSync(typeof(t_storydialogueBean).Name + ".bytes", typeof(t_storydialogueBean).Name, null) as TextAsset;
+			if (binFile != null)
+			{
+				bytes = binFile.bytes;
+			}
+			
+			if(bytes != null)
+			{
+				DataInputStream stream = new DataInputStream(bytes);
+
+				try
+				{
+					// Records are read back to back until no bytes remain, so the file holds no
+					// record count.
+					while(stream.Available() != 0)
+					{
+						t_storydialogueBean bean = new t_storydialogueBean();
+						bean.LoadData(stream);
+						list.Add(bean);
+						// A repeated t_id throws here, which stops loading and keeps only the
+						// records read before it.
+						map.Add(bean.t_id, bean);
+					}
+				}
+				catch(Exception e)
+				{
+					Debuger.Err("import data error: " + e.ToString(), typeof(t_storydialogueBean).Name);
+				}
+
+				stream.Close();
+			}
+			else
+			{
+				Debuger.Err("找不到配置数据：" + typeof(t_storydialogueBean).Name + ".bytes");
+			}
+
+			// Returned on every path, including when the asset was missing.
+			ResManager.Singleton.ReturnObj(typeof(t_storydialogueBean).Name + ".bytes");
+		}
+	}
+	
+}

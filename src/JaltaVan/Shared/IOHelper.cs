@@ -1,0 +1,16 @@
+using System.IO;
+using JaltaVan.Debugger;
+
+namespace JaltaVan.Shared
+{
+	/// <summary>
+	/// File.Exists returns false for a null or empty path.
+	/// </summary>
+	public class IOHelper : IIOHelper
+	{
+		public bool FileExists(string file)
+		{
+			return File.Exists(file);
+		}
+	}
+}

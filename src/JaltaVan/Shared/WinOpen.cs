@@ -1,0 +1,14 @@
+using JaltaVan.Debugger;
+
+namespace JaltaVan.Shared
+{
+	/// <summary>
+	/// The body is empty, so this returns without opening anything.
+	/// </summary>
+	public class WinOpen : IOpen
+	{
+		public void OpenFolderToDisplayFile(string filePath)
+		{
+		}
+	}
+}

@@ -1,0 +1,35 @@
+#pragma warning disable 1591, 0612, 3021
+#region Designer generated code
+
+using pb = global::ProtoBuf;
+using global::System.Collections.Generic;
+
+namespace Message {
+	
+	/// <summary>
+	/// Request with no fields to disband the party.
+	/// </summary>
+	[global::System.Serializable, pb::ProtoContract(Name=@"ReqBreakTeam")]
+	public class ReqBreakTeam : pb::IExtensible {
+		private pb::IExtension extensionObject;
+        public ReqBreakTeam() {}
+		
+		[global::System.ComponentModel.EditorBrowsable(global::System.ComponentModel.EditorBrowsableState.Never)]
+		pb::IExtension pb::IExtensible.GetExtensionObject(bool createIfMissing) {return pb::Extensible.GetExtensionObject(ref extensionObject, createIfMissing);}
+		
+		[global::System.ComponentModel.EditorBrowsable(global::System.ComponentModel.EditorBrowsableState.Never)]
+		[global::System.Serializable, pb::ProtoContract(Name=@"MsgID")]
+		public enum MsgID {
+			
+			/// <summary>
+			/// This value tags the message type on the wire for this request.
+			/// </summary>
+			[pb::ProtoEnum(Name=@"eMsgID", Value=1082212)]
+			eMsgID = 1082212
+		}
+		
+	}
+	
+}
+
+#endregion Designer generated code

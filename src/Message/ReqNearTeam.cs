@@ -1,0 +1,36 @@
+#pragma warning disable 1591, 0612, 3021
+#region Designer generated code
+
+using pb = global::ProtoBuf;
+using global::System.Collections.Generic;
+
+namespace Message {
+	
+	/// <summary>
+	/// Request with no fields that asks for nearby parties. The reply is a list of TeamInfo
+	/// entries.
+	/// </summary>
+	[global::System.Serializable, pb::ProtoContract(Name=@"ReqNearTeam")]
+	public class ReqNearTeam : pb::IExtensible {
+		private pb::IExtension extensionObject;
+        public ReqNearTeam() {}
+		
+		[global::System.ComponentModel.EditorBrowsable(global::System.ComponentModel.EditorBrowsableState.Never)]
+		pb::IExtension pb::IExtensible.GetExtensionObject(bool createIfMissing) {return pb::Extensible.GetExtensionObject(ref extensionObject, createIfMissing);}
+		
+		[global::System.ComponentModel.EditorBrowsable(global::System.ComponentModel.EditorBrowsableState.Never)]
+		[global::System.Serializable, pb::ProtoContract(Name=@"MsgID")]
+		public enum MsgID {
+			
+			/// <summary>
+			/// This value tags the message type on the wire for this request.
+			/// </summary>
+			[pb::ProtoEnum(Name=@"eMsgID", Value=1082207)]
+			eMsgID = 1082207
+		}
+		
+	}
+	
+}
+
+#endregion Designer generated code

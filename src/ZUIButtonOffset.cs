@@ -1,0 +1,44 @@
+using UnityEngine;
+using DG.Tweening;
+
+public class ZUIButtonOffset : ZUIButtonEffect
+{
+
+	private Vector3 orgPos;
+	/// <summary>
+	/// 按钮偏移量
+	/// </summary>
+	public Vector3 Offset = new Vector3 (0, -5, 0);
+
+	private Tweener tween;
+
+	void Start ()
+	{
+
+	}
+
+	/// <summary>
+	/// Moves the button by Offset, then back to the position it had when the press began.
+	/// </summary>
+	protected override void DoEffect ()
+	{
+		base.DoEffect ();
+		// The rest position is read again on every press. A press that starts mid-reverse
+		// therefore offsets from a point that has already moved.
+		orgPos = transform.localPosition;
+		tween = transform.DOLocalMove (orgPos + Offset, Duration).SetEase (Method).OnComplete (this.EffectReached);
+	}
+
+	protected override void ReverseEffect ()
+	{
+		base.ReverseEffect ();
+		tween = transform.DOLocalMove (orgPos, Duration).SetEase (Method).OnComplete (this.ReverseEffectReached);
+	}
+
+	void OnDestroy ()
+	{
+		if (tween != null) {
+			tween.Kill (false);
+		}
+	}
+}
