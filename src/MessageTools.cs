@@ -1,6 +1,8 @@
 using ProtoBuf;
 using System.IO;
 
+namespace Message
+{
 public class MessageTools
 {
     public MessageTools()
@@ -34,4 +36,5 @@ public class MessageTools
         K result = Serializer.Deserialize<K>(mr);
         return result;
     }
+}
 }

@@ -20,8 +20,7 @@ namespace Message
 			set { _skillId = value; }
 		}
     /// <summary>
-    /// This refers to the nested ReqDart.KVector3 declared below, not to the KVector3 type used by
-    /// ResUseSkill.
+    /// This refers to Message.KVector3 declared below, the type that ResUseSkill also uses.
     /// </summary>
     private KVector3 _startPos;
 		[global::ProtoBuf.ProtoMember(2, IsRequired = true, Name = @"startPos", DataFormat = global::ProtoBuf.DataFormat.Default)]
@@ -41,6 +40,16 @@ namespace Message
     private global::ProtoBuf.IExtension extensionObject;
 	global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
 	{ return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+
+  
+    [global::ProtoBuf.ProtoContract(Name=@"MsgID")]
+    public enum MsgID {
+      
+      [global::ProtoBuf.ProtoEnum(Name=@"eMsgID", Value=1032107)]
+      eMsgID = 1032107
+    }
+  
+  }
 
     /// <summary>
     /// A nested contract whose three coordinates are required fixed-size floats, giving 15 bytes
@@ -95,14 +104,5 @@ namespace Message
       global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
       { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
     }
-  
-    [global::ProtoBuf.ProtoContract(Name=@"MsgID")]
-    public enum MsgID {
-      
-      [global::ProtoBuf.ProtoEnum(Name=@"eMsgID", Value=1032107)]
-      eMsgID = 1032107
-    }
-  
-  }
   
 }

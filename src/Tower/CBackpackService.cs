@@ -1,3 +1,5 @@
+using Message;
+
 namespace Tower
 {
 /// <summary>
