@@ -1,190 +1,174 @@
 using System.Collections.Generic;
-using UnityEngine;
-using UnityEngine.EventSystems;
-using UnityEngine.Events;
-using Tower;
-using Message;
 using Data.Beans;
+using Tower;
+using static Tower.StaticParam;
+using UnityEngine;
+using UnityEngine.Events;
+using Message;
+
 /// <summary>
-/// Friend-request list: online applicants first, then offline ones, each group ordered by
-/// offlineTime with the largest first.
+/// Window listing incoming friend requests; each row gets the shared apply entry plus this window
+/// so it can look up profession icons.
 /// </summary>
 public class ApplyListWnd : MonoBehaviour
 {
-    ZUIList m_list;                 //好友列表
-    ZUIButton m_btnAiligeAdd;       //爱莉格添加
+    ZUIList m_friendList;
+    GameObject m_Prefab;
 
-    int m_id;
-    List<FriendData> m_friendApplyList = new List<FriendData>();
+    ZUIButton m_btnagreeAll;
+    ZUIButton m_btnrefuseAll;
 
-    Dictionary<int, string> m_ProfessionalIcon = new Dictionary<int, string>(3);
-    string m_atlasName = string.Empty;
+    private int m_id = -1;
+    /// <summary>
+    /// 存储职业Icon 的字典
+    /// </summary>
+    private Dictionary<int, string> m_ProfessionalIcon = new Dictionary<int, string>(3);
+    private string m_atlasName = string.Empty;
 
     void Awake()
     {
-        m_list = transform.FindChild("WindowContent/imgapplyListDT/Scrollar_list").GetComponent<ZUIList>();
-        m_btnAiligeAdd = transform.FindChild("WindowContent/top/btnaddAiligeTrue").GetComponent<ZUIButton>();
+        // The prefab is only a template for ZUIList cells, so it is hidden once found and never
+        // shown itself.
+        m_Prefab = transform.FindChild("WindowContent/friendList/Content/Prefab").gameObject;
+        m_friendList = transform.FindChild("WindowContent/friendList").GetComponent<ZUIList>();
+        m_btnagreeAll = transform.FindChild("WindowContent/imgxiaMian/btnagreeAll").GetComponent<ZUIButton>();
+        m_btnrefuseAll = transform.FindChild("WindowContent/imgxiaMian/btnrefuseAll").GetComponent<ZUIButton>();
+        // Clearing listeners first keeps a repeated Awake from stacking handlers that would send
+        // the request twice.
+        m_btnagreeAll.onClick.RemoveAllListeners();
+        m_btnagreeAll.onClick.AddListener(_OnYes);
+        m_btnrefuseAll.onClick.RemoveAllListeners();
+        m_btnrefuseAll.onClick.AddListener(_OnNo);
+        
+        m_Prefab.SetActive(false);
+    }
 
-        m_btnAiligeAdd.onClick.AddListener(_AddAiligeFriend);
+    /// <summary>
+    /// 全部同意
+    /// </summary>
+    void _OnYes()
+    {
+        // With no pending requests no request is sent at all, not even an empty one.
+        if (FriendsService.GetInstance().GetApplyList().Count == 0)
+        {
+            return;
+        }
+        // Role ids are copied into a new list so the request carries a snapshot, not the service's
+        // live apply list.
+        List<string> m_lisRole = new List<string>();
+        for (int i = 0; i < FriendsService.GetInstance().GetApplyList().Count; i++)
+        {
+            m_lisRole.Add(FriendsService.GetInstance().GetApplyList()[i].roleId);
+        }
+        FriendsService.GetInstance().ReqHandleApply(true, m_lisRole);
+        // The list is rebuilt straight after the request, so it shows whatever the service holds
+        // at that moment.
+        RefreshList();
+    }
+    /// <summary>
+    /// 全部拒绝
+    /// </summary>
+    void _OnNo()
+    {
+        if (FriendsService.GetInstance().GetApplyList().Count == 0)
+        {
+            return;
+        }
+        List<string> m_lisRole = new List<string>();
+        for (int i = 0; i < FriendsService.GetInstance().GetApplyList().Count; i++)
+        {
+            m_lisRole.Add(FriendsService.GetInstance().GetApplyList()[i].roleId);
+        }
+        FriendsService.GetInstance().ReqHandleApply(false, m_lisRole);
+        RefreshList();
     }
 
     public void Init(int id)
     {
         m_id = id;
-        List<t_jobBean> tmpList = ConfigBean.getAllBean<t_jobBean>();
-        if (tmpList != null)
+        Global.g_eventDispatcher.AddEventListener(EEventID.UpdateApplyFriendList, _OnApplyListUpdate, this);
+        Global.g_eventDispatcher.AddEventListener(EEventID.CloseWnd, _CloseWnd, this);
+        // Builds the profession id to avatar map; a repeated id keeps its first avatar.
+        var m_businessBean = ConfigBean.getAllBean<t_jobBean>();
+        if (m_businessBean != null)
         {
-            for (int i = 0; i < tmpList.Count; i++)
+            for (int itemLen = 0; itemLen < m_businessBean.Count; itemLen++)
             {
-                if (!m_ProfessionalIcon.ContainsKey(tmpList[i].t_id))
+                if (!m_ProfessionalIcon.ContainsKey(m_businessBean[itemLen].t_id))
                 {
-                    m_ProfessionalIcon.Add(tmpList[i].t_id, tmpList[i].t_avatar);
+                    m_ProfessionalIcon.Add(m_businessBean[itemLen].t_id, m_businessBean[itemLen].t_avatar);
                 }
             }
-
-            m_atlasName = tmpList[0].t_atlas_name;
+            // Every portrait is drawn from the atlas of the first job entry; an empty non-null
+            // list would throw here.
+            m_atlasName = m_businessBean[0].t_atlas_name;
         }
-
-        _RefreshList();     //刷新好友列表
-        Global.g_eventDispatcher.AddEventListener(EEventID.UpdateApplyFriendList, _OnApplyListUpdate, this);
-        
-        Global.g_eventDispatcher.AddEventListener(EEventID.CloseWnd, _CloseWnd, this);
+        RefreshList();
     }
 
     void _OnApplyListUpdate(IParam param)
     {
-        _RefreshList();
+        RefreshList();
     }
 
-    void _RefreshList()     //刷新申请列表
+    /// <summary>
+    /// Online applicants first, then offline ones, each group ordered by offlineTime with the
+    /// largest first.
+    /// </summary>
+    public void RefreshList()
     {
-        m_friendApplyList.Clear();
-
-        Dictionary<string, FriendData> dicApply = FriendsService.GetInstance().GetApplyFriendList();
         List<FriendData> onlineFriends = new List<FriendData>();//在线
         List<FriendData> offlineFriends = new List<FriendData>();//不在线
-
-        //遍历
-        foreach (var item in dicApply)
+        List<FriendData> applyList = FriendsService.GetInstance().GetApplyList();
+        for (int i = 0; i < applyList.Count; i++)
         {
             // Any non-zero onlineState counts as online here.
-            if (item.Value.onlineState != 0)
+            if (applyList[i].onlineState != 0)
             {
-                onlineFriends.Add(item.Value);
+                onlineFriends.Add(applyList[i]);
             }
             else
             {
-                offlineFriends.Add(item.Value);
+                offlineFriends.Add(applyList[i]);
             }
         }
         onlineFriends.Sort(SortApplyValue);
         offlineFriends.Sort(SortApplyValue);
 
-        //加排列
-        m_friendApplyList.AddRange(onlineFriends);
-        m_friendApplyList.AddRange(offlineFriends);
-
-        //加载数据
-        _LoadListData(m_friendApplyList.Count);
+        // Reset clears all cells so a refresh never duplicates rows; Reposition then lays out the
+        // new set.
+        m_friendList.Reset();
+        for (int i = 0; i < onlineFriends.Count; i++)
+        {
+            m_friendList.AddCell<ApplyListItem>(m_Prefab, new object[]{onlineFriends[i],this});
+        }
+        for (int i = 0; i < offlineFriends.Count; i++)
+        {
+            m_friendList.AddCell<ApplyListItem>(m_Prefab, new object[]{offlineFriends[i],this});
+        }
+        m_friendList.Reposition();
     }
 
     /// <summary>
-    /// Descending by offlineTime; equal values keep no guaranteed order since List.Sort is not
-    /// stable.
+    /// Descending by offlineTime (a millisecond time in a string; unreadable counts as 0); equal
+    /// values keep no guaranteed order since List.Sort is not stable.
     /// </summary>
     int SortApplyValue(FriendData item1, FriendData item2)
     {
-        if (item1.offlineTime > item2.offlineTime)
+        long time1, time2;
+        long.TryParse(item1.offlineTime, out time1);
+        long.TryParse(item2.offlineTime, out time2);
+        if (time1 > time2)
             return -1;
-        else if (item1.offlineTime < item2.offlineTime)
+        else if (time1 < time2)
             return 1;
         return 0;
     }
-
-    void _LoadListData(int count)
-    {
-        int nLength = count;
-
-        if (nLength > 0)
-        {
-            if (m_list == null)
-            {
-                CUserInterface.GetInstance().CloseUserWnd(upsys.UPSYS_FIRENDS);
-            }
-
-            m_list.onItemVisiable = OnItemVisiable;
-            m_list.onItemSelected = OnItemSelected;
-            m_list.onPopulateCellView = _OnPopulateCellView;
-            m_list.SetTotalCount(nLength);
-        }
-        else
-        {
-            m_list.CachedItems.Clear();
-            m_list.foreachItem(f =>
-            {
-                return true;           
-            });
-        }
-
-    }
-
-    void _OnPopulateCellView(ZUIListCellView view)
-    {
-
-    }
-
-    void OnItemVisiable(ZUIListItemDisplayer displayer, ZUIListCellView view)
-    {
-        if ((view as ApplyListItem) == null)
-        {
-            return;
-        }
-
-
-        // Each cell gets its data and this window, which it uses for icons and to refresh after a
-        // reply.
-        object[] datas = new object[2] { m_friendApplyList[displayer.index], this };
-        (view as ApplyListItem).SetItemDatas(datas);
-    }
-
-    void OnItemSelected(int nIndex, ZUIListCellView view, bool isSelected)
-    {
-
-    }
-
-    int SortFriendValue(FriendData item1, FriendData item2)
-    {
-        if (item1.offlineTime > item2.offlineTime)
-        {
-            //item1在前面
-            return -1;
-        }
-        else if(item1.offlineTime < item2.offlineTime)
-        {
-            //item2在前面
-            return 1;
-        }
-        //无关紧要的
-        return 0;
-    }
-
-    void _CloseWnd(IParam obj)
-    {
-        StaticParam.CloseWndParam param = obj as StaticParam.CloseWndParam;
-
-        if (m_id != param.m_id)
-        {
-            //不是本体关闭的
-            return;
-        }
-        Global.g_eventDispatcher.RemoveEventListenerOfObj(this);
-    }
-
-    public void RefreshList()
-    {
-        _RefreshList();
-    }
-
+    /// <summary>
+    /// 获取职业Icon
+    /// </summary>
+    /// <param name="id"></param>
+    /// <returns></returns>
     public string GetProfessionalIcon(int id)
     {
         if (m_ProfessionalIcon.ContainsKey(id))
@@ -193,16 +177,27 @@ public class ApplyListWnd : MonoBehaviour
         }
         return string.Empty;
     }
-
+    /// <summary>
+    /// IconAtlas
+    /// </summary>
+    /// <returns></returns>
     public string GetAtlasName()
     {
         return m_atlasName;
     }
 
-    void _AddAiligeFriend()
+    /// <summary>
+    /// Only the close event carrying this window's id unhooks it; other windows closing are
+    /// ignored.
+    /// </summary>
+    void _CloseWnd(IParam obj)
     {
-        // Accepts all pending applications at once, then redraws.
-        FriendsService.GetInstance().ReqHandleApply(true);
-        _RefreshList();
+        CloseWndParam msg = obj as CloseWndParam;
+        if (m_id != msg.m_id)
+        {
+            return;
+        }
+        // Removes every listener this object registered, not just the close handler.
+        Global.g_eventDispatcher.RemoveEventListenerOfObj(this);
     }
 }

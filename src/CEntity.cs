@@ -1,7 +1,6 @@
 using UnityEngine;
 using System;
 using Tower;
-using Tower.Resource;
  
 public class CEntity : global::Tower.CTemplet {
 	public enum EEntityState
@@ -55,7 +54,19 @@ public class CEntity : global::Tower.CTemplet {
 			Statue,			//雕像
 
 			MaxNum,
+
+			// Kinds as the target head shows them: the own role, other players, and -1, which
+			// CPlayerInput sends for a boss monster.
+			hostPlayer = Role,
+			otherPlayer = Player,
+			boss = -1,
 		};
+
+		// Binding points for GetEffectObj(eType): 1 is the mount while riding, anything else the body.
+		public static class EEffect
+		{
+			public const int Body = 0;
+		}
 	
 		public override void FakeCtr (IParam param)
 		{

@@ -9,6 +9,11 @@ public class ConfigBean
     {
 		return GameDataManager.Instance.GetBin<T, K> (id);
     }
+
+	public static T getBean<T>(int id) where T : BaseBin
+    {
+		return getBean<T, int>(id);
+    }
 	
     public static System.Collections.Generic.List<T> getAllBean<T>() where T : BaseBin
     {

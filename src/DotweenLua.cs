@@ -133,7 +133,7 @@ public static class DotweenLua
 		return tweenner;
 	}
 
-	public static Tweener DOLocalMoveY(Transform target, float endValue, float duration, bool snapping, LuaFunction onComplete, System.Object param)
+	public static Tweener DOLocalMoveY(Transform target, float endValue, float duration, bool snapping = false, LuaFunction onComplete = null, System.Object param = null)
 	{
 		if (target == null)
 			return null;
@@ -480,7 +480,7 @@ public static class DotweenLua
 	/// <summary>
 	/// Fades the Graphic component (such as Image or Text) on target. No tween is returned.
 	/// </summary>
-	public static void DOAlpha(GameObject target, float endValue, float duration, LuaFunction onComplete, System.Object param)
+	public static void DOAlpha(GameObject target, float endValue, float duration, LuaFunction onComplete = null, System.Object param = null)
 	{
 		if (target == null)
 			return;

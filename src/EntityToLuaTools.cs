@@ -7,7 +7,6 @@ using DG.Tweening;
 using System.Text;
 using SimpleJSON;
 using Data.Beans;
-using AssemblyCSharp;
 using System.Globalization;
 
 public class EntityToLuaTools

@@ -98,6 +98,7 @@ public class GameLauncher : Tower.BaseBehaviour
         QualitySettings.vSyncCount = 0;
 
         gameObject.AddComponent<CoroutineManager>();
+        LuaFileUtils.Instance = LuaManager.Singleton;
         SDKManager.Singleton.Initialize(gameObject);
     }
     

@@ -1,4 +1,3 @@
-using Common;
 using System;
 using Tower;
 using UnityEngine;

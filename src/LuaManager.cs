@@ -1,8 +1,9 @@
 using System.Collections.Generic;
 using System.IO;
+using LuaInterface;
 using UnityEngine;
 
-public class LuaManager
+public class LuaManager : LuaFileUtils
 {
     private static LuaManager instance;
 
@@ -27,7 +28,7 @@ public class LuaManager
     /// one cache entry. Null results are not cached, so a missing script is looked up again on
     /// every call.
     /// </summary>
-    public byte[] ReadFile(string fileName)
+    public override byte[] ReadFile(string fileName)
     {
         if(!fileName.EndsWith(".lua"))
         {

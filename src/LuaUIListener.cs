@@ -4,7 +4,6 @@ using UnityEngine.UI;
 using System.Collections.Generic;
 using LuaInterface;
 using DG.Tweening;
-using RF;
 
 public class LuaUIListener
 {
@@ -116,7 +115,7 @@ public class LuaUIListener
             go.OverWriteEventListener(type, (obj, evt) =>
             {
                 func.NoGCVoidLuaFuncCall(param, obj, evt);
-                if (type == ZUIEventType.PointerClick)
+                if (type == ZUIEventType.Click)
                 {
                     UISoundPlayOption.PlaySound(obj, "snd_ui_click");
                 }
@@ -141,7 +140,7 @@ public class LuaUIListener
         eventData.pointerPress = obj;
         switch (type)
         {
-            case ZUIEventType.PointerClick:
+            case ZUIEventType.Click:
                 ExecuteEvents.Execute(obj, eventData, ExecuteEvents.pointerClickHandler);
                 break;
         }

@@ -26,12 +26,12 @@ public class MessageTools
         return bytes;
     }
 
-    public static K deserialize<K>(byte[] bytes, int len) where K : IExtensible
+    public static K deserialize<K>(object bytes, int len) where K : IExtensible
     {
         // Only the first len bytes are read, so a buffer larger than the message can be passed.
         mr.SetLength(0);
         mr.Position = 0;
-        mr.Write(bytes, 0, len);
+        mr.Write((byte[])bytes, 0, len);
         mr.Position = 0;
         K result = Serializer.Deserialize<K>(mr);
         return result;

@@ -4,7 +4,7 @@ using DG.Tweening;
 using UnityEngine;
 using UnityEngine.UI;
 using Tower;
-using Tower.StaticParam;
+using static Tower.StaticParam;
 
 public class NumberAniWnd : MonoBehaviour
 {

@@ -94,7 +94,7 @@ public class SceneEffects
     //初始化数据
     private void _InitEffectData()
     {
-        List<t_sceneeffectBean> allbean = Data.Beans.ConfigBean.getAllBean<t_sceneeffectBean>();
+        List<t_sceneeffectBean> allbean = ConfigBean.getAllBean<t_sceneeffectBean>();
         for (int i = 0; i < allbean.Count; i++)
         {
             //此地图已被添加

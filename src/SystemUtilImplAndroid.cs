@@ -12,6 +12,6 @@ public class SystemUtilImplAndroid : SystemUtilImpl
     public override  string getUniqueDeviceId()
     {
         // The method name string must match the Java side exactly.
-        return AndroidCallObject.Singleton.AndroidCallMethod<string>("getUniqueDeviceId");
+        return quicksdk.AndroidCallObject.Singleton.AndroidCallMethod<string>("getUniqueDeviceId");
     }
 }

@@ -4,7 +4,7 @@ using System;
 
 
 
-using Tower.StaticParam;
+using static Tower.StaticParam;
 
 using LuaInterface;
 

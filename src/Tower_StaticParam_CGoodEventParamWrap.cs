@@ -1,6 +1,6 @@
 using System;
 using LuaInterface;
-using Tower.StaticParam;
+using static Tower.StaticParam;
 
 public class Tower_StaticParam_CGoodEventParamWrap
 {

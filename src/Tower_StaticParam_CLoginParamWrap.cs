@@ -1,7 +1,7 @@
 using System;
 
 using LuaInterface;
-using Tower.StaticParam;
+using static Tower.StaticParam;
 
 /// <summary>
 /// Exposes CLoginParam to Lua as a class with string getters and setters for each login field;

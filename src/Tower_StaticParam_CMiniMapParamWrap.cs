@@ -1,7 +1,7 @@
 using System;
 
 using LuaInterface;
-using Tower.StaticParam;
+using static Tower.StaticParam;
 
 /// <summary>
 /// Exposes CMiniMapParam to Lua with a no-argument constructor and two integer fields read and

@@ -1,7 +1,7 @@
 using System;
 
 using LuaInterface;
-using Tower.StaticParam;
+using static Tower.StaticParam;
 
 /// <summary>
 /// Exposes CMonsterSelectParam to Lua with a no-argument constructor and one integer field,

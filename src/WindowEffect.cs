@@ -2,7 +2,6 @@ using UnityEngine;
 using DG.Tweening;
 using UnityEngine.UI;
 using System;
-using DarkTonic.MasterAudio;
 
 /// <summary>
 /// Plays a show or hide tween of one type. It can put a clear blocker behind the window while the

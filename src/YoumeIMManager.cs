@@ -117,7 +117,7 @@ public class YoumeIMManager : BaseBehaviour
         }
         else
         {
-            Tower.Debuger.Log("登录游密帐号成功");
+            Debuger.Log("登录游密帐号成功");
         }
         return code;
     }
@@ -136,7 +136,7 @@ public class YoumeIMManager : BaseBehaviour
         }
         else
         {
-            Tower.Debuger.Log("退出游密IM帐号");
+            Debuger.Log("退出游密IM帐号");
         }
     }
 

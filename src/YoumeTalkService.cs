@@ -4,6 +4,7 @@ using System.Collections;
 using UnityEngine;
 using YouMe;
 using LuaInterface;
+using Tower;
 
 /// <summary>
 /// Wraps the voice SDK for world (type 1) and streamer (any other type) rooms; one component lives

@@ -1,5 +1,6 @@
 using System;
 using LuaInterface;
+using Tower;
 
 public class YoumeTalkServiceWrap
 {

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
-using XLua;
 using Object = UnityEngine.Object;
 
 [AddComponentMenu("ZUI/OverSystem/ZUIText", 2)]

@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Threading;
-using AStar;
+using static Tower.AStar;
 
 namespace Tower
 {

@@ -189,7 +189,7 @@ namespace Tower
                     return false;
                 }
                 CMonster monster = entity as CMonster;
-                if (monster != null && monster.GetTemplateID() == m_flagId)
+                if (monster != null && monster.GetTemplateID<int>() == m_flagId)
                 {
                     m_targetId = entity.GetEntityID();
                     return true;

@@ -52,7 +52,7 @@ namespace Tower
         ///     3.1如果行为是非法，快速结束当前行为      
         /// </summary>
         /// <param name="cmdObj"></param>
-        public bool Add(CActivityCmd cmdObj,bool isNowRun)
+        public bool Add(CActivityCmd cmdObj,bool isNowRun = false)
         {
             if (cmdObj == null)
             {

@@ -559,11 +559,11 @@ namespace Tower
         {
             ReqDart tReqDash = new ReqDart();
             tReqDash.skillId = skillId;
-            tReqDash.startPos = new ReqDart.KVector3();
+            tReqDash.startPos = new KVector3();
             tReqDash.startPos.x = start.x;
             tReqDash.startPos.y = start.y;
             tReqDash.startPos.z = start.z;
-            tReqDash.endPos = new ReqDart.KVector3();
+            tReqDash.endPos = new KVector3();
             tReqDash.endPos.x = end.x;
             tReqDash.endPos.y = end.y;
             tReqDash.endPos.z = end.z;

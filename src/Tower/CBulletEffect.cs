@@ -1,5 +1,4 @@
 using Data.Beans;
-using Data.Config;
 using DG.Tweening;
 using UnityEngine;
 

@@ -3,7 +3,7 @@
 /// </summary>
 
 using Message;
-using StaticParam;
+using static Tower.StaticParam;
 using UnityEngine;
 namespace Tower
 {

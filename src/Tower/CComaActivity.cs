@@ -1,5 +1,4 @@
 using System;
-using Debugger;
 
 namespace Tower {
 	internal class CComaActivity:CActivity {

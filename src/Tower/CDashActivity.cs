@@ -119,11 +119,11 @@ namespace Tower
             // ActivityOver, or marks stay on the entity.
             for (int i = 1; i < 10; i++)//标志移动表现的关闭指令
             {
-                m_entity.GetMarkMgr().AddMark((CEntity.EMark)i);
+                m_entity.GetMarkMgr().AddMark((EMark)i);
             }
             for (int i = 100; i < 107; i++)
             {
-                m_entity.GetMarkMgr().AddMark((CEntity.EMark)i);
+                m_entity.GetMarkMgr().AddMark((EMark)i);
             }
             return base.InitActivity();
         }
@@ -155,11 +155,11 @@ namespace Tower
             CAudioManager.GetInstance().Stop(playSoundId);
             for (int i = 1; i < 10; i++)//标志移动表现的关闭指令
             {
-                m_entity.GetMarkMgr().RemoveMark((CEntity.EMark)i);
+                m_entity.GetMarkMgr().RemoveMark((EMark)i);
             }
             for (int i = 100; i < 107; i++)
             {
-                m_entity.GetMarkMgr().RemoveMark((CEntity.EMark)i);
+                m_entity.GetMarkMgr().RemoveMark((EMark)i);
             }
             return base.ActivityOver();
         }

@@ -1,6 +1,5 @@
 using System;
 using Data.Beans;
-using Debugger;
 using UnityEngine;
 
 namespace Tower

@@ -1,6 +1,5 @@
 namespace Tower
 {
-    using EntityProp;
     using System;
     using UnityEngine;
 

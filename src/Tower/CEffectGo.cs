@@ -1,5 +1,4 @@
 using UnityEngine;
-using Resource;
 
 namespace Tower
 {

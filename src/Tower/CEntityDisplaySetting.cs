@@ -1,4 +1,3 @@
-using DataCenter;
 using System;
 using System.Collections.Generic;
 
@@ -61,7 +60,7 @@ namespace Tower
             CEntityManager.GetInstance().VisitEntity(_UpdateEntityDisplay);
         }
 
-        private bool _UpdateEntityDisplay(Tower.CEntity entity, Tower.IParam p) {
+        private bool _UpdateEntityDisplay(CEntity entity, Tower.IParam p) {
             CMonster monster = entity as CMonster;
             CPlayer player = entity as CPlayer;
             CGoods goods = entity as CGoods;

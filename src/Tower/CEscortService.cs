@@ -66,7 +66,7 @@ namespace Tower
                 Global.g_eventDispatcher.DispatchEvent(EEventID.FollowEscort, param);
                 // The param comes from a class cache, so it is handed back right after the
                 // synchronous dispatch; listeners must not keep a reference to it.
-                CClassCacheManager.Delete<CNewAIParam>(param);
+                CClassCacheManager.Delete(param);
             }
         }
 
@@ -105,7 +105,7 @@ namespace Tower
             BoolParam param = CClassCacheManager.New<BoolParam>();
             param.value = flag;
             Global.g_eventDispatcher.DispatchEvent(EEventID.EscortStateChange, param);
-            CClassCacheManager.Delete<BoolParam>(param);
+            CClassCacheManager.Delete(param);
         }
 
         /// <summary>
@@ -218,7 +218,7 @@ namespace Tower
             }
 
             Global.g_eventDispatcher.DispatchEvent(EEventID.FollowEscort, param);
-            CClassCacheManager.Delete<CNewAIParam>(param);
+            CClassCacheManager.Delete(param);
         }
 
         /// <summary>

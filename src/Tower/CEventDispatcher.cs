@@ -50,6 +50,7 @@ namespace Tower
 				Debuger.Wrn("移除事件的对象为空");
 				return;
 			}
+			_RemovePendingOfObj(callObj);
 			
 			foreach (EEventID id in m_evtMap.Keys)
 			{

@@ -88,7 +88,7 @@ namespace Tower
         /// Starts loading resName, showing temResName as a placeholder meanwhile. Returns false for
         /// an empty name or the name already loaded.
         /// </summary>
-        public virtual bool  Load(string resName, string temResName, Resource.ResourceChecker checkFunc = null, IParam checkArg = null)
+        public virtual bool  Load(string resName, string temResName = null, Resource.ResourceChecker checkFunc = null, IParam checkArg = null)
         {
             if (string.IsNullOrEmpty(resName))
             {

@@ -1,4 +1,4 @@
-using AStar;
+using static Tower.AStar;
 using Data.Beans;
 using System;
 using System.Collections.Generic;

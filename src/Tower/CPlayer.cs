@@ -66,6 +66,7 @@ namespace Tower
             CIVILIAN = 2,    //菜菜兔(平民)  善恶 0
             THUG = 3,        //黄斗斗(恶棍)     善恶-50
             BEELZEBUB = 4,    //灰街街(魔王)  善恶  -100
+            GOODEVIL_YELLOW = THUG,  //黄名档
         }
 
         protected EGoodEvilState m_goodEvilState = EGoodEvilState.CIVILIAN;      // 善恶状态

@@ -1,11 +1,8 @@
 using UnityEngine;
 using UnityEngine.EventSystems;
 using System;
-using ASpeedGame.Data.Constellation;
 using Data.Beans;
-using Data.Others;
 using System.Collections.Generic;
-using Debugger;
 
 namespace Tower
 {
@@ -676,7 +673,7 @@ namespace Tower
         {
         }
         //计算点击目标位置的路径,nSeek表示是否寻路
-        public void CalculatePath(Vector3 position, int nSeek)
+        public void CalculatePath(Vector3 position, int nSeek = 5000)
         {
             m_List.Clear();
             Vector3 mPosition = CRole.GetInstance().GetPosition();

@@ -1413,7 +1413,7 @@ namespace Tower
             {
                 // A monster of this template on the role's own camp is not attackable. Every other
                 // monster is.
-                if ((entity as CMonster).GetTemplateID() == 1035
+                if ((entity as CMonster).GetTemplateID<int>() == 1035
                     && defender.GetCompId() == GetCompId())
                     return false;
                 return true;

@@ -2,7 +2,6 @@
 // 角色归属： 角色服务类
 //------------------------------------------------------------------------------
 using Message;
-using Som;
 using UnityEngine;
 
 namespace Tower

@@ -1,16 +1,10 @@
-using Common.Utils;
-using Renvoro;
 using UnityEngine;
 using LuaInterface;
 using DG.Tweening;
 using System;
 using UnityEngine.Rendering;
-using DataCenter;
 using System.Collections.Generic;
 using Tower;
-using Common.Base;
-using Common.BaseData;
-using usercfg;
 
 namespace Tower
 {

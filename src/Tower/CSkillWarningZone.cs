@@ -2,6 +2,7 @@ using UnityEngine;
 using System.Collections.Generic;
 using DG.Tweening;
 using DG.Tweening.Core;
+using Data.Beans;
 
 namespace Tower
 {
@@ -209,9 +210,9 @@ namespace Tower
                     m_go.SetLoadedCallBack(_SetSector);
                     m_go1.SetLoadedCallBack(_SetSectorScale);
                 }
-                m_go.Load(path, checker: CEntityManager.GetInstance().HasEntityChecker, param1: ip);
+                m_go.Load(path, checkFunc: CEntityManager.GetInstance().HasEntityChecker, checkArg: ip);
 
-                m_go1.Load(path, checker: CEntityManager.GetInstance().HasEntityChecker, param1: ip1);
+                m_go1.Load(path, checkFunc: CEntityManager.GetInstance().HasEntityChecker, checkArg: ip1);
             }
             else
             {

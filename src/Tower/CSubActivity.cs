@@ -30,7 +30,7 @@ namespace Tower
 
         public override bool InitActivity()
         {
-            m_entity.SetState(m_entity.GetState(), m_entity.TranslateAction(m_animation));
+            m_entity.SetState(m_entity.GetState(), m_entity.TranslateAction(m_animation), false);
             return base.InitActivity();
         }
 

@@ -65,7 +65,7 @@ namespace Tower
             return m_instace;
         }
 
-        public T CreateObject<T>(ETempletType eType, object nTemplateID, object pInst) where T : CEntity
+        public T CreateObject<T>(ETempletType eType, object nTemplateID = null, object pInst = null) where T : CEntity
         {
             object pTempArg = GetTemplateObj(eType, nTemplateID);
             CEntity pEntity = _NewTempEntity(eType);

@@ -58,7 +58,7 @@ namespace Tower
             }
             else
             {
-                Tower.Debuger.Err("CUseSkillCmd.RunCmd >> 实体不是攻击者，无法进行攻击");
+                Debuger.Err("CUseSkillCmd.RunCmd >> 实体不是攻击者，无法进行攻击");
             }
         }
     }

@@ -22,5 +22,17 @@ namespace Tower
         CollectionNear, //靠近采集物
         PlaySerial,       //执行剧情
         AIList,         //AI列表
+        // t_role_ai rows that CAIManager reads for the input events; they number on after AIList.
+        InputSerialBegin,           //剧情开始
+        InputMoveEvent,             //移动
+        InputAttackEvent,           //攻击
+        InputChangeDefender,        //反击模式切换
+        InputGatherEvent,           //采集
+        InputGangWarCutFlag,        //行会战砍旗
+        InputHangUpEvent,           //挂机
+        InputMissionEvent,          //任务
+        InputCrossMapMoveEvent,     //跨图移动
+        InputMiniMapTransfor,       //小地图传送
+        InputBeginGuide,            //开始引导
     }
 }

@@ -228,6 +228,62 @@ namespace Tower
         SpriteLoadComplete,
         ConversionMsg,
         RefreshChannelActiveState,
+        UpdateApplyFriendList,          // 好友申请列表刷新
+
+        /// <summary>
+        /// Server messages that GameManagerInCS dispatches under their message id; each value is
+        /// the MsgID.eMsgID of the message its handler reads. Messages read as raw binary have no
+        /// message class and use the blocks 1911101 (map), 1921101 (battle) and 1931101 (role),
+        /// whose hundreds digit 1 routes them to C# in MessageHandle.
+        /// </summary>
+        ResPlayerInfo = (int)Message.ResPlayerInfo.MsgID.eMsgID,
+        ResStartMove = (int)Message.ResStartMove.MsgID.eMsgID,
+        ResStopMove = (int)Message.ResStopMove.MsgID.eMsgID,
+        ResAddScreEntityList = (int)Message.ResAddScreEntityList.MsgID.eMsgID,
+        ResDelScreEntityList = (int)Message.ResDelScreEntityList.MsgID.eMsgID,
+        ResPlayerEnterMap = (int)Message.ResPlayerEnterMap.MsgID.eMsgID,
+        ResPlayerLeaveMap = (int)Message.ResPlayerLeaveMap.MsgID.eMsgID,
+        ResChangePetName = (int)Message.ResBroadcastChangePetName.MsgID.eMsgID,
+        ResTransforResult = (int)Message.ResTransforResult.MsgID.eMsgID,
+        ResChangeProperty = 1911103,
+        ResChangeSpeed = (int)Message.ResChangeSpeed.MsgID.eMsgID,
+        ResChangeGoodEvilState = (int)Message.ResChangeGoodEvilState.MsgID.eMsgID,
+        ResChangeGoodEvil = (int)Message.ResChangeGoodEvil.MsgID.eMsgID,
+        ResPickupItem = (int)Message.ResPickupItem.MsgID.eMsgID,
+        ResChangeAttackPunishment = (int)Message.ResChangeAttackPunishment.MsgID.eMsgID,
+        ResChangeBossOwner = 1911109,
+        ResAddBossOwner = 1911110,
+        ResRemoveBossOwner = 1911111,
+        ResSetProperty = (int)Message.ResSetProperty.MsgID.eMsgID,
+        ResChangePetEntityId = (int)Message.ResChangePetEntityId.MsgID.eMsgID,
+        ResFly = 1911114,
+        ResChangecampId = (int)Message.ResChangeCampId.MsgID.eMsgID,
+        ResAddTransfor = 1911116,
+
+        RES_USE_SKILL = (int)Message.ResUseSkill.MsgID.eMsgID,
+        RES_USE_EFFECT = (int)Message.ResUseEffect.MsgID.eMsgID,
+        RES_COMA = (int)Message.ResComa.MsgID.eMsgID,
+        RES_CHANGE_MARK = (int)Message.ResChangeMrak.MsgID.eMsgID,
+        RES_DEAD = (int)Message.ResDead.MsgID.eMsgID,
+        RES_REVIVE = (int)Message.ResRevive.MsgID.eMsgID,
+        RES_PKMODE = (int)Message.ResPkMode.MsgID.eMsgID,
+        RES_DASH = 1921101,
+        RES_PLAYER_ADDBUFF = (int)Message.ResAddBuff.MsgID.eMsgID,
+        RES_PLAYER_REMOVEBUF = (int)Message.ResRemoveBuff.MsgID.eMsgID,
+
+        NET_ResLevelUpSkill = (int)Message.ResLevelUpSkill.MsgID.eMsgID,
+        NET_ResAddSkillExp = (int)Message.ResAddSkillExp.MsgID.eMsgID,
+        NET_ResBroadRein = (int)Message.ResBroadRein.MsgID.eMsgID,
+        NET_ResAddTitle = (int)Message.ResAddTitle.MsgID.eMsgID,
+        NET_ResBroadLevel = (int)Message.ResBroadLevel.MsgID.eMsgID,
+        NET_ResExpToCultivation = (int)Message.ResExpToCultivation.MsgID.eMsgID,
+        NET_ResBuffChangeBlood = (int)Message.ResBuffChangeBlood.MsgID.eMsgID,
+        NET_ResAddExp = 1931101,
+        NET_ResRein = (int)Message.ResRein.MsgID.eMsgID,
+        NET_ResLevelUp = (int)Message.ResLevelUp.MsgID.eMsgID,
+        NET_ResFightPower = (int)Message.ResFightPower.MsgID.eMsgID,
+        NET_ResAddCultivation = (int)Message.ResAddCultivation.MsgID.eMsgID,
+        NET_ResUseTitle = (int)Message.ResUseTitle.MsgID.eMsgID,
     }
 
     /// <summary> 消息/网络相关 </summary>
@@ -239,7 +295,8 @@ namespace Tower
         SendFail_Event,      //发送失败
         ConnectFail_Event,   //连接失败
         DisConnect_Event,    //断开连接
-        ConnectSucceed_Event //连接成功
+        ConnectSucceed_Event,//连接成功
+        MSG_RES_CurrencyChanged = (int)Message.ResCurrencyChanged.MsgID.eMsgID,  //货币变化
     }
 
 }

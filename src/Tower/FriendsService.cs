@@ -2,6 +2,7 @@ using UnityEngine;
 using Message;
 using System.Collections.Generic;
 using System;
+using static Tower.StaticParam;
 
 namespace Tower
 {
@@ -107,7 +108,7 @@ namespace Tower
             if (isTips)
             {
                 // Reuses a shared static param, so its fields are overwritten on each call.
-                FriendTipsParam param = StaticParam.sFrindTipsParam;
+                StaticParam.FrindTipsParam param = StaticParam.sFrindTipsParam;
                 param.roleId = roleId;
                 param.type = FriendReqType.RemoveFriend;
                 Global.g_eventDispatcher.DispatchEvent(EEventID.FriendTips, param);
@@ -127,7 +128,7 @@ namespace Tower
         {
             if (isTips)
             {
-                FriendTipsParam param = StaticParam.sFrindTipsParam;
+                StaticParam.FrindTipsParam param = StaticParam.sFrindTipsParam;
                 param.roleId = roleId;
                 param.type = FriendReqType.AddBlacklist;
                 Global.g_eventDispatcher.DispatchEvent(EEventID.FriendTips, param);

@@ -2,7 +2,7 @@ using System.Collections.Generic;
 using LuaInterface;
 using UnityEngine;
 using Tower;
-using StaticParam;
+using static Tower.StaticParam;
 
 namespace Tower
 {

@@ -17,7 +17,7 @@ public class Resource : SingletonTemplate<Resource>
 
     }
 
-    public void Request(string resName, Action<string> callback, ResourceChecker checkFunc, IParam checkArg = null )
+    public void Request(string resName, Action<string> callback, ResourceChecker checkFunc = null, IParam checkArg = null )
     {
         if (string.IsNullOrEmpty(resName))
         {
@@ -44,7 +44,7 @@ public class Resource : SingletonTemplate<Resource>
         return ResManager.Singleton.IsLoaded(resName);
     }
 
-    public object GetLoadedObj(string resName, string realName, Type rType)
+    public object GetLoadedObj(string resName, string realName = null, Type rType = null)
     {
         if (string.IsNullOrEmpty(resName))
         {
@@ -60,7 +60,7 @@ public class Resource : SingletonTemplate<Resource>
         ResManager.Singleton.RecycleObj(obj);
     }
 
-    public object LoadObjSync (string resName, string realName, Type rType)
+    public object LoadObjSync (string resName, string realName = null, Type rType = null)
     {
         if (string.IsNullOrEmpty(resName))
         {

@@ -102,7 +102,7 @@ namespace Tower
         {
             base.Start();
             // Blocks movement during the cast; Stop removes the same mark.
-            m_entity.GetMarkMgr().AddMark(CEntity.EMark.Move);
+            m_entity.GetMarkMgr().AddMark(EMark.Move);
         }
 
         public override bool InitActivity()
@@ -484,7 +484,7 @@ namespace Tower
         public override void Stop()
         {
             base.Stop();
-            m_entity.GetMarkMgr().RemoveMark(CEntity.EMark.Move);
+            m_entity.GetMarkMgr().RemoveMark(EMark.Move);
         }
 
         public override bool ActivityOver()

@@ -2,7 +2,6 @@ using System;
 using Data.Beans;
 using UnityEngine;
 using DG.Tweening;
-using Data.Config;
 
 namespace Tower
 {

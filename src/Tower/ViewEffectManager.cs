@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using Data.Beans;
-using Data.Config;
 using UnityEngine;
 
 namespace Tower

@@ -1,9 +1,8 @@
 using System;
 using UnityEngine;
 using quicksdk;
-using quicksdk.SimpleJSON;
+using SimpleJSON;
 using System.Collections.Generic;
-using VoidManager;
 using Data.Beans;
 
 namespace selrotor
@@ -12,7 +11,7 @@ namespace selrotor
     /// Process-wide bridge that forwards game requests to the Android side through
     /// AndroidCallObject.
     /// </summary>
-    public class SelroTor : quicksdk.SDKInterface
+    public class SelroTor : SDKInterface
     {
         /// <summary>
         /// These three IDs are the ones cancelSpecailNotifications removes.
@@ -21,7 +20,7 @@ namespace selrotor
         private const int fixed_id1 = 111001;
         private const int fixed_id2 = 111002;
         private static SelroTor _instance = null;
-        private quicksdk.UserInfo m_userInfo = null;
+        private UserInfo m_userInfo = null;
         public bool IsNotifyInit;
 
         public SelroTor()
@@ -263,7 +262,7 @@ namespace selrotor
         /// 登录成功，保存登录信息用
         /// </summary>
         /// <param name="userInfo">登录信息</param>
-        public void UserInfo(quicksdk.UserInfo userInfo)
+        public void UserInfo(UserInfo userInfo)
         {
             m_userInfo = userInfo;
         }

@@ -2,6 +2,7 @@ using System;
 using Message;
 using Xunit;
 
+[Collection("MessageTools")]
 public class MessageToolsTests
 {
     [Fact]

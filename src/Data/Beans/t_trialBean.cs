@@ -110,6 +110,16 @@ namespace Data.Beans{
 		}
 		
 		/// <summary>
+		/// @brief 副本描述
+		/// </summary>
+		public int t_desc{ set; get; }
+
+		/// <summary>
+		/// @brief 自由进入/次数/周期
+		/// </summary>
+		public int t_limit_number{ set; get; }
+
+		/// <summary>
 		/// Reads int, string, two ints, two strings, then four ints. Changing any read's type or
 		/// order misaligns all later fields.
 		/// </summary>

@@ -1,7 +1,6 @@
 using System;
 using System.Runtime.Serialization.Formatters.Binary;
 using Data.Beans;
-using Data.Container;
 using Data.Containers;
 
 /**
@@ -198,6 +197,76 @@ namespace Data.Beans
             get{return m_t_t_Arena_times;}
         }
 
+
+        /// <summary>
+        /// @brief 升级需花费(RMB)
+        /// </summary>
+        public int t_charge{ set; get; }
+
+        /// <summary>
+        /// @brief 每点比率(游戏币)
+        /// </summary>
+        public int t_rate{ set; get; }
+
+        /// <summary>
+        /// @brief 气血瓶数量
+        /// </summary>
+        public int t_drug_number{ set; get; }
+
+        /// <summary>
+        /// @brief VIP技能1--主动技能
+        /// </summary>
+        public int t_skill1{ set; get; }
+
+        /// <summary>
+        /// @brief VIP技能2--被动增加属性
+        /// </summary>
+        public int t_skill2{ set; get; }
+
+        /// <summary>
+        /// @brief 仓库容量
+        /// </summary>
+        public int t_bag{ set; get; }
+
+        /// <summary>
+        /// @brief 商城折扣
+        /// </summary>
+        public int t_discount{ set; get; }
+
+        /// <summary>
+        /// @brief 可使用召唤兽等级
+        /// </summary>
+        public int t_pet_grade{ set; get; }
+
+        /// <summary>
+        /// @brief 拾取背包已满，自动分解
+        /// </summary>
+        public int t_decompose{ set; get; }
+
+        /// <summary>
+        /// @brief 是否具备无需缴费复活项
+        /// </summary>
+        public int t_revive{ set; get; }
+
+        /// <summary>
+        /// @brief VIP徽章
+        /// </summary>
+        public int t_badge{ set; get; }
+
+        /// <summary>
+        /// @brief 手动挂机定点复活次数
+        /// </summary>
+        public int t_revive_number{ set; get; }
+
+        /// <summary>
+        /// @brief 称号
+        /// </summary>
+        public string t_title{ set; get; }
+
+        /// <summary>
+        /// @brief VIP经验
+        /// </summary>
+        public int t_experience{ set; get; }
 
         public void LoadData(DataInputStream dis)
         {

@@ -1,7 +1,6 @@
 using System;
 using System.Runtime.Serialization.Formatters.Binary;
 using Data.Beans;
-using Data.Container;
 using Data.Containers;
 
 /**
@@ -201,6 +200,51 @@ namespace Data.Beans
             get{return m_q_notice;}
         }
 
+
+        /// <summary>
+        /// @brief 升级成功率
+        /// </summary>
+        public int t_upgrade_probility{ set; get; }
+
+        /// <summary>
+        /// @brief 升级物品消耗
+        /// </summary>
+        public string t_upgrade_item{ set; get; }
+
+        /// <summary>
+        /// @brief 升级金银币消耗
+        /// </summary>
+        public int t_upgrade_gold{ set; get; }
+
+        /// <summary>
+        /// @brief 升级绑定元宝消耗
+        /// </summary>
+        public int t_upgrade_yellowdiamond{ set; get; }
+
+        /// <summary>
+        /// @brief 拥有混沌阴阳石数目
+        /// </summary>
+        public int t_num{ set; get; }
+
+        /// <summary>
+        /// @brief 经验
+        /// </summary>
+        public int t_expirence{ set; get; }
+
+        /// <summary>
+        /// @brief 类型
+        /// </summary>
+        public int t_type{ set; get; }
+
+        /// <summary>
+        /// @brief 技能类型
+        /// </summary>
+        public string t_skill{ set; get; }
+
+        /// <summary>
+        /// @brief 每升级一次消耗
+        /// </summary>
+        public int t_upgrade_lingfu{ set; get; }
 
         public void LoadData(DataInputStream dis)
         {

@@ -1,7 +1,6 @@
 using System;
 using System.Runtime.Serialization.Formatters.Binary;
 using Data.Beans;
-using Data.Container;
 using Data.Containers;
 
 /**
@@ -35,6 +34,26 @@ namespace Data.Beans
             get;
         }
 
+
+        /// <summary>
+        /// @brief 动画效果
+        /// </summary>
+        public string t_effect{ set; get; }
+
+        /// <summary>
+        /// @brief 打开音效
+        /// </summary>
+        public string t_sound_open{ set; get; }
+
+        /// <summary>
+        /// @brief 关闭音效
+        /// </summary>
+        public string t_sound_close{ set; get; }
+
+        /// <summary>
+        /// @brief 按钮音效
+        /// </summary>
+        public string t_sound_btn{ set; get; }
 
         public void LoadData(DataInputStream dis)
         {

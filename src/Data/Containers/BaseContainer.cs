@@ -1,4 +1,3 @@
-using ICSharpCode.SharpZipLib.Zip;
 using UnityEngine;
 
 namespace Data.Containers

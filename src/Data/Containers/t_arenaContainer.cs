@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Collections;
 using System.Runtime.Serialization.Formatters.Binary;
 using Data.Beans;
-using Data.Container;
 using UnityEngine;
 
 /**

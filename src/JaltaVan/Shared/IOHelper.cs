@@ -1,5 +1,4 @@
 using System.IO;
-using JaltaVan.Debugger;
 
 namespace JaltaVan.Shared
 {

@@ -1,4 +1,3 @@
-using JaltaVan.Debugger;
 
 namespace JaltaVan.Shared
 {

@@ -2,7 +2,6 @@
 using UnityEditor;
 #endif
 using UnityEngine;
-using JaltaVan.Debugger;
 using System;
 
 namespace JaltaVan.Shared

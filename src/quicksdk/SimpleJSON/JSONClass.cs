@@ -3,7 +3,7 @@ using System.Collections;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-namespace quicksdk.SimpleJSON
+namespace SimpleJSON
 {
     /// <summary>
     /// Ordered list of nodes. Every key argument is ignored, so string-keyed writes just append and

@@ -1,0 +1,254 @@
+#!/usr/bin/env python3
+"""Writes the game data tables t_xxxBean.bytes that GameDataManager.loadAll reads.
+
+Run from anywhere: python3 content/bundles/make_tables.py
+
+Format (what Data.DataInputStream reads): rows back to back with no header or count; in each row
+the columns in the order of the bean's LoadData; ReadInt = 4-byte big-endian int, ReadUTF = 2-byte
+big-endian byte length + modified UTF-8 (Java's writeUTF).
+Column names and types are taken from the beans' LoadData bodies (src/Data/Beans/*.cs); the table
+list from GameDataManager.loadAll. A column left out of a row below is 0 or "".
+Layout (asset bundle = folder, asset name = file name without extension): the containers load
+bundle "t_xxxBean.bytes", asset "t_xxxBean", so each table goes to t_xxxBean.bytes/t_xxxBean.bytes.
+Every table that loadAll reads is written; a table with no rows below is an empty file.
+"""
+import glob
+import os
+import re
+import struct
+
+HERE = os.path.dirname(os.path.abspath(__file__))
+SRC = os.path.join(HERE, '..', '..', 'src', 'Data')
+
+ROWS = {
+    'map': [
+        dict(t_id=1, t_mapId=1, t_mapName='新手村', t_maxNum=200, t_width=6400, t_height=3200, t_map_file_id=1,
+             t_mapFile='map_01', t_bundleFile='mapgrid_01.bytes', t_start_point='3200,0,1600', t_start_direction='0,0,1',
+             t_bgm='snd_bgm_01', t_blood_display=1, t_revive='3200,0,1600', t_use_transmission=1, t_use_revive=1,
+             t_door='2', t_map_level=1, t_maplv_show='1级', t_map_minituji='minimap', t_map_minimapzy='minimap_01',
+             t_minimap_width=256, t_minimap_height=128, t_map_hpshow=1, t_map_point='3200+1600', t_ai='0+800',
+             t_can_revenge=1, t_map_show=1, t_auto_fight=1, t_auto_task=1, t_can_exitbutton=1,
+             t_mapdes_altas='mapdes', t_mapdes_img='map_01'),
+        dict(t_id=2, t_mapId=2, t_mapName='落霞谷', t_maxNum=200, t_width=9600, t_height=4800, t_map_file_id=2,
+             t_mapFile='map_02', t_bundleFile='mapgrid_02.bytes', t_start_point='800,0,800', t_start_direction='1,0,0',
+             t_bgm='snd_bgm_02', t_blood_display=1, t_revive='800,0,800', t_use_transmission=1, t_use_revive=1,
+             t_door='1', t_map_level=10, t_maplv_show='10级', t_map_minituji='minimap', t_map_minimapzy='minimap_02',
+             t_minimap_width=256, t_minimap_height=128, t_map_hpshow=1, t_map_point='800+800', t_ai='0+1000',
+             t_can_revenge=1, t_map_show=1, t_auto_fight=1, t_auto_task=1, t_can_exitbutton=1,
+             t_mapdes_altas='mapdes', t_mapdes_img='map_02'),
+    ],
+    # key = "transfer level+level"
+    'player': [dict(t_level='0+%d' % lv, t_small_level=lv, t_level_max=80, t_exp=100 * lv * lv, t_on_safe=1,
+                    t_maxhp=1000 + 200 * lv, t_attack_up=60 + 10 * lv, t_attack_down=40 + 8 * lv,
+                    t_def_up=30 + 5 * lv, t_def_down=20 + 4 * lv, t_crit=10, t_crit_oppose=10, t_hit=100,
+                    t_dodage=50, t_hit_rate=9000, t_Critdamage=15000, t_talent_point=lv // 5)
+               for lv in range(1, 11)],
+    'monster': [
+        dict(t_id=1001, t_type=1, t_category=1, t_level=2, t_name='野狼', t_head_atlas='head_monster', t_head='head_1001',
+             t_resources_name='mod_monster_wolf', t_resources_tidai='mod_monster_default', t_skill='2001', t_life_number=1,
+             t_maxhp=500, t_attack_up=30, t_attack_down=20, t_def_up=10, t_def_down=5, t_hit=80, t_dodage=20,
+             t_warning_range='500', t_speed=300, t_experience_value=20, t_pursue_range=800, t_scene_pursue_range=1200,
+             t_corpse_disappear_time=3000, t_die_act='die', t_ascription='1', t_camp=2, t_mod_pro='100'),
+        dict(t_id=1002, t_type=1, t_category=1, t_level=5, t_name='山贼', t_head_atlas='head_monster', t_head='head_1002',
+             t_resources_name='mod_monster_bandit', t_resources_tidai='mod_monster_default', t_skill='2001', t_life_number=1,
+             t_maxhp=1200, t_attack_up=60, t_attack_down=45, t_def_up=20, t_def_down=12, t_hit=90, t_dodage=30,
+             t_warning_range='600', t_speed=320, t_experience_value=50, t_pursue_range=800, t_scene_pursue_range=1200,
+             t_corpse_disappear_time=3000, t_die_act='die', t_ascription='1', t_camp=2, t_mod_pro='100'),
+        dict(t_id=1003, t_type=3, t_category=2, t_level=10, t_name='狼王', t_head_atlas='head_monster', t_head='head_1003',
+             t_resources_name='mod_boss_wolfking', t_resources_tidai='mod_monster_default', t_skill='2001', t_life_number=1,
+             t_maxhp=20000, t_attack_up=200, t_attack_down=150, t_def_up=80, t_def_down=60, t_hit=120, t_dodage=40,
+             t_warning_range='800', t_speed=280, t_experience_value=800, t_pursue_range=1200, t_scene_pursue_range=2000,
+             t_corpse_disappear_time=5000, t_die_act='die', t_ascription='2', t_camp=2, t_mod_pro='150', t_boss_type=1),
+    ],
+    'npc': [
+        dict(t_id=2001, t_name='村长', t_map_name='新手村', t_model='mod_npc_elder', t_model_temp='mod_npc_default',
+             t_npc_type=1, t_npc_dialog='年轻人，村外的野狼越来越多了。', t_npc_button='接受任务', t_npc_function='1+2',
+             t_npc_sound='snd_npc_elder'),
+        dict(t_id=2002, t_name='镖师', t_map_name='新手村', t_model='mod_npc_escort', t_model_temp='mod_npc_default',
+             t_npc_type=2, t_npc_dialog='押镖路上多加小心。', t_npc_button='押镖', t_npc_function='3',
+             t_npc_sound='snd_npc_escort'),
+    ],
+    'skill': [
+        dict(t_skill_id='1001', t_type_id=1, t_name='普通攻击', t_discribe=0, t_trigger='1+800', t_ref_target='6+2',
+             t_distance=200, t_action='attack01', t_action_time='800', t_skill_acts='1+800+attack01', t_delay=300,
+             t_effect_id='10011', t_use_sound=1, t_skill_max=1, t_skill_power=100),
+        dict(t_skill_id='1002', t_type_id=2, t_name='烈火剑法', t_discribe=0, t_trigger='1+5000', t_ref_target='6+2',
+             t_distance=300, t_action='attack02', t_action_time='1000', t_skill_acts='1+1000+attack02', t_delay=500,
+             t_effect_id='10021', t_use_sound=2, t_skill_max=10, t_skill_power=250, t_skillup_lvneed=5),
+        dict(t_skill_id='2001', t_type_id=1, t_name='撕咬', t_discribe=0, t_trigger='1+1500', t_ref_target='6+2',
+             t_distance=150, t_action='attack01', t_action_time='800', t_skill_acts='1+800+attack01', t_delay=300,
+             t_effect_id='20011', t_use_sound=1, t_skill_max=1, t_skill_power=100),
+    ],
+    'skill_effect': [
+        dict(t_skill_effect_id=10011, t_effect_type=1, t_effect_class=1, t_effect_negative=1, t_effect_target='6+2',
+             t_hit_sound=3, t_effect_delay='0', t_shake_camera='0+0+0'),
+        dict(t_skill_effect_id=10021, t_effect_type=1, t_effect_class=1, t_effect_negative=1, t_effect_target='6+2',
+             t_effect_sound=2, t_hit_sound=3, t_buff='1001', t_effect_delay='0', t_shake_camera='20+10+10'),
+        dict(t_skill_effect_id=20011, t_effect_type=1, t_effect_class=1, t_effect_negative=1, t_effect_target='6+2',
+             t_hit_sound=3, t_effect_delay='0', t_shake_camera='0+0+0'),
+    ],
+    'buff': [
+        dict(t_buff_id=1001, t_buff_source=1, t_buff_type=2, t_buff_owner_type=1, t_buff_during=3000, t_buff_gap=1000,
+             t_buff_value='50', t_buff_section=1, t_sum_type='1', t_owner_time_type=1, t_buff_name='灼烧',
+             t_ico_tuji='buff', t_ico='buff_1001', t_buff_description_value='50'),
+        dict(t_buff_id=124001, t_buff_source=1, t_buff_type=1, t_buff_owner_type=1, t_buff_during=0, t_buff_value='0',
+             t_buff_section=1, t_sum_type='1', t_owner_time_type=1, t_buff_name='新手保护', t_ico_tuji='buff',
+             t_ico='buff_124001', t_buff_description_value='0'),
+    ],
+    'item': [
+        dict(t_id=-1, t_name='金币', t_type=1, t_max=999999999, t_describe='通用货币', t_default=2,
+             t_drop_model='mod_drop_coin', t_item_drop_icon='item_gold', t_item_drop_icon_set='icon_item',
+             t_item_icon='item_gold', t_item_icon_set='icon_item', t_can_drop=1),
+        dict(t_id=-2, t_name='元宝', t_type=1, t_max=999999999, t_describe='充值货币', t_default=4,
+             t_drop_model='mod_drop_ingot', t_item_drop_icon='item_ingot', t_item_drop_icon_set='icon_item',
+             t_item_icon='item_ingot', t_item_icon_set='icon_item', t_can_drop=1),
+        dict(t_id=-4, t_name='绑定元宝', t_type=1, t_max=999999999, t_describe='绑定货币', t_default=3,
+             t_drop_model='mod_drop_ingot', t_item_drop_icon='item_bindingot', t_item_drop_icon_set='icon_item',
+             t_item_icon='item_bindingot', t_item_icon_set='icon_item', t_can_drop=1),
+        dict(t_id=1001, t_name='小还丹', t_type=2, t_can_use=1, t_max=99, t_sell=1, t_sell_price=10, t_level=1,
+             t_describe='恢复200点生命', t_default=1, t_drop_model='mod_drop_potion', t_item_drop_icon='item_1001',
+             t_item_drop_icon_set='icon_item', t_item_icon='item_1001', t_item_icon_set='icon_item', t_can_drop=1,
+             t_cooldown=1000),
+        dict(t_id=1101, t_name='传送符', t_type=2, t_can_use=1, t_max=99, t_sell=1, t_sell_price=20, t_level=1,
+             t_describe='传送到指定地点', t_default=2, t_drop_model='mod_drop_scroll', t_item_drop_icon='item_1101',
+             t_item_drop_icon_set='icon_item', t_item_icon='item_1101', t_item_icon_set='icon_item', t_can_drop=1),
+        dict(t_id=1201, t_name='复活丹', t_type=2, t_can_use=1, t_max=99, t_sell=1, t_sell_price=50, t_level=1,
+             t_describe='原地复活', t_default=3, t_drop_model='mod_drop_potion', t_item_drop_icon='item_1201',
+             t_item_drop_icon_set='icon_item', t_item_icon='item_1201', t_item_icon_set='icon_item', t_can_drop=1),
+    ],
+    'language': [dict(t_id=k, t_content=v) for k, v in [
+        (100342, '您已被禁言，解禁时间：{0}'), (101010, '目标地图无法到达'), (101024, '安全区内不能攻击'),
+        (102036, '不能攻击新手玩家'), (103008, '当前模式下不能攻击该目标'), (103009, '技能释放失败'),
+        (110021, '生命上限+{0}'), (110022, '攻击上限+{0}'), (110023, '攻击下限+{0}'), (110024, '防御上限+{0}'),
+        (110025, '防御下限+{0}'), (110026, '暴击+{0}'), (110027, '韧性+{0}'), (110028, '命中+{0}'), (110029, '闪避+{0}'),
+        (111018, '{0}万/{1}万'), (111019, '{0}/{1}万'), (114005, '系统频道不能发言'), (114008, '系统'), (114012, '帮派'),
+        (114019, '发送内容不能为空'), (114020, '喇叭请在下方输入框发送'), (114021, '喇叭请在下方输入框发送'),
+        (114022, '没有喇叭，是否花费{0}元宝购买？'), (114025, '点击输入聊天内容'), (114026, '请输入队伍聊天内容'),
+        (114027, '请输入帮派聊天内容'), (114029, '请输入世界聊天内容'), (114030, 'ffd800'), (114031, '系统消息'),
+        (114032, '帮派消息'), (114041, '该玩家已是您的好友'), (114044, '无法发送语音，请确认是否已连接设备或拥有权限'),
+        (115012, '{0}的{1}'), (116020, '我在'), (116248, '语音时间过短，发送语音消息失败'), (120028, '您已进入泡点区域'),
+        (120029, '您已离开泡点区域'), (121010, '与{0}聊天中'), (121022, '请选择好友'), (121043, '请先选择聊天对象'),
+        (121100, '等级不足，无法发言'), (123326, '秒后可以发送消息'), (138001, '提交成功，感谢您的反馈'),
+        (181006, '聊天内容包含敏感词，消息发送失败'), (210015, '聊天服务器异常，消息发送失败')]],
+    'global': [dict(t_id=k, t_int_param=v) if isinstance(v, int) else dict(t_id=k, t_string_param=v) for k, v in [
+        (10002, 5000), (10007, 10), (10028, 150), (10035, 200), (10050, 1201), (10062, 1000), (10066, 'ff0000'),
+        (10070, 110), (10078, '1001'), (10079, '1101'), (10083, 3000), (10094, 1000), (10104, 100), (10105, 60),
+        (10106, 60), (10111, 30), (10118, 45), (10119, 'ffd800'), (10126, 1001), (10132, 500), (10164, 1000),
+        (10177, 5), (10197, 200), (10210, 800), (10211, 200), (10215, 10), (10218, 300), (10221, 'ffffff'),
+        (10222, '00ff00'), (10223, '0096ff'), (10224, 'c800ff'), (10225, 'ff8c00'), (10230, 100), (10243, ''),
+        (10254, '300+0.1+0.05'), (10264, '-1+-2+-4'), (10268, '0+180+0'), (10283, 10), (10301, '1+3'),
+        (10373, ''), (10375, 'http://127.0.0.1/feedback'), (10376, 0)]],
+    # t_end_ai: the EAIType values (Tower/EAIType.cs) that the input stops
+    'role_ai': [dict(t_id=k, t_end_ai=v) for k, v in [
+        (8, '4+5+6+7+11'), (10, '2+4+5+6+11'), (11, '2+4+5+6+10'), (12, '1+2+4+5+6+7+8+10+11'), (13, '4+5+6+7+8'),
+        (14, '1+2+4+5+6+7+8+10+11'), (15, '2+4+5+6+7+8+10+11'), (16, '1+4+5+6+7+10+11'), (17, '3'),
+        (18, '1+2+4+5+7+10+11'), (19, '1+2+4+5+6+7'), (20, '1+2+4+6+7+8+10+11'), (21, '1+2+5+6+7+8+10+11'),
+        (22, '1+2+4+5+6+8+10+11'), (23, '1+2+4+5+6+7+8+10+11'), (24, '1+2+4+5+6+7+8+10+11')]],
+    'collection': [
+        dict(t_id=3001, t_name='草药', t_item_id='1001', t_power_time=3000, t_collection_times=1,
+             t_mode_name='mod_collection_herb', t_mode_nametidai='mod_collection_default', t_mode_time=10000),
+    ],
+    'dart': [
+        dict(t_id=4001, t_level_section='1+80', t_npc=2002, t_dart_name='普通镖车', t_difficulty=1,
+             t_model='mod_dart_cart', t_model_temp='mod_dart_default', t_model_hp=10000, t_consume='-1+1000',
+             t_road_point='3200,0,1600+4800,0,2400', t_deliver_npc_id=2001, t_reward='-1+5000'),
+    ],
+    'transfor_gate': [
+        dict(t_id=5001, t_spawer_id=1, t_spawer_name='前往落霞谷', t_position_floor='6000,0,3000', t_map_id=1, t_next=2,
+             t_model='mod_gate_portal', t_model_tidai='mod_gate_default'),
+        dict(t_id=5002, t_spawer_id=2, t_spawer_name='返回新手村', t_position_floor='400,0,400', t_map_id=2, t_next=1,
+             t_model='mod_gate_portal', t_model_tidai='mod_gate_default'),
+    ],
+    'fly': [
+        dict(t_id=6001, t_path='3200,300,1600+4800,500,2400+6000,0,3000', t_animations='fly_start+fly_loop+fly_end',
+             t_model='mod_fly_board', t_effect=''),
+    ],
+    'sensitive_word': [dict(t_id=1, t_name='外挂'), dict(t_id=2, t_name='代练'), dict(t_id=3, t_name='私服')],
+    # rows by the performance setting (CGameSetting XingNeng: 1 low, 2 default, 3 high)
+    'display_setting': [dict(t_id=k, t_player_num=n, t_show_player_wing=s, t_show_player_pet=s, t_show_player_effect=s,
+                             t_show_player_title=1, t_show_player_mount_effect=s, t_show_player_wing_eft=s,
+                             t_show_goods_name=1, t_monster_name=1, t_skill_effect_number=e,
+                             t_super_skill_effect_number=e // 2, t_show_player_dart=1, t_max_hit_eft_num=e,
+                             t_wing_eft_min_lvl=w, t_mount_eft_min_lvl=w)
+                        for k, n, s, e, w in [(1, 10, 0, 4, 5), (2, 20, 1, 8, 3), (3, 40, 1, 16, 1)]],
+    'sound': [dict(t_id=1, t_resource='snd_skill_attack'), dict(t_id=2, t_resource='snd_skill_fire'),
+              dict(t_id=3, t_resource='snd_hit')],
+    'title': [
+        dict(t_title_id=7001, t_title_bigicon='title_big_7001', t_title_icon='title_7001', t_title_name=0,
+             t_title_property='1+100', t_title_get=1, t_title_parameter='10', t_title_lose='0', t_title_describe=0),
+    ],
+}
+
+
+def load_all_tables():
+    src = open(os.path.join(SRC, 'Containers', 'GameDataManager.cs'), encoding='utf-8').read()
+    body = src[src.index('void loadAll'):]
+    return re.findall(r'this\.(t_\w+)Container\.loadDataFromBin', body)
+
+
+def bean_columns():
+    """Maps bean class name -> [(column, 'Int' | 'UTF')] in LoadData order; the first copy with reads wins."""
+    beans = {}
+    for path in sorted(glob.glob(os.path.join(SRC, 'Beans', '*.cs')), key=lambda p: ('.2.' in p, p)):
+        src = open(path, encoding='utf-8').read()
+        parts = re.split(r'\bclass\s+(t_\w+Bean)\b', src)
+        for name, body in zip(parts[1::2], parts[2::2]):
+            m = re.search(r'void\s+LoadData\s*\(\s*DataInputStream\s+(\w+)\s*\)(.*?)\n\s*\}\s*\n\s*\}', body, re.S)
+            if not m:
+                continue
+            cols = [(re.sub(r'^(this\.)?(m_)?', '', field), kind) for field, kind in
+                    re.findall(r'([\w.]+)\s*=\s*' + m.group(1) + r'\.Read(Int|UTF)\(\)', m.group(2))]
+            if cols:
+                beans.setdefault(name, cols)
+    return beans
+
+
+def write_utf(text):
+    data = bytearray()
+    units = text.encode('utf-16-be')
+    for i in range(0, len(units), 2):
+        c = (units[i] << 8) | units[i + 1]
+        if 0 < c < 0x80:
+            data.append(c)
+        elif c < 0x800:
+            data += bytes([0xC0 | (c >> 6), 0x80 | (c & 0x3F)])
+        else:
+            data += bytes([0xE0 | (c >> 12), 0x80 | ((c >> 6) & 0x3F), 0x80 | (c & 0x3F)])
+    if len(data) > 0xFFFF:
+        raise ValueError('string too long for writeUTF')
+    return struct.pack('>H', len(data)) + bytes(data)
+
+
+def encode(bean, cols, rows):
+    out = bytearray()
+    names = {c for c, _ in cols}
+    for row in rows:
+        unknown = set(row) - names
+        if unknown:
+            raise KeyError('%s has no column %s' % (bean, ', '.join(sorted(unknown))))
+        for col, kind in cols:
+            if kind == 'Int':
+                out += struct.pack('>i', int(row.get(col, 0)))
+            else:
+                out += write_utf(str(row.get(col, '')))
+    return bytes(out)
+
+
+def main():
+    beans = bean_columns()
+    tables = load_all_tables()
+    unknown = set(ROWS) - {t[2:] for t in tables}
+    if unknown:
+        raise KeyError('not read by loadAll: ' + ', '.join(sorted(unknown)))
+    for table in tables:
+        bean = table + 'Bean'
+        data = encode(bean, beans[bean], ROWS.get(table[2:], []))
+        folder = os.path.join(HERE, bean + '.bytes')
+        os.makedirs(folder, exist_ok=True)
+        with open(os.path.join(folder, bean + '.bytes'), 'wb') as f:
+            f.write(data)
+    print('%d tables, %d with rows' % (len(tables), sum(1 for t in tables if ROWS.get(t[2:]))))
+
+
+if __name__ == '__main__':
+    main()

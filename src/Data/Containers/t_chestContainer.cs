@@ -1,0 +1,74 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using Data.Beans;
+using UnityEngine;
+
+namespace Data.Containers
+{
+	/// <summary>
+	/// Holds the t_chestBean table as a list in file order and as a map keyed by t_id.
+	/// </summary>
+	public class t_chestContainer : BaseContainer
+	{
+		private List<t_chestBean> list = new List<t_chestBean>();
+		private Dictionary<int, t_chestBean> map = new Dictionary<int, t_chestBean>();
+
+		public Type BinType = typeof(t_chestBean);
+
+		public t_chestContainer()
+		{
+		}
+
+		public override IList getList()
+		{
+			return list;
+		}
+
+		public override IDictionary getMap()
+		{
+			return map;
+		}
+
+		public void loadDataFromBin()
+		{
+			list.Clear();
+			map.Clear();
+
+			byte[] bytes = null;
+			TextAsset binFile = ResManager.Singleton.LoadObjSync(typeof(t_chestBean).Name + ".bytes", typeof(t_chestBean).Name, null) as TextAsset;
+			if (binFile != null)
+			{
+				bytes = binFile.bytes;
+			}
+
+			if (bytes != null)
+			{
+				DataInputStream stream = new DataInputStream(bytes);
+
+				try
+				{
+					while (stream.Available() != 0)
+					{
+						t_chestBean bean = new t_chestBean();
+						bean.LoadData(stream);
+						list.Add(bean);
+						map.Add(bean.t_id, bean);
+					}
+				}
+				catch (Exception e)
+				{
+					Debuger.Err("import data error: " + e.ToString(), typeof(t_chestBean).Name);
+				}
+
+				stream.Close();
+			}
+			else
+			{
+				Debuger.Err("找不到配置数据：" + typeof(t_chestBean).Name + ".bytes");
+			}
+
+			ResManager.Singleton.ReturnObj(typeof(t_chestBean).Name + ".bytes");
+		}
+	}
+}

@@ -1,0 +1,74 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using Data.Beans;
+using UnityEngine;
+
+namespace Data.Containers
+{
+	/// <summary>
+	/// Holds the t_intensifyBean table as a list in file order and as a map keyed by t_id.
+	/// </summary>
+	public class t_intensifyContainer : BaseContainer
+	{
+		private List<t_intensifyBean> list = new List<t_intensifyBean>();
+		private Dictionary<int, t_intensifyBean> map = new Dictionary<int, t_intensifyBean>();
+
+		public Type BinType = typeof(t_intensifyBean);
+
+		public t_intensifyContainer()
+		{
+		}
+
+		public override IList getList()
+		{
+			return list;
+		}
+
+		public override IDictionary getMap()
+		{
+			return map;
+		}
+
+		public void loadDataFromBin()
+		{
+			list.Clear();
+			map.Clear();
+
+			byte[] bytes = null;
+			TextAsset binFile = ResManager.Singleton.LoadObjSync(typeof(t_intensifyBean).Name + ".bytes", typeof(t_intensifyBean).Name, null) as TextAsset;
+			if (binFile != null)
+			{
+				bytes = binFile.bytes;
+			}
+
+			if (bytes != null)
+			{
+				DataInputStream stream = new DataInputStream(bytes);
+
+				try
+				{
+					while (stream.Available() != 0)
+					{
+						t_intensifyBean bean = new t_intensifyBean();
+						bean.LoadData(stream);
+						list.Add(bean);
+						map.Add(bean.t_id, bean);
+					}
+				}
+				catch (Exception e)
+				{
+					Debuger.Err("import data error: " + e.ToString(), typeof(t_intensifyBean).Name);
+				}
+
+				stream.Close();
+			}
+			else
+			{
+				Debuger.Err("找不到配置数据：" + typeof(t_intensifyBean).Name + ".bytes");
+			}
+
+			ResManager.Singleton.ReturnObj(typeof(t_intensifyBean).Name + ".bytes");
+		}
+	}
+}

@@ -1,0 +1,39 @@
+using System;
+using ProtoBuf;
+
+namespace Message
+{
+  /// <summary>
+  /// Asks a role, named by id, to become a friend.
+  /// </summary>
+  [global::ProtoBuf.ProtoContract(Name = @"ReqApplyAddFriend")]
+  [System.Serializable]
+  public class ReqApplyAddFriend : IExtensible
+  {
+    public ReqApplyAddFriend() {}
+    private string _roleID;
+    [global::ProtoBuf.ProtoMember(1, IsRequired = true, Name = @"roleID", DataFormat = global::ProtoBuf.DataFormat.Default)]
+    public string roleID
+    {
+        get {
+            return _roleID;
+        }
+        set {
+            _roleID = value;
+        }
+    }
+
+    private global::ProtoBuf.IExtension extensionObject;
+    global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing) {
+        return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing);
+    }
+
+    [global::ProtoBuf.ProtoContract(Name=@"MsgID")]
+    public enum MsgID {
+        
+        [global::ProtoBuf.ProtoEnum(Name=@"eMsgID", Value=1242102)]
+        eMsgID = 1242102
+    }
+
+  }
+}

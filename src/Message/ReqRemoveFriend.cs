@@ -1,0 +1,39 @@
+using System;
+using ProtoBuf;
+
+namespace Message
+{
+  /// <summary>
+  /// Removes a friend.
+  /// </summary>
+  [global::ProtoBuf.ProtoContract(Name = @"ReqRemoveFriend")]
+  [System.Serializable]
+  public class ReqRemoveFriend : IExtensible
+  {
+    public ReqRemoveFriend() {}
+    private string _roleId;
+    [global::ProtoBuf.ProtoMember(1, IsRequired = true, Name = @"roleId", DataFormat = global::ProtoBuf.DataFormat.Default)]
+    public string roleId
+    {
+        get {
+            return _roleId;
+        }
+        set {
+            _roleId = value;
+        }
+    }
+
+    private global::ProtoBuf.IExtension extensionObject;
+    global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing) {
+        return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing);
+    }
+
+    [global::ProtoBuf.ProtoContract(Name=@"MsgID")]
+    public enum MsgID {
+        
+        [global::ProtoBuf.ProtoEnum(Name=@"eMsgID", Value=1242108)]
+        eMsgID = 1242108
+    }
+
+  }
+}
