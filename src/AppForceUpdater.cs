@@ -105,7 +105,7 @@ public class AppForceUpdater : BaseDownloader
 			WWWLoader.Singleton.Download(appUrl, onLoadCmp, onLoadingUpdate, mVersion, false, 10000);
 		}
 
-		unloaded ();
+		BuildInResourceUnloader.Singleton.UnloadBuildInRes (false, unloaded, unloadUpdate);
 	}
 
 	void onNo()

@@ -1,4 +1,5 @@
 using UnityEngine;
+using Tower;
 public class ChatSystemItem :ZUIListCellView
 {
     private ZUIRichText m_content;

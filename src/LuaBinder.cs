@@ -18,6 +18,9 @@ public static class LuaBinder
 		DotweenLuaWrap.Register(L);
 		EntityToLuaToolsWrap.Register(L);
 		LuaLanguageWrap.Register(L);
+		MessageHandleWrap.Register(L);
+		NetworkManagerWrap.Register(L);
+		StartUpLuaBridgeWrap.Register(L);
 		WindowGroupWrap.Register(L);
 		YoumeIMToLuaToolsWrap.Register(L);
 		YoumeTalkServiceWrap.Register(L);
@@ -47,13 +50,19 @@ public static class LuaBinder
 		ZUITweenRotationWrap.Register(L);
 		ZUITweenScaleWrap.Register(L);
 		ZUIWordsTyperWrap.Register(L);
-		// ZUITweenWrap, ZUITweenPositionWrap, ZUITweenJointWrap, ZUITweenQueueWrap, ZUIToolsWrap, ZUIEventTypeWrap and Tower_FriendReqTypeWrap join when their types exist.
+		ZUIEventTypeWrap.Register(L);
+		ZUIToolsWrap.Register(L);
+		ZUITweenWrap.Register(L);
+		ZUITweenJointWrap.Register(L);
+		ZUITweenPositionWrap.Register(L);
+		ZUITweenQueueWrap.Register(L);
 		L.BeginModule("Tower");
 		Tower_CEventDispatcherWrap.Register(L);
 		Tower_CExpAndGoldTipsWrap.Register(L);
 		Tower_CGameSettingWrap.Register(L);
 		Tower_EEventIDWrap.Register(L);
 		Tower_FriendBaseDataWrap.Register(L);
+		Tower_FriendReqTypeWrap.Register(L);
 		Tower_GlobalWrap.Register(L);
 		Tower_IntParamWrap.Register(L);
 		Tower_TitleDataWrap.Register(L);

@@ -202,7 +202,7 @@ public class MessageHandle
                 }
                 else if (rMsg.Content != null)
                 {
-                    content = rMsg.Content as byte[];
+                    content = rMsg.Content;
                     len = rMsg.Len;
                 }
                 // Removed only after reading, because peek leaves the message at the head.

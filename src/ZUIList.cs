@@ -650,8 +650,12 @@ public class ZUIList : MonoBehaviour
 	{
 		var findlist = adapterList.FindAll((adapter) =>
 		{
-			condition.Call(adapter.view);
-			return condition.CheckBoolean();
+			condition.BeginPCall();
+			condition.Push(adapter.view);
+			condition.PCall();
+			bool result = condition.CheckBoolean();
+			condition.EndPCall();
+			return result;
 		});
 		for (int i = 0, cnt = findlist.Count; i < cnt; i++)
 		{

@@ -170,7 +170,7 @@ namespace Tower
             if (CMap.GetInstance().GetMapID() == mapId)
             {
                 CAIMoveParam param = LuaParam.RoleMoveParam;
-                param.moveType = (int)EMoveType.ToPosition;
+                param.moveType = (int)CAIMoveParam.EMoveType.ToPosition;
                 param.targetPos = pos;
                 param.showTranfor = true;
                 _StartInnerAI<CAIMove>(EAIType.Move, param);

@@ -96,7 +96,7 @@ namespace Tower
                     if (!m_entity.GetActivityCmdMgr().IsEmpty())
                         return;
                     CAIMoveParam p = LuaParam.RoleMoveParam;
-                    p.moveType = (int)EMoveType.ToPosition;
+                    p.moveType = (int)CAIMoveParam.EMoveType.ToPosition;
                     p.targetPos = m_pos;
                     _StartInnerAI(p);
                 }
@@ -253,7 +253,7 @@ namespace Tower
             // cart keeps moving.
             m_pos = m_escort.GetPosition();
             CAIMoveParam param = LuaParam.RoleMoveParam;
-            param.moveType = (int)EMoveType.ToPosition;
+            param.moveType = (int)CAIMoveParam.EMoveType.ToPosition;
             param.targetPos = m_pos;
             _StartInnerAI(param);
 

@@ -76,7 +76,7 @@ namespace Tower
             if (CMap.GetInstance().GetMapID() == mapId)
             {
                 var param = LuaParam.RoleMoveParam;
-                param.moveType = (int)CAIMove.EMoveType.IdleType;
+                param.moveType = (int)CAIMoveParam.EMoveType.IdleType;
                 param.targetPos = pos;
                 param.doOffset = offset;
                 param.showTranfor = true;

@@ -9,6 +9,17 @@ namespace Tower
     public class CAIMoveParam : CNewAIParam
     {
         /// <summary>
+        /// CAIMove: 1 finds a path to targetPos, 2 and 3 start an input move (stick or keys).
+        /// </summary>
+        public enum EMoveType
+        {
+            ToPosition = 1,     //寻路到目标点
+            Click = 1,          //点击地面
+            IdleType = 1,       //寻路到目标点, 结束后待机
+            Input = 2,          //方向输入
+            FreeKeyBoard = 3,   //摇杆/键盘
+        }
+        /// <summary>
         /// Given values of CAIMove.EMoveType.
         /// </summary>
         public int moveType;

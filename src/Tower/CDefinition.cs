@@ -41,4 +41,22 @@ namespace Tower
     {
         public const int WARNING = 1;
     }
+
+    /// <summary>
+    /// Tip styles for LuaBrigde.ShowTip(int, string), cast to int; the plain tip is 1, as CAICrossMapMove
+    /// passes for the same message.
+    /// </summary>
+    public enum ETipStyle
+    {
+        tip_style_tip = 1,
+    }
+
+    /// <summary>
+    /// t_language row ids. REQUIREMENT_NOT_REACH is the "target map cannot be reached" row that
+    /// CAICrossMapMove and ChatWnd read as 101010 on the same failure.
+    /// </summary>
+    public enum ELanguage
+    {
+        REQUIREMENT_NOT_REACH = 101010,     //目标地图无法到达
+    }
 }

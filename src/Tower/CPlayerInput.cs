@@ -160,7 +160,7 @@ namespace Tower
                     CAIMoveParam aiParam = LuaParam.RoleMoveParam;
                     aiParam.evtId = EEventID.InputMoveEvent;
                     aiParam.stopMoveWhenEnd = false;
-                    aiParam.moveType = CAIMoveParam.EMoveType.Input;
+                    aiParam.moveType = (int)CAIMoveParam.EMoveType.Input;
                     Global.g_eventDispatcher.DispatchEvent(EEventID.InputMoveEvent, aiParam);
                 }
                 m_tmpMoveDirection.Set(h, 0, v);
@@ -295,7 +295,7 @@ namespace Tower
 
                     CAIMoveParam aiParam = LuaParam.RoleMoveParam;
                     aiParam.evtId = EEventID.InputMoveEvent;
-                    aiParam.moveType = CAIMoveParam.EMoveType.Click;
+                    aiParam.moveType = (int)CAIMoveParam.EMoveType.Click;
                     aiParam.stopMoveWhenEnd = false;
                     aiParam.targetPos = hitInfo.point;
                     Global.g_eventDispatcher.DispatchEvent(EEventID.InputMoveEvent, aiParam);
@@ -354,7 +354,7 @@ namespace Tower
                     {
                         CAIMoveParam move = CClassCacheManager.New<CAIMoveParam>();
                         move.evtId = EEventID.InputMoveEvent;
-                        move.moveType = CAIMoveParam.EMoveType.Click;
+                        move.moveType = (int)CAIMoveParam.EMoveType.Click;
                         m_npcPos = entity.GetPosition();
                         //计算距离
                         Vector3 npcPos = entity.GetPosition();
@@ -385,7 +385,7 @@ namespace Tower
                         {
                             CAIMoveParam move = CClassCacheManager.New<CAIMoveParam>();
                             move.evtId = EEventID.InputMoveEvent;
-                            move.moveType = CAIMoveParam.EMoveType.Click;
+                            move.moveType = (int)CAIMoveParam.EMoveType.Click;
                             m_excursion = CRole.GetInstance().GetPosition() - entity.GetPosition();
                             // Only true when the role is more than one unit from the NPC; the role
                             // then stops one unit short of the NPC on its own side.

@@ -146,6 +146,15 @@ namespace LuaInterface
             LuaNative.lua_pushinteger(L, n);
         }
 
+        /// <summary>Pushes the first size bytes of str as a Lua string (raw bytes, no text encoding).</summary>
+        public static unsafe void lua_pushlstring(IntPtr L, byte[] str, int size)
+        {
+            fixed (byte* p = str)
+            {
+                LuaNative.lua_pushlstring(L, p, (UIntPtr)size);
+            }
+        }
+
         /// <summary>The number at index, 0 when the value is not a number (lua_tonumberx with no flag).</summary>
         public static double lua_tonumber(IntPtr L, int idx)
         {

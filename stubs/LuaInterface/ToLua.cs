@@ -207,6 +207,28 @@ namespace LuaInterface
             return LuaNative.ToString(L, stackPos);
         }
 
+        /// <summary>The raw bytes of the Lua string at stackPos, null for nil; throws LuaException for other values.</summary>
+        public static byte[] CheckByteBuffer(IntPtr L, int stackPos)
+        {
+            LuaTypes luaType = (LuaTypes)LuaNative.lua_type(L, stackPos);
+
+            if (luaType == LuaTypes.LUA_TNIL)
+            {
+                return null;
+            }
+
+            if (luaType != LuaTypes.LUA_TSTRING)
+            {
+                throw new LuaException(LuaDLL.ArgError(L, stackPos, "string"));
+            }
+
+            UIntPtr len;
+            IntPtr p = LuaNative.lua_tolstring(L, stackPos, out len);
+            byte[] buffer = new byte[(int)len];
+            System.Runtime.InteropServices.Marshal.Copy(p, buffer, 0, buffer.Length);
+            return buffer;
+        }
+
         /// <summary>The Lua function at stackPos as a LuaFunction, null for nil.</summary>
         public static LuaFunction ToLuaFunction(IntPtr L, int stackPos)
         {

@@ -1,7 +1,8 @@
 // Stand-in for UnityEngine.AssetBundle and Resources (Unity 5 engine). A bundle is a FOLDER whose files are
 // its assets; an asset's name is its file name without extension (any case). Text files (.bytes .txt
 // .json .lua .xml .csv or no extension) give a TextAsset with the file's bytes; anything else, or a
-// requested type that isn't TextAsset, gives a blank placeholder of that type. Resources reads the same
+// requested type that isn't TextAsset, gives a blank placeholder of that type (a .wav AudioClip is silent
+// but as long as its header says). Resources reads the same
 // way from <dataPath>/Resources.
 using System;
 using System.Collections.Generic;
@@ -294,7 +295,7 @@ namespace UnityEngine
             else if (type == typeof(Shader)) return Shader.Find(name);
             else if (type == typeof(Material)) o = new Material(Shader.Find("Standard"));
             else if (type == typeof(Font)) o = new Font(name);
-            else if (type == typeof(AudioClip)) o = AudioClip.Create(name, 0, 1, 44100, false);
+            else if (type == typeof(AudioClip)) o = MakeClip(name, file);
             else if (typeof(ScriptableObject).IsAssignableFrom(type))
             {
                 if (type.IsAbstract) return null;
@@ -304,6 +305,43 @@ namespace UnityEngine
             else o = (Object)Activator.CreateInstance(type, true);
             o.name = name;
             return o;
+        }
+
+        // A silent clip as long as a PCM .wav file says (channels, rate and data size from its RIFF
+        // header); other sound files give a clip of length 0.
+        static AudioClip MakeClip(string name, string file)
+        {
+            int samples = 0, channels = 1, frequency = 44100;
+            try
+            {
+                if (file != null && Path.GetExtension(file).ToLowerInvariant() == ".wav")
+                {
+                    byte[] b = File.ReadAllBytes(file);
+                    if (b.Length >= 12 && b[0] == (byte)'R' && b[1] == (byte)'I' && b[8] == (byte)'W' && b[9] == (byte)'A')
+                    {
+                        int bits = 16;
+                        for (int pos = 12; pos + 8 <= b.Length; )
+                        {
+                            string id = System.Text.Encoding.ASCII.GetString(b, pos, 4);
+                            int size = BitConverter.ToInt32(b, pos + 4);
+                            if (id == "fmt " && pos + 24 <= b.Length)
+                            {
+                                channels = Math.Max(1, (int)BitConverter.ToInt16(b, pos + 10));
+                                frequency = BitConverter.ToInt32(b, pos + 12);
+                                bits = Math.Max(8, (int)BitConverter.ToInt16(b, pos + 22));
+                            }
+                            else if (id == "data")
+                            {
+                                samples = Math.Min(size, b.Length - pos - 8) / (channels * (bits / 8));
+                                break;
+                            }
+                            pos += 8 + size + (size & 1);
+                        }
+                    }
+                }
+            }
+            catch (IOException) { }
+            return AudioClip.Create(name, samples, channels, frequency, false);
         }
 
         // Reads the size from a PNG header; other images are 2 x 2.

@@ -79,6 +79,9 @@ namespace UnityEngine
                 if (componentType == typeof(RectTransform) && !(m_Transform is RectTransform)) m_Transform.ReplaceWith(new RectTransform());
                 return m_Transform;
             }
+            foreach (RequireComponent req in componentType.GetCustomAttributes(typeof(RequireComponent), true))
+                foreach (Type t in new[] { req.m_Type0, req.m_Type1, req.m_Type2 })
+                    if (t != null && (typeof(Transform).IsAssignableFrom(t) || GetComponent(t) == null)) AddComponentInternal(t, runMessages);
             Component c = (Component)Activator.CreateInstance(componentType, true);
             c.m_GameObject = this;
             m_Components.Add(c);

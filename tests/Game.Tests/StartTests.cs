@@ -1,0 +1,176 @@
+// The program's start (issue 9): GameLauncher as the first scene creates it, against a download server in
+// the test (HttpListener on 127.0.0.1, a free port, serving content/cdn with its 127.0.0.1:8080 addresses
+// turned to that port). The client is pointed at it by a persistent localconfig.json, which LocalConfig
+// reads over the shipped one.
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Net;
+using System.Net.Sockets;
+using System.Runtime.CompilerServices;
+using System.Text;
+using System.Threading;
+using UnityEngine;
+using Xunit;
+
+[Collection("Engine")]
+public class StartTests : IDisposable
+{
+    readonly string repo = RepoRoot();
+    readonly string persistent = Path.Combine(Path.GetTempPath(), "start-tests-" + Guid.NewGuid().ToString("N"));
+    readonly List<string> log = new List<string>();
+    readonly List<string> requests = new List<string>();
+    HttpListener server;
+
+    public StartTests()
+    {
+        Application.logMessageReceived += OnLog;
+    }
+
+    public void Dispose()
+    {
+        Application.logMessageReceived -= OnLog;
+        Player.Reset();
+        if (server != null) server.Close();
+        try { Directory.Delete(persistent, true); } catch (IOException) { }
+    }
+
+    [Fact]
+    public void StartFetchesConfigAndForcedFileThenStartsGame_AndSecondStartKeepsTheFile()
+    {
+        int port = StartCdn();
+        string[] stages =
+        {
+            "startup.lua: showSplash",
+            "VersionConfig 下载完成 http://127.0.0.1:" + port + "/version.json",
+            "app 没有更新",
+            "ForceFileList 下载 http://127.0.0.1:" + port + "/force/1.0.1/forcepatch.bytes/forcepatch.bytes",
+            "强更资源下载完毕 1.0.1",
+            "startup.lua: exit",
+            "main.lua: init",
+        };
+
+        Launch(ConfigUrls("http://127.0.0.1:" + port + "/version.json"), "Notice 下载完成");
+        AssertInOrder(stages);
+        Assert.Contains(log, l => l.StartsWith("ServerList 下载完成"));
+        Assert.Contains("127.0.0.1", ServerList.Singleton.GetServerListContent());
+        Assert.NotNull(Notice.Singleton.GetNoticeContent());
+        Assert.True(File.Exists(Path.Combine(persistent, "bundles", "forcepatch.bytes", "forcepatch.bytes")));
+        Assert.NotEmpty(ConfigBean.getAllBean<Data.Beans.t_mapBean>());
+
+        // Second start: the forced file is already there, so only the list is fetched.
+        log.Clear();
+        lock (requests) requests.Clear();
+        Launch(null, "Notice 下载完成");
+        AssertInOrder("ForceFileList 已是最新 forcepatch.bytes/forcepatch.bytes", "强更资源下载完毕 1.0.1", "main.lua: init");
+        lock (requests) Assert.DoesNotContain(requests, r => r.StartsWith("/force/"));
+    }
+
+    [Fact]
+    public void WithoutDownloadServerEveryConfigUrlIsTriedThenTheNoNetworkPopupQuits()
+    {
+        string url1 = "http://127.0.0.1:" + FreePort() + "/version.json";
+        string url2 = "http://127.0.0.1:" + FreePort() + "/version.json";
+
+        Launch(ConfigUrls(url1, url2), null);
+
+        Assert.True(Player.HasQuit);
+        AssertInOrder("WWWLoader: 下载失败 " + url1, "WWWLoader: 下载失败 " + url2, "startup.lua: showNoNetPopup");
+        Assert.DoesNotContain(log, l => l.StartsWith("main.lua: init"));
+    }
+
+    // Starts the program as the engine does and runs frames until a log line starts with `until`, the
+    // program quits, or 20 s pass. configUrls (if given) becomes the saved local config's URL list.
+    void Launch(string configUrls, string until)
+    {
+        Directory.CreateDirectory(persistent);
+        if (configUrls != null)
+        {
+            string shipped = File.ReadAllText(Path.Combine(repo, "content", "localconfig.json"));
+            int start = shipped.IndexOf("\"configUrlList\"");
+            int end = shipped.IndexOf(']', start);
+            File.WriteAllText(Path.Combine(persistent, "localconfig.json"),
+                shipped.Substring(0, start) + "\"configUrlList\": [" + configUrls + shipped.Substring(end));
+        }
+        Player.Reset();
+        Player.Init(Path.Combine(repo, "content"), persistent);
+        new GameObject("GameLauncher").AddComponent<GameLauncher>();
+        DateTime limit = DateTime.Now.AddSeconds(20);
+        while (!Player.HasQuit && DateTime.Now < limit && (until == null || !Logged(until)))
+        {
+            Player.Frame(0.05f);
+            Thread.Sleep(5);
+        }
+    }
+
+    bool Logged(string start)
+    {
+        lock (log) return log.Exists(l => l.StartsWith(start));
+    }
+
+    void AssertInOrder(params string[] stages)
+    {
+        int at = -1;
+        foreach (string stage in stages)
+        {
+            int next = log.FindIndex(at + 1, l => l.StartsWith(stage));
+            Assert.True(next > at, "missing after line " + at + ": " + stage + "\n" + string.Join("\n", log));
+            at = next;
+        }
+    }
+
+    void OnLog(string condition, string stackTrace, LogType type)
+    {
+        lock (log) log.Add(condition);
+    }
+
+    static string ConfigUrls(params string[] urls)
+    {
+        return "\"" + string.Join("\", \"", urls) + "\"";
+    }
+
+    // content/cdn over HTTP; JSON files have the stand-in's default address turned to this port.
+    int StartCdn()
+    {
+        int port = FreePort();
+        string root = Path.Combine(repo, "content", "cdn");
+        server = new HttpListener();
+        server.Prefixes.Add("http://127.0.0.1:" + port + "/");
+        server.Start();
+        new Thread(() =>
+        {
+            while (true)
+            {
+                HttpListenerContext ctx;
+                try { ctx = server.GetContext(); } catch (Exception) { return; }
+                string rel = ctx.Request.Url.AbsolutePath.TrimStart('/');
+                lock (requests) requests.Add("/" + rel);
+                string path = Path.Combine(root, rel);
+                if (File.Exists(path))
+                {
+                    byte[] body = File.ReadAllBytes(path);
+                    if (path.EndsWith(".json"))
+                        body = Encoding.UTF8.GetBytes(Encoding.UTF8.GetString(body).Replace("127.0.0.1:8080", "127.0.0.1:" + port));
+                    ctx.Response.OutputStream.Write(body, 0, body.Length);
+                }
+                else ctx.Response.StatusCode = 404;
+                ctx.Response.Close();
+            }
+        }) { IsBackground = true }.Start();
+        return port;
+    }
+
+    static int FreePort()
+    {
+        TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
+        probe.Start();
+        int port = ((IPEndPoint)probe.LocalEndpoint).Port;
+        probe.Stop();
+        return port;
+    }
+
+    static string RepoRoot([CallerFilePath] string sourceFile = "")
+    {
+        return Path.GetFullPath(Path.Combine(Path.GetDirectoryName(sourceFile), "..", ".."));
+    }
+}
