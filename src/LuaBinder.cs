@@ -13,6 +13,7 @@ public static class LuaBinder
 		L.BeginModule(null);
 		AddFriendsWndWrap.Register(L);
 		ApplyListWndWrap.Register(L);
+		CAIListParamWrap.Register(L);
 		ChatWndWrap.Register(L);
 		CollectionHangPointWrap.Register(L);
 		DotweenLuaWrap.Register(L);
@@ -22,6 +23,7 @@ public static class LuaBinder
 		NetworkManagerWrap.Register(L);
 		StartUpLuaBridgeWrap.Register(L);
 		WindowGroupWrap.Register(L);
+		WindowManagerWrap.Register(L);
 		YoumeIMToLuaToolsWrap.Register(L);
 		YoumeTalkServiceWrap.Register(L);
 		ZUIButtonWrap.Register(L);
@@ -57,7 +59,9 @@ public static class LuaBinder
 		ZUITweenPositionWrap.Register(L);
 		ZUITweenQueueWrap.Register(L);
 		L.BeginModule("Tower");
+		Tower_CAIAttackMoveParamWrap.Register(L);
 		Tower_CEventDispatcherWrap.Register(L);
+		Tower_CNewAIParamWrap.Register(L);
 		Tower_CExpAndGoldTipsWrap.Register(L);
 		Tower_CGameSettingWrap.Register(L);
 		Tower_EEventIDWrap.Register(L);
@@ -65,11 +69,14 @@ public static class LuaBinder
 		Tower_FriendReqTypeWrap.Register(L);
 		Tower_GlobalWrap.Register(L);
 		Tower_IntParamWrap.Register(L);
+		Tower_LuaParamWrap.Register(L);
 		Tower_TitleDataWrap.Register(L);
 		L.BeginModule("CDefender");
 		Tower_CDefender_EPropertyTypeWrap.Register(L);
 		L.EndModule();
 		L.BeginModule("StaticParam");
+		Tower_StaticParam_CBuffEventParamWrap.Register(L);
+		Tower_StaticParam_CChangeHpParamWrap.Register(L);
 		Tower_StaticParam_CCreateHangingPointEventParamWrap.Register(L);
 		Tower_StaticParam_CDeadEventParamWrap.Register(L);
 		Tower_StaticParam_CEntitySelectParamWrap.Register(L);
@@ -85,6 +92,7 @@ public static class LuaBinder
 		Tower_StaticParam_OpenFriendWndParamWrap.Register(L);
 		Tower_StaticParam_OpenTipsWndParamWrap.Register(L);
 		Tower_StaticParam_PromptParamWrap.Register(L);
+		Tower_StaticParam_CReqReviveParamWrap.Register(L);
 		L.EndModule();
 		L.EndModule();
 		L.EndModule();

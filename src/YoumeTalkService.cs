@@ -410,6 +410,33 @@ public class YoumeTalkService : BaseBehaviour
     #endregion
 
     #region 回调
+    // The voice SDK reports by a message to the object named in SetCallback (this one): each message
+    // goes on as the event whose listeners Awake registered.
+    [NoToLua]
+    public void OnEvent(string strParam)
+    {
+        _DispatchYoumeEvent(Tower.EEventID.YoumeOnEvent, strParam);
+    }
+
+    [NoToLua]
+    public void OnMemberChange(string strParam)
+    {
+        _DispatchYoumeEvent(Tower.EEventID.YoumeOnMemberChange, strParam);
+    }
+
+    [NoToLua]
+    public void OnRequestRestApi(string strParam)
+    {
+        _DispatchYoumeEvent(Tower.EEventID.YoumeOnRequestRestApi, strParam);
+    }
+
+    void _DispatchYoumeEvent(Tower.EEventID eventId, string strParam)
+    {
+        YoumeParam param = new YoumeParam();
+        param.m_youmeMsgParam = strParam;
+        Tower.Global.g_eventDispatcher.DispatchEvent(eventId, param);
+    }
+
     [NoToLua]
     public void OnMemberChangeEvent(Tower.IParam objParam)
     {

@@ -23,17 +23,17 @@ SRC = os.path.join(HERE, '..', '..', 'src', 'Data')
 ROWS = {
     'map': [
         dict(t_id=1, t_mapId=1, t_mapName='新手村', t_maxNum=200, t_width=6400, t_height=3200, t_map_file_id=1,
-             t_mapFile='map_01', t_bundleFile='mapgrid_01.bytes', t_start_point='3200,0,1600', t_start_direction='0,0,1',
-             t_bgm='snd_bgm_01', t_blood_display=1, t_revive='3200,0,1600', t_use_transmission=1, t_use_revive=1,
+             t_mapFile='map_01', t_bundleFile='mapgrid_01.bytes', t_start_point='32,0,16', t_start_direction='0,0,1',
+             t_bgm='snd_bgm_01', t_blood_display=1, t_revive='32,0,16', t_use_transmission=1, t_use_revive=1,
              t_door='2', t_map_level=1, t_maplv_show='1级', t_map_minituji='minimap', t_map_minimapzy='minimap_01',
-             t_minimap_width=256, t_minimap_height=128, t_map_hpshow=1, t_map_point='3200+1600', t_ai='0+800',
+             t_minimap_width=256, t_minimap_height=128, t_map_hpshow=1, t_map_point='32+11', t_ai='0+800',
              t_can_revenge=1, t_map_show=1, t_auto_fight=1, t_auto_task=1, t_can_exitbutton=1,
              t_mapdes_altas='mapdes', t_mapdes_img='map_01'),
         dict(t_id=2, t_mapId=2, t_mapName='落霞谷', t_maxNum=200, t_width=9600, t_height=4800, t_map_file_id=2,
-             t_mapFile='map_02', t_bundleFile='mapgrid_02.bytes', t_start_point='800,0,800', t_start_direction='1,0,0',
-             t_bgm='snd_bgm_02', t_blood_display=1, t_revive='800,0,800', t_use_transmission=1, t_use_revive=1,
+             t_mapFile='map_02', t_bundleFile='mapgrid_02.bytes', t_start_point='8,0,8', t_start_direction='1,0,0',
+             t_bgm='snd_bgm_02', t_blood_display=1, t_revive='8,0,8', t_use_transmission=1, t_use_revive=1,
              t_door='1', t_map_level=10, t_maplv_show='10级', t_map_minituji='minimap', t_map_minimapzy='minimap_02',
-             t_minimap_width=256, t_minimap_height=128, t_map_hpshow=1, t_map_point='800+800', t_ai='0+1000',
+             t_minimap_width=256, t_minimap_height=128, t_map_hpshow=1, t_map_point='8+6', t_ai='0+1000',
              t_can_revenge=1, t_map_show=1, t_auto_fight=1, t_auto_task=1, t_can_exitbutton=1,
              t_mapdes_altas='mapdes', t_mapdes_img='map_02'),
     ],
@@ -108,7 +108,7 @@ ROWS = {
         dict(t_id=1001, t_name='小还丹', t_type=2, t_can_use=1, t_max=99, t_sell=1, t_sell_price=10, t_level=1,
              t_describe='恢复200点生命', t_default=1, t_drop_model='mod_drop_potion', t_item_drop_icon='item_1001',
              t_item_drop_icon_set='icon_item', t_item_icon='item_1001', t_item_icon_set='icon_item', t_can_drop=1,
-             t_cooldown=1000),
+             t_cooldown=1000, t_item_parameter='200'),  # [issue 15: ai] HP the stand-in server heals on use
         dict(t_id=1101, t_name='传送符', t_type=2, t_can_use=1, t_max=99, t_sell=1, t_sell_price=20, t_level=1,
              t_describe='传送到指定地点', t_default=2, t_drop_model='mod_drop_scroll', t_item_drop_icon='item_1101',
              t_item_drop_icon_set='icon_item', t_item_icon='item_1101', t_item_icon_set='icon_item', t_can_drop=1),
@@ -130,6 +130,7 @@ ROWS = {
         (120029, '您已离开泡点区域'), (121010, '与{0}聊天中'), (121022, '请选择好友'), (121043, '请先选择聊天对象'),
         (121100, '等级不足，无法发言'), (123326, '秒后可以发送消息'), (138001, '提交成功，感谢您的反馈'),
         (181006, '聊天内容包含敏感词，消息发送失败'), (210015, '聊天服务器异常，消息发送失败')]],
+    # [issue 13: move] 10373: the flight's view effects (CFlyActivity), '+'-separated t_effect ids
     'global': [dict(t_id=k, t_int_param=v) if isinstance(v, int) else dict(t_id=k, t_string_param=v) for k, v in [
         (10002, 5000), (10007, 10), (10028, 150), (10035, 200), (10050, 1201), (10062, 1000), (10066, 'ff0000'),
         (10070, 110), (10078, '1001'), (10079, '1101'), (10083, 3000), (10094, 1000), (10104, 100), (10105, 60),
@@ -137,13 +138,30 @@ ROWS = {
         (10177, 5), (10197, 200), (10210, 800), (10211, 200), (10215, 10), (10218, 300), (10221, 'ffffff'),
         (10222, '00ff00'), (10223, '0096ff'), (10224, 'c800ff'), (10225, 'ff8c00'), (10230, 100), (10243, ''),
         (10254, '300+0.1+0.05'), (10264, '-1+-2+-4'), (10268, '0+180+0'), (10283, 10), (10301, '1+3'),
-        (10373, ''), (10375, 'http://127.0.0.1/feedback'), (10376, 0)]],
+        (10373, '20021'), (10375, 'http://127.0.0.1/feedback'), (10376, 0),
+        # [issue 15: ai] CDefinition.GLOBAL_CONFIG (escort): deliver distance (1/100), deliver NPC's map, follow distance
+        (19001, 300), (19002, 1), (19003, 300)]],
     # t_end_ai: the EAIType values (Tower/EAIType.cs) that the input stops
+    # ([issue 15: ai] 20, InputHangUpEvent, stops 5 HangUp too: hang-up off, or a new hang-up, ends the running one)
+    # [issue 13: move] 15 InputMoveEvent ends a move AI still running (1 Move): a new joystick or tap move replaces it
     'role_ai': [dict(t_id=k, t_end_ai=v) for k, v in [
         (8, '4+5+6+7+11'), (10, '2+4+5+6+11'), (11, '2+4+5+6+10'), (12, '1+2+4+5+6+7+8+10+11'), (13, '4+5+6+7+8'),
-        (14, '1+2+4+5+6+7+8+10+11'), (15, '2+4+5+6+7+8+10+11'), (16, '1+4+5+6+7+10+11'), (17, '3'),
-        (18, '1+2+4+5+7+10+11'), (19, '1+2+4+5+6+7'), (20, '1+2+4+6+7+8+10+11'), (21, '1+2+5+6+7+8+10+11'),
+        (14, '1+2+4+5+6+7+8+10+11'), (15, '1+2+4+5+6+7+8+10+11'), (16, '1+4+5+6+7+10+11'), (17, '3'),
+        (18, '1+2+4+5+7+10+11'), (19, '1+2+4+5+6+7'), (20, '1+2+4+5+6+7+8+10+11'), (21, '1+2+5+6+7+8+10+11'),
         (22, '1+2+4+5+6+8+10+11'), (23, '1+2+4+5+6+7+8+10+11'), (24, '1+2+4+5+6+7+8+10+11')]],
+    # [issue 14: combat] skill buttons by t_skill.t_type_id; the AI (CAIHangUp._GetBestSkill) takes the usable skill
+    # with the lowest t_priority (0 = never automatically)
+    'skill_btn': [dict(t_type_id=1, t_btn_range='0', t_icon_atlas='skill', t_icon='skill_1', t_skill_btn=1, t_priority=2),
+                  dict(t_type_id=2, t_btn_range='300', t_icon_atlas='skill', t_icon='skill_2', t_skill_btn=2, t_priority=1),
+                  # [issue 15: ai] CAIHangUp keys the button by the skill id's part before its first '+' ("slot+x"
+                  # ids in the code), which for the ids '1001' / '1002' here is the whole id
+                  dict(t_type_id=1001, t_btn_range='0', t_icon_atlas='skill', t_icon='skill_1', t_skill_btn=1, t_priority=2),
+                  dict(t_type_id=1002, t_btn_range='300', t_icon_atlas='skill', t_icon='skill_2', t_skill_btn=2, t_priority=1)],
+    # [issue 14: combat] what a monster drops, keyed by the monster's t_id (the game server stand-in reads it):
+    # t_item_id = 'item id+count' entries joined by ';' (t_item -1 gold, -2 money, -4 bound money are currencies)
+    'drop': [dict(t_id=1001, t_drop_mode=1, t_item_id='-4+5', t_power_time=30000, t_clear_time=60000, t_drop_size='1'),
+             dict(t_id=1002, t_drop_mode=1, t_item_id='-4+10;1001+1', t_power_time=30000, t_clear_time=60000, t_drop_size='2'),
+             dict(t_id=1003, t_drop_mode=1, t_item_id='-1+500;1201+1', t_power_time=30000, t_clear_time=60000, t_drop_size='2')],
     'collection': [
         dict(t_id=3001, t_name='草药', t_item_id='1001', t_power_time=3000, t_collection_times=1,
              t_mode_name='mod_collection_herb', t_mode_nametidai='mod_collection_default', t_mode_time=10000),
@@ -151,18 +169,33 @@ ROWS = {
     'dart': [
         dict(t_id=4001, t_level_section='1+80', t_npc=2002, t_dart_name='普通镖车', t_difficulty=1,
              t_model='mod_dart_cart', t_model_temp='mod_dart_default', t_model_hp=10000, t_consume='-1+1000',
-             t_road_point='3200,0,1600+4800,0,2400', t_deliver_npc_id=2001, t_reward='-1+5000'),
+             t_road_point='32,0,20+26,0,20+28,0,15', t_deliver_npc_id=2001, t_reward='-1+5000'),
     ],
+    # [issue 15: ai] the escort's deliver point (t_dart t_deliver_npc_id: NPC 2001 at its road's end, client units)
+    'spawer': [dict(t_id=2001, t_entity_id=2001, t_spawer_type=2, t_map_id=1, t_spaw_point='28,0,14', t_number=1)],
     'transfor_gate': [
-        dict(t_id=5001, t_spawer_id=1, t_spawer_name='前往落霞谷', t_position_floor='6000,0,3000', t_map_id=1, t_next=2,
+        dict(t_id=5001, t_spawer_id=1, t_spawer_name='前往落霞谷', t_position_floor='56,0,30', t_map_id=1, t_next=2,
              t_model='mod_gate_portal', t_model_tidai='mod_gate_default'),
-        dict(t_id=5002, t_spawer_id=2, t_spawer_name='返回新手村', t_position_floor='400,0,400', t_map_id=2, t_next=1,
+        dict(t_id=5002, t_spawer_id=2, t_spawer_name='返回新手村', t_position_floor='12,0,12', t_map_id=2, t_next=1,
              t_model='mod_gate_portal', t_model_tidai='mod_gate_default'),
     ],
     'fly': [
-        dict(t_id=6001, t_path='3200,300,1600+4800,500,2400+6000,0,3000', t_animations='fly_start+fly_loop+fly_end',
-             t_model='mod_fly_board', t_effect=''),
+        # [issue 13: move] t_path in world units ("x,y,z" joined by +; CFlyBoard turns z into entity z): from the
+        # fly-board of map 1 (ServerWorld, entity 38,12) up and over to the gate 5001 side (entity 54,26.9)
+        # t_effect: per animation, a t_global id whose string lists the view effects (10373: the flight's own)
+        dict(t_id=6001, t_path='38,0,8.5+47,4,15+54,0,19', t_animations='fly_start+fly_loop+fly_end',
+             t_model='mod_fly_board', t_effect='10373+10373+10373'),
     ],
+    # [issue 12: world] name colours by CPlayer.EGoodEvilState (HangPointWnd._GetColor): hero .. demon king
+    'goodevil': [dict(t_id=k, t_range=r, t_name_color=c, t_name_colortwo=c)
+                 for k, r, c in [(0, '100+1000', '<color=#00ff00>{0}</color>'), (1, '50+99', '<color=#0096ff>{0}</color>'),
+                                 (2, '-49+49', '<color=#ffffff>{0}</color>'), (3, '-99+-50', '<color=#ffd800>{0}</color>'),
+                                 (4, '-1000+-100', '<color=#ff0000>{0}</color>')]],
+    # [issue 12: world] professions (CPlayer/CRole read the model names, normal attacks, skill effects)
+    'job': [dict(t_id=k, t_name=k, t_sex=sex, t_model=model, t_model_temp='mod_player_default', t_atlas_name='head_player',
+                 t_avatar='head_job_%d' % k, t_normal_attack_list='1001', t_skill='1001+1002', t_model_show=model,
+                 t_default_dress='', t_job_skilleff='10011', t_effect=0)
+            for k, sex, model in [(1, 1, 'mod_player_warrior'), (2, 2, 'mod_player_mage'), (3, 1, 'mod_player_taoist')]],
     'sensitive_word': [dict(t_id=1, t_name='外挂'), dict(t_id=2, t_name='代练'), dict(t_id=3, t_name='私服')],
     # rows by the performance setting (CGameSetting XingNeng: 1 low, 2 default, 3 high)
     'display_setting': [dict(t_id=k, t_player_num=n, t_show_player_wing=s, t_show_player_pet=s, t_show_player_effect=s,
@@ -234,6 +267,54 @@ def encode(bean, cols, rows):
     return bytes(out)
 
 
+# [issue 13: move] Map grids (CMapTileManager.LoadMapGridData reads t_map.t_bundleFile as a protobuf
+# Message.MapGrid). Cells of CMapSetting.MapTileSize (0.5 world units), sized as CMap.Load sizes the path
+# seeker: t_width/100/0.5 columns, t_height/(100*sin 45deg)/0.5 rows; cell (c, r) is world x = c*0.5,
+# world z = r*0.5 (entity z / sin 45deg). Value 1 = walkable, 2 = blocked (CMapTile.IsPass).
+# WALLS: blocked rectangles per map id in world units (x0, z0, x1, z1).
+WALLS = {
+    1: [(42.0, 4.0, 42.5, 14.0),     # a wall east of the start, entity z 5.7-19.8 (the A* demo goes round it)
+        (20.0, 20.0, 22.5, 22.5)],   # [issue 12: world] a rock north-west of the start
+    2: [(15.0, 10.0, 17.5, 12.5)],   # [issue 12: world] a rock north-east of the start (8,0,8)
+}
+
+
+def write_map_grids():
+    import math
+
+    def varint(n):
+        out = bytearray()
+        while True:
+            b = n & 0x7F
+            n >>= 7
+            out.append(b | (0x80 if n else 0))
+            if not n:
+                return bytes(out)
+
+    def packed(field, values):
+        body = b''.join(varint(v) for v in values)
+        return varint((field << 3) | 2) + varint(len(body)) + body
+
+    tile = 0.5
+    for row in ROWS['map']:
+        cols = int(math.ceil(row['t_width'] / 100.0 / tile))
+        rows = int(math.ceil(row['t_height'] / (100.0 * math.sin(math.pi / 4)) / tile))
+        cells = []
+        for r in range(rows):
+            for c in range(cols):
+                x, z = (c + 0.5) * tile, (r + 0.5) * tile
+                wall = any(x0 <= x < x1 and z0 <= z < z1 for x0, z0, x1, z1 in WALLS.get(row['t_mapId'], []))
+                cells.append(2 if wall else 1)
+        data = (varint(1 << 3) + varint(cols) + varint(2 << 3) + varint(rows)
+                + varint((3 << 3) | 5) + struct.pack('<f', tile) + varint((4 << 3) | 5) + struct.pack('<f', tile)
+                + packed(5, cells) + packed(6, [0] * len(cells)) + packed(7, [0] * len(cells)) + packed(8, [0] * len(cells)))
+        name = row['t_bundleFile']
+        folder = os.path.join(HERE, name)
+        os.makedirs(folder, exist_ok=True)
+        with open(os.path.join(folder, name + '.bytes'), 'wb') as f:
+            f.write(data)
+
+
 def main():
     beans = bean_columns()
     tables = load_all_tables()
@@ -247,6 +328,7 @@ def main():
         os.makedirs(folder, exist_ok=True)
         with open(os.path.join(folder, bean + '.bytes'), 'wb') as f:
             f.write(data)
+    write_map_grids()
     print('%d tables, %d with rows' % (len(tables), sum(1 for t in tables if ROWS.get(t[2:]))))
 
 

@@ -160,3 +160,475 @@ LuaBrigde = LuaBrigde or {}
 function LuaBrigde.GetServerId() return tostring(net.serverId) end
 function LuaBrigde.GetServerName() return net.serverName or "" end
 function LuaBrigde.GetRoleGuildName() return EntityToLuaTools.GetRoleGuildName() end
+
+-- [issue 17: friends] begin ------------------------------------------------------------------------
+-- What the Lua friend, team and enemy UI does, in its shortest form. C# asks Lua about the team
+-- (GetTeamId, HasTeam, EntityIsInTeam: no team here, the team protocol 10812xx is Lua's) and hands it
+-- the enemy list (ReqAddEnemy) and "look at a player" (LookOtherPlayer); ResPrivateChat opens the
+-- friend window through OpenWindow1. The friend lists themselves are FriendsService's (C#); Lua asks
+-- through EntityToLuaTools.ReqFriendService(type, roleId, isTips) and logs the events its windows use.
+local friends = { enemies = {}, team = { id = -1, members = {} }, t = 0, step = 0 }
+-- The stand-in server's resident other player (stubs/GameServer/FriendsAnswers.cs).
+local FRIENDS_OTHER = "200001"
+
+LuaBrigde.GetTeamId = LuaBrigde.GetTeamId or function() return friends.team.id end
+LuaBrigde.HasTeam = LuaBrigde.HasTeam or function() return friends.team.id ~= -1 end
+LuaBrigde.EntityIsInTeam = LuaBrigde.EntityIsInTeam or function(roleId) return friends.team.members[roleId] == true end
+function LuaBrigde.ReqAddEnemy(roleId)
+    friends.enemies[roleId] = true
+    print("main.lua: [friends] enemy added " .. tostring(roleId))
+end
+LuaBrigde.IsEnemy = LuaBrigde.IsEnemy or function(roleId) return friends.enemies[roleId] == true end
+function LuaBrigde.LookOtherPlayer(roleId, idx)
+    print("main.lua: [friends] look at player " .. tostring(roleId) .. " (tab " .. tostring(idx) .. ")")
+end
+LuaBrigde.OpenWindow1 = LuaBrigde.OpenWindow1 or function(script, prefab, param)
+    print("main.lua: open window " .. tostring(script) .. " (" .. tostring(prefab) .. ")")
+    return 0
+end
+
+local function friendsState(what)
+    local ok, online = pcall(function() return EntityToLuaTools.GetOnLineList().Length end)
+    print("main.lua: [friends] " .. what .. ": online friends " .. tostring(ok and online or "?")
+        .. ", applies " .. EntityToLuaTools.GetApplyListNum() .. ", unread private chat " .. tostring(EntityToLuaTools.IsPrompt()))
+end
+
+local function friendsReq(typeName, roleId)
+    print("main.lua: [friends] ReqFriendService " .. typeName .. " " .. roleId)
+    EntityToLuaTools.ReqFriendService(Tower.FriendReqType[typeName], roleId, false)
+end
+
+local function friendsListen()
+    local dispatcher = Tower.Global.g_eventDispatcher
+    for _, name in ipairs({ "AddFriend", "RemoveFriend", "UpdateFriendData", "UpdateChat", "FriendTips" }) do
+        dispatcher:AddLuaEventListener(Tower.EEventID[name], function() print("main.lua: [friends] event " .. name) end, friends)
+    end
+    dispatcher:AddLuaEventListener(Tower.EEventID.FriendPrompt, function(owner, p)
+        print("main.lua: [friends] event FriendPrompt type " .. tostring(p.m_type) .. " prompt " .. tostring(p.m_isPrompt))
+    end, friends)
+end
+
+-- The player's part, one step a second once the role is in the game: add oneself (refused by the
+-- server), add the other player (it accepts), add it again (refused), private chat, remove, blacklist.
+local friendsSteps = {
+    function(me) friendsState("at start"); friendsReq("AddFriend", me) end,
+    function(me) friendsReq("AddFriend", FRIENDS_OTHER) end,
+    function(me) friendsState("after the apply"); friendsReq("AddFriend", FRIENDS_OTHER) end,
+    function(me) friendsReq("PrivateChat", FRIENDS_OTHER) end,
+    function(me) friendsReq("RemoveFriend", FRIENDS_OTHER) end,
+    function(me) friendsState("after removing"); friendsReq("AddBlacklist", FRIENDS_OTHER) end,
+    function(me) friendsState("after blacklisting"); friendsReq("RomveBlacklist", FRIENDS_OTHER) end,
+    function(me) friendsState("at the end") end,
+}
+
+local updateBeatBeforeFriends = UpdateBeat
+function UpdateBeat(deltaTime, unscaledDeltaTime)
+    updateBeatBeforeFriends(deltaTime, unscaledDeltaTime)
+    local ok, me = pcall(EntityToLuaTools.GetRoleId)
+    if not ok or me == nil or me == "" or friends.step >= #friendsSteps then
+        return
+    end
+    if friends.step == 0 and friends.t == 0 then
+        friendsListen()
+    end
+    friends.t = friends.t + deltaTime
+    if friends.t >= 2 + friends.step then
+        friends.step = friends.step + 1
+        friendsSteps[friends.step](me)
+    end
+end
+-- [issue 17: friends] end --------------------------------------------------------------------------
+
+-- [issue 16: chat] ------------------------------------------------------------------------------------
+-- The chat UI's part, shortest form. chatSend does what the chat input does before it hands a line to C#:
+-- an empty line is not sent, a line with a blocked word (EntityToLuaTools.HasBlockWords: t_sensitive_word)
+-- is refused, else EntityToLuaTools.SendWorldChat; chatSharePos shares the role's position on a channel
+-- (RolePosChatSend: 5 private, 4 trumpet). Arrivals are printed (CChatParam has no Lua binding: the C#
+-- chat windows read its channel and text). Once in the play state a short sequence plays the player's
+-- part, one step a second: world line, blocked line, empty line, private share, trumpet, voice room (join,
+-- user count).
+LuaBrigde.ShowTip = LuaBrigde.ShowTip or function(level, text) print("main.lua: tip (" .. tostring(level) .. ") " .. tostring(text)) end
+LuaBrigde.OpenButtonTips = LuaBrigde.OpenButtonTips or function(kind) print("main.lua: button tips " .. tostring(kind)) end
+LuaBrigde.ShowOneButtonTips = LuaBrigde.ShowOneButtonTips or function(text) print("main.lua: tips " .. tostring(text)) end
+LuaBrigde.GetTeamId = LuaBrigde.GetTeamId or function() return -1 end
+
+local chat = { listening = false, inGame = false, step = 0, wait = 0 }
+
+function chatSend(text)
+    if text == nil or text == "" then
+        print("main.lua: [chat] empty line, not sent")
+        return false
+    end
+    if EntityToLuaTools.HasBlockWords(text) then
+        print("main.lua: [chat] \"" .. text .. "\" has a blocked word, refused")
+        return false
+    end
+    print("main.lua: [chat] world line: " .. text)
+    EntityToLuaTools.SendWorldChat(text)
+    return true
+end
+
+function chatSharePos(channel)
+    print("main.lua: [chat] position share on channel " .. channel)
+    EntityToLuaTools.RolePosChatSend("ffd800", channel)
+end
+
+local function chatArrived(name)
+    return function(owner, param)
+        print("main.lua: [chat] " .. name .. " arrived")
+    end
+end
+
+local chatSteps = {
+    function() chatSend("大家好") end,
+    function() chatSend("出售外挂") end,
+    function() chatSend("") end,
+    function() chatSharePos(5) end,
+    function() chatSharePos(4) end,
+    function()
+        local room = "ZLL_World" .. net.serverId
+        print("main.lua: [chat] join voice room " .. room)
+        YoumeTalkService.GetInstance():JoinChannelMultiMode(1, EntityToLuaTools.GetRoleId(), room)
+        YoumeTalkService.GetInstance():RequestChannelUserCount(room)
+    end,
+}
+
+local chatUpdateBefore = UpdateBeat
+function UpdateBeat(deltaTime, unscaledDeltaTime)
+    chatUpdateBefore(deltaTime, unscaledDeltaTime)
+    if chat.step == 0 and not chat.switchHeard then
+        chat.switchHeard = true
+        Tower.Global.g_eventDispatcher:AddLuaEventListener(Tower.EEventID.SwitchState_Event, function() chat.inGame = true end, chat)
+    end
+    if chat.step > #chatSteps or not chat.inGame or not YoumeTalkService.GetInstance().Inited then
+        return
+    end
+    if not chat.listening then
+        -- The server chosen at log-in (the login UI's part): the IM chat rooms are named by it.
+        EntityToLuaTools.SetServerID(net.serverId)
+        local d = Tower.Global.g_eventDispatcher
+        d:AddLuaEventListener(Tower.EEventID.ChatMsgReceive, chatArrived("ChatMsgReceive"), chat)
+        d:AddLuaEventListener(Tower.EEventID.PrivateChatMsgReceive, chatArrived("PrivateChatMsgReceive"), chat)
+        d:AddLuaEventListener(Tower.EEventID.OpenMarquee, chatArrived("OpenMarquee (trumpet)"), chat)
+        chat.listening = true
+        chat.wait = 2
+    end
+    chat.wait = chat.wait - deltaTime
+    if chat.wait <= 0 then
+        chat.step = chat.step + 1
+        chat.wait = 1
+        if chatSteps[chat.step] ~= nil then chatSteps[chat.step]() end
+    end
+end
+
+-- [issue 12: world] ----------------------------------------------------------------------------------
+-- The Lua side of entering the game: CMapService asks for the play state (SwitchState_Event, EStateID.Play)
+-- once it has built the role; Lua answers by starting the C# game core (EntityToLuaTools.InitGameManagerInCS:
+-- GameStateInGame.OnEnter) as its UI would. The UI root [GlobalUI_Root]/GlobalCanavs that the play state's
+-- labels and joystick hang under is built by the window framework's first use (WindowManager.Singleton), as
+-- the Lua UI does when it opens its first window. Same-screen players coming and going are logged.
+local world = { listening = false, inGame = false }
+
+local updateBeatBeforeWorld = UpdateBeat
+function UpdateBeat(deltaTime, unscaledDeltaTime)
+    updateBeatBeforeWorld(deltaTime, unscaledDeltaTime)
+    if world.listening then
+        return
+    end
+    if WindowManager.Singleton ~= nil then
+        print("main.lua: [world] UI root [GlobalUI_Root] built")
+    end
+    local d = Tower.Global.g_eventDispatcher
+    d:AddLuaEventListener(Tower.EEventID.SwitchState_Event, function(owner, param)
+        if not world.inGame then
+            world.inGame = true
+            print("main.lua: [world] SwitchState_Event: entering the play state")
+            EntityToLuaTools.InitGameManagerInCS()
+        end
+    end, world)
+    d:AddLuaEventListener(Tower.EEventID.AddPlayer, function() print("main.lua: [world] AddPlayer") end, world)
+    d:AddLuaEventListener(Tower.EEventID.RemovePlayer, function() print("main.lua: [world] RemovePlayer") end, world)
+    world.listening = true
+end
+-- [issue 12: world] end --------------------------------------------------------------------------------
+
+-- [issue 13: move] ------------------------------------------------------------------------------------
+-- The windows the moving code opens through LuaBrigde (CAIMove: "OpenWindow" for the moving tip, "CloseWindow"),
+-- in their shortest form, and what the Lua UI hears of moving: a tap on the ground (ClickMove_Event) and a
+-- map change (ChangeMap_Event, CMap.Load). The player's hand for moving (joystick, taps) is the engine's
+-- input: example/Launcher/MovePlay.cs plays it.
+local move = { listening = false, windows = 0 }
+LuaBrigde.OpenWindow = LuaBrigde.OpenWindow or function(script, prefab, sync, ...)
+    move.windows = move.windows + 1
+    print("main.lua: [move] open window " .. tostring(script) .. " (" .. tostring(prefab) .. ") id " .. move.windows)
+    return move.windows
+end
+LuaBrigde.CloseWindow = LuaBrigde.CloseWindow or function(id, cache, checkErr, cacheTime)
+    print("main.lua: [move] close window " .. tostring(id))
+end
+
+local moveUpdateBefore = UpdateBeat
+function UpdateBeat(deltaTime, unscaledDeltaTime)
+    moveUpdateBefore(deltaTime, unscaledDeltaTime)
+    if move.listening then
+        return
+    end
+    local d = Tower.Global.g_eventDispatcher
+    d:AddLuaEventListener(Tower.EEventID.ClickMove_Event, function() print("main.lua: [move] ground tapped") end, move)
+    d:AddLuaEventListener(Tower.EEventID.ChangeMap_Event, function()
+        local ok, mapId = pcall(EntityToLuaTools.GetMapID)
+        print("main.lua: [move] map changed" .. (ok and (" to " .. tostring(mapId)) or ""))
+    end, move)
+    move.listening = true
+end
+-- [issue 13: move] end --------------------------------------------------------------------------------
+
+-- [issue 14: combat] ----------------------------------------------------------------------------------
+-- What the Lua battle UI does, shortest form. The skill button fills a CAIAttackMoveParam and dispatches
+-- InputAttackEvent (CAIManager → CAIAttackMove walks to the nearest enemy and casts); HP bars (ChangeHp_Event:
+-- the number is the HP change), buff icons (AddBuff_Event / RemoveBuff_Event) and deaths (EntityDead_Event)
+-- of the monsters (known from MiniMapAddEntity) and of the role are printed; gold (PackageCurrencyChanged);
+-- the PK button sends ReqSetPkMode (1 modeId) itself; the revive window dispatches OnClickRevival_Event with
+-- a CReqReviveParam (value1 entity id, value2 0 = normal). Once in the play state a short sequence plays the
+-- player's part: skill button when a monster is seen (until one is killed; its drop is picked up by CGoods),
+-- PK mode after the kill, revive when the role dies.
+local combat = { listening = false, watched = {}, hp = {}, kills = 0, pk = false, t = 0, attackAt = nil }
+-- combatAuto = false leaves the player's part out (the buttons, the listeners and the bag answer stay).
+combatAuto = true
+local MONSTER_TYPE = 6   -- CEntity.EEntityType.Monster
+LuaBrigde.IsRoleBagFull = LuaBrigde.IsRoleBagFull or function() return false end
+
+local function combatWatch(id, what, dispatcher)
+    if combat.watched[id] or dispatcher == nil then
+        return
+    end
+    combat.watched[id] = true
+    dispatcher:AddLuaEventListener(Tower.EEventID.ChangeHp_Event, function(owner, p)
+        local before = combat.hp[id] or p.m_MaxHp
+        combat.hp[id] = p.m_Hp
+        if p.m_Hp ~= before then
+            print(string.format("main.lua: [combat] %s %s: %+d HP (%d/%d)", what, id, p.m_Hp - before, p.m_Hp, p.m_MaxHp))
+        end
+    end, combat)
+    dispatcher:AddLuaEventListener(Tower.EEventID.AddBuff_Event, function(owner, p)
+        print("main.lua: [combat] " .. what .. " " .. id .. ": buff " .. p.m_buffId .. " added (" .. p.m_time .. " s)")
+    end, combat)
+    dispatcher:AddLuaEventListener(Tower.EEventID.RemoveBuff_Event, function(owner, p)
+        print("main.lua: [combat] " .. what .. " " .. id .. ": buff " .. p.m_buffId .. " removed")
+    end, combat)
+    dispatcher:AddLuaEventListener(Tower.EEventID.EntityDead_Event, function(owner, p)
+        print("main.lua: [combat] " .. what .. " " .. p.m_entityId .. " is dead")
+        combat.hp[id] = nil
+        combat.watched[id] = nil
+        if what == "monster" then
+            combat.kills = combat.kills + 1
+        end
+    end, combat)
+end
+
+-- The skill button: the AI walks to the nearest enemy and casts skillId on it.
+function combatSkillButton(skillId)
+    print("main.lua: [combat] skill button " .. skillId)
+    local p = Tower.CAIAttackMoveParam.New()
+    p.evtId = Tower.EEventID.InputAttackEvent
+    p.skillId = skillId
+    Tower.Global.g_eventDispatcher:DispatchEvent(Tower.EEventID.InputAttackEvent, p)
+end
+
+function combatSetPkMode(mode)
+    print("main.lua: [combat] PK mode button " .. mode)
+    NetworkManager.GetInstance():SendToGame(1032105, "\8" .. pbVarint(mode))
+end
+
+function combatRevive(mode)
+    print("main.lua: [combat] revive button (mode " .. mode .. ")")
+    local p = Tower.StaticParam.CReqReviveParam.New()
+    p.value1 = EntityToLuaTools.GetRoleEntityID()
+    p.value2 = mode
+    Tower.Global.g_eventDispatcher:DispatchEvent(Tower.EEventID.OnClickRevival_Event, p)
+end
+
+local function combatListen()
+    local d = Tower.Global.g_eventDispatcher
+    d:AddLuaEventListener(Tower.EEventID.MiniMapAddEntity, function(owner, p)
+        if p.entityType == MONSTER_TYPE then
+            combatWatch(p.entityID, "monster", EntityToLuaTools.GetEntityEventDispatcher(p.entityID))
+            combat.attackAt = combat.attackAt or (combat.t + 1)
+        end
+    end, combat)
+    d:AddLuaEventListener(Tower.EEventID.PackageCurrencyChanged, function()
+        print("main.lua: [combat] currency changed: gold " .. EntityToLuaTools.GetGold() .. ", ingots " .. EntityToLuaTools.GetMoney()
+            .. ", bound ingots " .. EntityToLuaTools.GetBindMoney())
+    end, combat)
+    d:AddLuaEventListener(Tower.EEventID.ChangeRelationships_Event, function()
+        print("main.lua: [combat] PK mode is " .. EntityToLuaTools.GetRolePKMode())
+    end, combat)
+    d:AddLuaEventListener(Tower.EEventID.RoleDie, function()
+        print("main.lua: [combat] the role died: revive window")
+        combat.reviveAt = combat.t + 2
+    end, combat)
+    d:AddLuaEventListener(Tower.EEventID.RoleRevival, function()
+        print("main.lua: [combat] the role is revived")
+    end, combat)
+    combatWatch("", "role", EntityToLuaTools.GetRoleEventDispatcher())
+end
+
+local combatUpdateBefore = UpdateBeat
+function UpdateBeat(deltaTime, unscaledDeltaTime)
+    combatUpdateBefore(deltaTime, unscaledDeltaTime)
+    if not world.inGame then
+        return
+    end
+    combat.t = combat.t + deltaTime
+    if not combat.listening then
+        combat.listening = true
+        combatListen()
+    end
+    if not combatAuto then
+        return
+    end
+    -- Until the first kill: the skill button whenever a monster is on screen and the role stands idle
+    -- (again 8 s later if the attack was broken off by other input).
+    if combat.kills == 0 and combat.attackAt ~= nil and combat.t >= combat.attackAt
+        and EntityToLuaTools.GetEntityState(EntityToLuaTools.GetRoleEntityID()) == 1 then
+        combat.attackAt = combat.t + 8
+        combatSkillButton("1002")
+    end
+    if combat.kills > 0 and not combat.pk then
+        combat.pk = true
+        combatSetPkMode(5)
+    end
+    if combat.reviveAt ~= nil and combat.t >= combat.reviveAt then
+        combat.reviveAt = nil
+        combatRevive(0)
+    end
+end
+-- [issue 14: combat] end -------------------------------------------------------------------------------
+
+-- [issue 15: ai] --------------------------------------------------------------------------------------
+-- What the Lua side does for the AI, gathering and the escort, shortest form. The AI asks Lua through
+-- LuaBrigde: IsRoleHasItem / UseRoleItem (auto potion, hang-up), HasTask, AddFuncRecommend, BuyItemFromHall
+-- (no potion left), OnEscorting (escort delivered). The bag is what the server reports (RES_ITEM_CHANGE
+-- 1021201: 1 item id, 2 count now); UseRoleItem sends REQ_USE_ITEM 1022201 (1 item id, 2 count); the escort
+-- NPC's button sends REQ_START_ESCORT 1152201 (1 t_dart id). The AI buttons fill the LuaParam objects and
+-- dispatch the input events that CAIManager hears. Once in the play state (after combat's own part) a
+-- short sequence plays the player's part: gather the nearest herb (CollectionNear), hang-up on
+-- (InputHangUpEvent true) until the monsters around are dead, hang-up off, escort a cart, then a
+-- two-step AI list (walk, walk) that ends with AIListEnd. aiAuto = false leaves the player's part out.
+aiAuto = true
+local AI_RES_ITEM_CHANGE = 1021201
+local AI_REQ_USE_ITEM = 1022201
+local AI_REQ_START_ESCORT = 1152201
+local ai = { bag = {}, listening = false, t = 0, step = 0, wait = 1, kills = 0, monsters = {} }
+
+function LuaBrigde.IsRoleHasItem(itemId, bind) return (ai.bag[itemId] or 0) > 0 end
+function LuaBrigde.UseRoleItem(itemId, count, auto)
+    print("main.lua: [ai] use item " .. itemId .. " x" .. count .. (auto and " (auto)" or "") .. ", bag has " .. (ai.bag[itemId] or 0))
+    NetworkManager.GetInstance():SendToGame(AI_REQ_USE_ITEM, "\8" .. pbVarint(itemId) .. "\16" .. pbVarint(count))
+end
+LuaBrigde.HasTask = LuaBrigde.HasTask or function(taskId) return false end
+function LuaBrigde.AddFuncRecommend(kind) print("main.lua: [ai] recommend function " .. kind) end
+function LuaBrigde.BuyItemFromHall(itemId, count, auto) print("main.lua: [ai] buy item " .. itemId .. " x" .. count .. " (no gold shop here)") end
+function LuaBrigde.OnEscorting() print("main.lua: [ai] OnEscorting: escort delivered") end
+
+local aiMessageBefore = netOnMessage
+function netOnMessage(id, code, content, len)
+    if id ~= AI_RES_ITEM_CHANGE then
+        return aiMessageBefore(id, code, content, len)
+    end
+    local f = pbFields(content)
+    ai.bag[f[1]] = f[2] or 0
+    print("main.lua: [ai] bag: item " .. f[1] .. " now " .. ai.bag[f[1]])
+end
+
+local function aiInput(evtId, param, flag)
+    param = param or Tower.CNewAIParam.New()
+    param.evtId = Tower.EEventID[evtId]
+    param.boolValue = flag == true
+    print("main.lua: [ai] " .. evtId .. (flag ~= nil and (" " .. tostring(flag)) or ""))
+    Tower.Global.g_eventDispatcher:DispatchEvent(Tower.EEventID[evtId], param)
+end
+
+local function aiListen()
+    local d = Tower.Global.g_eventDispatcher
+    local function log(name) d:AddLuaEventListener(Tower.EEventID[name], function() print("main.lua: [ai] event " .. name) end, ai) end
+    for _, name in ipairs({ "HangUpToggleEvent", "EscortStop", "PhasesChange" }) do log(name) end
+    d:AddLuaEventListener(Tower.EEventID.EscortStateChange, function()
+        local escorting = EntityToLuaTools.GetEscortState()
+        if escorting ~= ai.escorting then print("main.lua: [ai] event EscortStateChange: escorting " .. tostring(escorting)) end
+        ai.escorting = escorting
+    end, ai)
+    d:AddLuaEventListener(Tower.EEventID.RemoveCollection, function()
+        print("main.lua: [ai] event RemoveCollection: gathering over")
+        if ai.step == 1 then ai.wait = 1 end
+    end, ai)
+    d:AddLuaEventListener(Tower.EEventID.AIListEnd, function() print("main.lua: [ai] event AIListEnd") end, ai)
+    d:AddLuaEventListener(Tower.EEventID.MiniMapAddEntity, function(owner, p)
+        if p.entityType == 6 and not ai.monsters[p.entityID] then
+            ai.monsters[p.entityID] = true
+            EntityToLuaTools.GetEntityEventDispatcher(p.entityID):AddLuaEventListener(Tower.EEventID.EntityDead_Event, function()
+                ai.kills = ai.kills + 1
+                print("main.lua: [ai] monster " .. p.entityID .. " dead (" .. ai.kills .. " so far)")
+            end, ai)
+        end
+    end, ai)
+end
+
+local aiSteps = {
+    function()
+        -- after combat's own part (its skill button until the first kill), or 60 s in
+        if ai.kills < 1 and ai.t < 60 then return nil end
+        if ai.firstKillAt == nil then ai.firstKillAt = ai.t end
+        if ai.t < ai.firstKillAt + 3 then return nil end
+        aiInput("CollectionNear")
+        return 30
+    end,
+    function()
+        EntityToLuaTools.ToggleRoleAI(true)
+        aiInput("InputHangUpEvent", Tower.LuaParam.RoleHangUpParam, true)
+        ai.hangUpAt = ai.t
+        return 3
+    end,
+    function()
+        -- off once the four monsters of map 1 are dead (one by combat's part), or after 70 s
+        if ai.kills < 4 and ai.t < ai.hangUpAt + 70 then return nil end
+        aiInput("InputHangUpEvent", Tower.LuaParam.RoleHangUpParam, false)
+        return 2
+    end,
+    function()
+        print("main.lua: [ai] escort NPC button: start escort 4001")
+        NetworkManager.GetInstance():SendToGame(AI_REQ_START_ESCORT, "\8" .. pbVarint(4001))
+        return 25
+    end,
+    function()
+        local p = Tower.LuaParam.AiListParam
+        p.m_start = 0
+        p.m_aiList = "1+30+0+12;1+32+0+12"
+        aiInput("AIList", p, true)
+        return 1
+    end,
+}
+
+local aiUpdateBefore = UpdateBeat
+function UpdateBeat(deltaTime, unscaledDeltaTime)
+    aiUpdateBefore(deltaTime, unscaledDeltaTime)
+    if not aiAuto or not world.inGame or ai.step >= #aiSteps then
+        return
+    end
+    if not ai.listening then
+        ai.listening = true
+        aiListen()
+    end
+    ai.t = ai.t + deltaTime
+    ai.wait = ai.wait - deltaTime
+    if ai.wait <= 0 then
+        local wait = aiSteps[ai.step + 1]()
+        if wait ~= nil then
+            ai.step = ai.step + 1
+            ai.wait = wait
+        else
+            ai.wait = 1
+        end
+    end
+end
+-- [issue 15: ai] end ---------------------------------------------------------------------------------

@@ -34,6 +34,8 @@ namespace Launcher
             {
                 long frameStart = clock.ElapsedMilliseconds;
                 Player.Frame();
+                MovePlay.Frame();
+                WorldLog.Frame();
                 if (!started && first.GetComponent<GameManagerInCS>() != null)
                 {
                     started = true;

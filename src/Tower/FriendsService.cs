@@ -241,6 +241,7 @@ namespace Tower
             PromptParam sPromptParam = StaticParam.sPromptParam;
             sPromptParam.m_type = 2;
             Global.g_eventDispatcher.DispatchEvent(EEventID.FriendPrompt, sPromptParam);
+            Global.g_eventDispatcher.DispatchEvent(EEventID.UpdateApplyFriendList, null);
         }
 
         void _ResRemoveApply(IParam obj)
@@ -251,6 +252,7 @@ namespace Tower
             PromptParam sPromptParam = StaticParam.sPromptParam;
             sPromptParam.m_type = 2;
             Global.g_eventDispatcher.DispatchEvent(EEventID.FriendPrompt, sPromptParam);
+            Global.g_eventDispatcher.DispatchEvent(EEventID.UpdateApplyFriendList, null);
         }
 
         /// <summary>

@@ -38,10 +38,14 @@ namespace GameServer
         public int HeartbeatInterval = 30000;
 
         public int Port { get; private set; }
+        /// <summary>The content folder the tables were read from (answers read more tables from its bundles).</summary>
+        public string ContentFolder { get; private set; }
         /// <summary>The first row of content's t_map table: the map a new role starts in.</summary>
         public t_mapBean StartMap { get; private set; }
         /// <summary>The t_player rows by key ("transfer level+level").</summary>
         public readonly Dictionary<string, t_playerBean> PlayerRows = new Dictionary<string, t_playerBean>();
+        /// <summary>The entities on screen per map (ServerWorld.cs).</summary>
+        public readonly ServerWorld World;
 
         TcpListener m_listener;
         Thread m_acceptThread;
@@ -52,6 +56,7 @@ namespace GameServer
 
         public GameTcpServer(string contentFolder)
         {
+            ContentFolder = contentFolder;
             string bundles = Path.Combine(contentFolder, "bundles");
             foreach (t_mapBean row in ReadTable<t_mapBean>(bundles, "t_mapBean", (b, d) => b.LoadData(d)))
             {
@@ -63,6 +68,13 @@ namespace GameServer
                 PlayerRows[row.t_level] = row;
             }
             Answers[REQ_LOGIN] = AnswerLogin;
+            MoveAnswers.Register(this);
+            World = new ServerWorld(this, contentFolder);
+            WorldAnswers.Register(this);
+            ChatAnswers.Register(this);
+            FriendsAnswers.Register(this);
+            CombatAnswers.Register(this);
+            AiAnswers.Register(this);
         }
 
         /// <summary>Listens on 127.0.0.1:port (0 takes a free port) and returns the port.</summary>
@@ -129,7 +141,7 @@ namespace GameServer
         }
 
         /// <summary>Reads a table the way the client's containers do: rows back to back until the bytes run out.</summary>
-        static IEnumerable<T> ReadTable<T>(string bundles, string name, Action<T, DataInputStream> load) where T : new()
+        public static IEnumerable<T> ReadTable<T>(string bundles, string name, Action<T, DataInputStream> load) where T : new()
         {
             string path = Path.Combine(bundles, name + ".bytes", name + ".bytes");
             if (!File.Exists(path))
@@ -207,6 +219,7 @@ namespace GameServer
             {
                 m_sessions.Remove(session);
             }
+            World.LeaveMap(session);
             Log("client disconnected");
         }
 

@@ -28,6 +28,7 @@ namespace GameServer
 
             GameTcpServer game = new GameTcpServer(content);
             game.Start(gamePort);
+            MoveAnswers.StartPatrol(game);
 
             ManualResetEvent quit = new ManualResetEvent(false);
             Console.CancelKeyPress += (s, e) => { e.Cancel = true; quit.Set(); };

@@ -2,7 +2,7 @@
 // its assets; an asset's name is its file name without extension (any case). Text files (.bytes .txt
 // .json .lua .xml .csv or no extension) give a TextAsset with the file's bytes; anything else, or a
 // requested type that isn't TextAsset, gives a blank placeholder of that type (a .wav AudioClip is silent
-// but as long as its header says). Resources reads the same
+// but as long as its header says; a .prefab may list its layer, components and children: PrefabText.cs). Resources reads the same
 // way from <dataPath>/Resources.
 using System;
 using System.Collections.Generic;
@@ -228,6 +228,12 @@ namespace UnityEngine
                 if (type != typeof(Object) && type != null && TypeForFile(f) != null && !type.IsAssignableFrom(TypeForFile(f))) continue;
                 Object o = LoadFile(f, type ?? typeof(Object));
                 if (o != null) l.Add(o);
+                // An image imported as a sprite also holds its Sprite sub-asset, as a sprite bundle's LoadAllAssets gives it.
+                if ((type == null || type == typeof(Object)) && s_ImageExtensions.Contains(Path.GetExtension(f).ToLowerInvariant()))
+                {
+                    Object s = LoadFile(f, typeof(Sprite));
+                    if (s != null) l.Add(s);
+                }
             }
             return l.ToArray();
         }
@@ -281,6 +287,7 @@ namespace UnityEngine
             {
                 GameObject go = new GameObject(name, true);
                 go.AddComponent<RectTransform>();
+                if (file != null && Path.GetExtension(file).ToLowerInvariant() == ".prefab") PrefabText.Apply(go, file);
                 if (type == typeof(GameObject)) return go;
                 if (type.IsAbstract || type == typeof(Component) || typeof(Transform).IsAssignableFrom(type)) return go.GetComponent(type) ?? (Object)go.transform;
                 return go.AddComponent(type);

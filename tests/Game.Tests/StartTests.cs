@@ -94,6 +94,9 @@ public class StartTests : IDisposable
         }
         Player.Reset();
         Player.Init(Path.Combine(repo, "content"), persistent);
+        // main.lua builds the UI root through WindowManager.Singleton, a process-wide singleton whose root an earlier
+        // run's Player.Reset took: each program run starts without one, as the program does.
+        typeof(WindowManager).GetField("mSingleton", System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.NonPublic).SetValue(null, null);
         new GameObject("GameLauncher").AddComponent<GameLauncher>();
         DateTime limit = DateTime.Now.AddSeconds(20);
         while (!Player.HasQuit && DateTime.Now < limit && (until == null || !Logged(until)))

@@ -152,6 +152,9 @@ public class UiTests : IDisposable
     [Fact]
     public void WindowLayersFollowTheUILayerOrderAndTakeObjects()
     {
+        // A program run earlier in the process (main.lua builds the UI root) left its WindowManager, whose
+        // root went with Player.Reset: the test starts from none, as the program does.
+        typeof(WindowManager).GetField("mSingleton", System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.NonPublic).SetValue(null, null);
         WindowManager manager = WindowManager.Singleton;
         Assert.NotNull(GameObject.Find("[GlobalUI_Root]/GlobalCanavs/Effect"));
 
