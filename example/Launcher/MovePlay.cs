@@ -95,7 +95,9 @@ namespace Launcher
                     if (inStage < 1f) return;
                     CEntity board = Find(e => e is CFlyBoard);
                     if (board == null) { Stop("no fly-board on screen"); return; }
-                    Tap(board.GetPosition() + new Vector3(0.5f, 0f, 0f));
+                    // In front of the board (camera side): x + 0.5 is the edge of its collider, and a ray from a
+                    // camera west of it hits the board (Entity layer), which moves nothing.
+                    Tap(board.GetPosition() + new Vector3(0.5f, 0f, -1f));
                     Next(now, "tap beside the fly-board " + board.GetEntityID() + " at " + board.GetPosition());
                     break;
                 case 7:
