@@ -10,7 +10,6 @@ using System.IO;
 using System.Net;
 using System.Net.Sockets;
 using System.Reflection;
-using System.Runtime.CompilerServices;
 using System.Text;
 using System.Threading;
 using Data.Beans;
@@ -24,7 +23,7 @@ using YIMEngine;
 [Collection("Engine")]
 public class ChatTests : IDisposable
 {
-    readonly string content = FindContent();
+    readonly string content = TestContent.Find();
     readonly string persistent = Path.Combine(Path.GetTempPath(), "chat-tests-" + Guid.NewGuid().ToString("N"));
     readonly List<string> log = new List<string>();
     readonly List<CChatParam> arrived = new List<CChatParam>();
@@ -313,12 +312,4 @@ public class ChatTests : IDisposable
         return port;
     }
 
-    static string FindContent([CallerFilePath] string sourceFile = "")
-    {
-        for (string dir = Path.GetDirectoryName(sourceFile); !string.IsNullOrEmpty(dir); dir = Path.GetDirectoryName(dir))
-        {
-            if (Directory.Exists(Path.Combine(dir, "content", "bundles"))) return Path.Combine(dir, "content");
-        }
-        throw new DirectoryNotFoundException("content/bundles not found");
-    }
 }

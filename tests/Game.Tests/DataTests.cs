@@ -8,7 +8,6 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
-using System.Runtime.CompilerServices;
 using Data;
 using Data.Beans;
 using Data.Containers;
@@ -23,7 +22,7 @@ public class DataTests : IDisposable
 
     public DataTests()
     {
-        content = FindContent();
+        content = TestContent.Find();
         persistent = Path.Combine(Path.GetTempPath(), "data-tests-" + Guid.NewGuid().ToString("N"));
         Player.Reset();
         Player.Init(content, persistent);
@@ -33,22 +32,6 @@ public class DataTests : IDisposable
     {
         Player.Reset();
         try { Directory.Delete(persistent, true); } catch (IOException) { }
-    }
-
-    // The repository's content folder, found above the test binaries or above this source file.
-    static string FindContent([CallerFilePath] string sourceFile = "")
-    {
-        foreach (string start in new[] { AppContext.BaseDirectory, Path.GetDirectoryName(sourceFile) })
-        {
-            for (string dir = start; !string.IsNullOrEmpty(dir); dir = Path.GetDirectoryName(dir))
-            {
-                if (Directory.Exists(Path.Combine(dir, "content", "bundles")))
-                {
-                    return Path.Combine(dir, "content");
-                }
-            }
-        }
-        throw new DirectoryNotFoundException("content/bundles not found");
     }
 
     // loadAll with the error log captured; a missing table or a bad row is logged, not thrown.

@@ -9,7 +9,6 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Net.Sockets;
-using System.Runtime.CompilerServices;
 using System.Threading;
 using GameServer;
 using Message;
@@ -20,7 +19,7 @@ using Xunit;
 [Collection("Engine")]
 public class FriendsTests : IDisposable
 {
-    readonly string content = FindContent();
+    readonly string content = TestContent.Find();
     readonly string persistent = Path.Combine(Path.GetTempPath(), "friends-tests-" + Guid.NewGuid().ToString("N"));
     readonly GameTcpServer server;
     readonly GameManagerInCS pump;
@@ -188,11 +187,6 @@ public class FriendsTests : IDisposable
             ok = done();
         }
         Assert.True(ok, "timed out");
-    }
-
-    static string FindContent([CallerFilePath] string sourceFile = "")
-    {
-        return Path.GetFullPath(Path.Combine(Path.GetDirectoryName(sourceFile), "..", "..", "content"));
     }
 
     // The other player's client: logs in on its own socket and keeps every frame it gets

@@ -6,7 +6,6 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Reflection;
-using System.Runtime.CompilerServices;
 using Data.Containers;
 using GameServer;
 using Message;
@@ -22,7 +21,7 @@ public class MoveTests : IDisposable
     public MoveTests()
     {
         Player.Reset();
-        Player.Init(FindContent(), persistent);
+        Player.Init(TestContent.Find(), persistent);
         GameDataManager.Instance.loadAll();
         CMapSetting.Initialize();
         LuaParam.Initialize();
@@ -33,11 +32,6 @@ public class MoveTests : IDisposable
     {
         Player.Reset();
         try { Directory.Delete(persistent, true); } catch (IOException) { }
-    }
-
-    static string FindContent([CallerFilePath] string sourceFile = "")
-    {
-        return Path.GetFullPath(Path.Combine(Path.GetDirectoryName(sourceFile), "..", "..", "content"));
     }
 
     // Delivers a binary server message as GameManagerInCS does: the body in BinaryStreamReader, the id as the

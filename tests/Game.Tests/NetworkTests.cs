@@ -6,7 +6,6 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using System.Runtime.CompilerServices;
 using System.Threading;
 using GameServer;
 using LuaInterface;
@@ -17,7 +16,7 @@ using Xunit;
 [Collection("Engine")]
 public class NetworkTests : IDisposable
 {
-    readonly string content = FindContent();
+    readonly string content = TestContent.Find();
     readonly string persistent = Path.Combine(Path.GetTempPath(), "network-tests-" + Guid.NewGuid().ToString("N"));
     readonly GameTcpServer server;
     readonly List<KeyValuePair<int, byte[]>> received = new List<KeyValuePair<int, byte[]>>();
@@ -162,8 +161,4 @@ public class NetworkTests : IDisposable
         return text;
     }
 
-    static string FindContent([CallerFilePath] string sourceFile = "")
-    {
-        return Path.GetFullPath(Path.Combine(Path.GetDirectoryName(sourceFile), "..", "..", "content"));
-    }
 }

@@ -8,7 +8,6 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
-using System.Runtime.CompilerServices;
 using UnityEngine;
 using Xunit;
 
@@ -20,7 +19,7 @@ public class ResourceTests : IDisposable
 
     public ResourceTests()
     {
-        content = FindContent();
+        content = TestContent.Find();
         persistent = Path.Combine(Path.GetTempPath(), "res-tests-" + Guid.NewGuid().ToString("N"));
         Player.Reset();
         Player.Init(content, persistent);
@@ -30,22 +29,6 @@ public class ResourceTests : IDisposable
     {
         Player.Reset();
         try { Directory.Delete(persistent, true); } catch (IOException) { }
-    }
-
-    // The repository's content folder, found above the test binaries or above this source file.
-    static string FindContent([CallerFilePath] string sourceFile = "")
-    {
-        foreach (string start in new[] { AppContext.BaseDirectory, Path.GetDirectoryName(sourceFile) })
-        {
-            for (string dir = start; !string.IsNullOrEmpty(dir); dir = Path.GetDirectoryName(dir))
-            {
-                if (Directory.Exists(Path.Combine(dir, "content", "bundles")))
-                {
-                    return Path.Combine(dir, "content");
-                }
-            }
-        }
-        throw new DirectoryNotFoundException("content/bundles not found");
     }
 
     // The reference count of a loaded bundle, read from ResManager's own report (DebugAllAssetRefNow

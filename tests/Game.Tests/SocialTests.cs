@@ -4,7 +4,6 @@
 // there first); the t_sound row is the one content/bundles/make_tables.py writes (1: snd_skill_attack).
 using System;
 using System.IO;
-using System.Runtime.CompilerServices;
 using Data.Beans;
 using Data.Containers;
 using Tower;
@@ -20,7 +19,7 @@ public class SocialTests : IDisposable
     {
         persistent = Path.Combine(Path.GetTempPath(), "social-tests-" + Guid.NewGuid().ToString("N"));
         Player.Reset();
-        Player.Init(FindContent(), persistent);
+        Player.Init(TestContent.Find(), persistent);
         GameDataManager.Instance.loadAll();
     }
 
@@ -28,21 +27,6 @@ public class SocialTests : IDisposable
     {
         Player.Reset();
         try { Directory.Delete(persistent, true); } catch (IOException) { }
-    }
-
-    static string FindContent([CallerFilePath] string sourceFile = "")
-    {
-        foreach (string start in new[] { AppContext.BaseDirectory, Path.GetDirectoryName(sourceFile) })
-        {
-            for (string dir = start; !string.IsNullOrEmpty(dir); dir = Path.GetDirectoryName(dir))
-            {
-                if (Directory.Exists(Path.Combine(dir, "content", "bundles")))
-                {
-                    return Path.Combine(dir, "content");
-                }
-            }
-        }
-        throw new DirectoryNotFoundException("content/bundles not found");
     }
 
     // A bundle folder holding <name>.wav: mono 16-bit PCM silence of the given length.

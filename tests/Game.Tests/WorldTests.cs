@@ -6,7 +6,6 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
-using System.Runtime.CompilerServices;
 using Data.Containers;
 using Message;
 using Tower;
@@ -23,7 +22,7 @@ public class WorldTests : IDisposable
     {
         persistent = Path.Combine(Path.GetTempPath(), "world-tests-" + Guid.NewGuid().ToString("N"));
         Player.Reset();
-        Player.Init(FindContent(), persistent);
+        Player.Init(TestContent.Find(), persistent);
         GameDataManager.Instance.loadAll();
         CMapSetting.Initialize();
     }
@@ -32,21 +31,6 @@ public class WorldTests : IDisposable
     {
         Player.Reset();
         try { Directory.Delete(persistent, true); } catch (IOException) { }
-    }
-
-    static string FindContent([CallerFilePath] string sourceFile = "")
-    {
-        foreach (string start in new[] { AppContext.BaseDirectory, Path.GetDirectoryName(sourceFile) })
-        {
-            for (string dir = start; !string.IsNullOrEmpty(dir); dir = Path.GetDirectoryName(dir))
-            {
-                if (Directory.Exists(Path.Combine(dir, "content", "bundles")))
-                {
-                    return Path.Combine(dir, "content");
-                }
-            }
-        }
-        throw new DirectoryNotFoundException("content/bundles not found");
     }
 
     static bool IsWall(int c, int r)
@@ -167,7 +151,7 @@ public class WorldScreenTests : IDisposable
 
     public WorldScreenTests()
     {
-        string content = FindContent();
+        string content = TestContent.Find();
         Player.Reset();
         Player.Init(content, persistent);
         GameDataManager.Instance.loadAll();
@@ -196,11 +180,6 @@ public class WorldScreenTests : IDisposable
     void OnLog(string condition, string stackTrace, LogType type)
     {
         lock (log) log.Add(condition);
-    }
-
-    static string FindContent([CallerFilePath] string sourceFile = "")
-    {
-        return Path.GetFullPath(Path.Combine(Path.GetDirectoryName(sourceFile), "..", "..", "content"));
     }
 
     static void Deliver(int msgId, byte[] body)
