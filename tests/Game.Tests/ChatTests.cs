@@ -30,7 +30,7 @@ public class ChatTests : IDisposable
     readonly List<int> requests = new List<int>();
     readonly object owner = new object();
     GameTcpServer server;
-    HttpListener cdn;
+    TestCdn cdn;
 
     public ChatTests()
     {
@@ -44,7 +44,7 @@ public class ChatTests : IDisposable
         NetworkManager.GetInstance().StopNetworkManager();
         MessageHandle.GetInstance().Clear();
         Player.Reset();
-        if (cdn != null) cdn.Close();
+        if (cdn != null) cdn.Dispose();
         if (server != null) server.Stop();
         try { Directory.Delete(persistent, true); } catch (IOException) { }
     }
@@ -228,7 +228,8 @@ public class ChatTests : IDisposable
         server = new GameTcpServer(content);
         server.Received += (s, id, body) => { lock (requests) requests.Add(id); };
         int gamePort = server.Start(0);
-        int cdnPort = StartCdn(gamePort);
+        cdn = new TestCdn(Path.Combine(content, "cdn"), gamePort);
+        int cdnPort = cdn.Port;
         Directory.CreateDirectory(persistent);
         string shipped = File.ReadAllText(Path.Combine(content, "localconfig.json"));
         File.WriteAllText(Path.Combine(persistent, "localconfig.json"), shipped.Replace("127.0.0.1:8080", "127.0.0.1:" + cdnPort));
@@ -245,35 +246,6 @@ public class ChatTests : IDisposable
         Player.Reset();
         Player.Init(content, persistent);
         new GameObject("GameLauncher").AddComponent<GameLauncher>();
-    }
-
-    int StartCdn(int gamePort)
-    {
-        int port = FreePort();
-        string root = Path.Combine(content, "cdn");
-        cdn = new HttpListener();
-        cdn.Prefixes.Add("http://127.0.0.1:" + port + "/");
-        cdn.Start();
-        new Thread(() =>
-        {
-            while (true)
-            {
-                HttpListenerContext ctx;
-                try { ctx = cdn.GetContext(); } catch (Exception) { return; }
-                string path = Path.Combine(root, ctx.Request.Url.AbsolutePath.TrimStart('/'));
-                if (File.Exists(path))
-                {
-                    byte[] body = File.ReadAllBytes(path);
-                    if (path.EndsWith(".json"))
-                        body = Encoding.UTF8.GetBytes(Encoding.UTF8.GetString(body)
-                            .Replace("127.0.0.1:8080", "127.0.0.1:" + port).Replace("\"port\": 9000", "\"port\": " + gamePort));
-                    ctx.Response.OutputStream.Write(body, 0, body.Length);
-                }
-                else ctx.Response.StatusCode = 404;
-                ctx.Response.Close();
-            }
-        }) { IsBackground = true }.Start();
-        return port;
     }
 
     bool RunUntil(Func<bool> done, float seconds)
@@ -302,14 +274,4 @@ public class ChatTests : IDisposable
     {
         lock (log) log.Add(condition);
     }
-
-    static int FreePort()
-    {
-        TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
-        probe.Start();
-        int port = ((IPEndPoint)probe.LocalEndpoint).Port;
-        probe.Stop();
-        return port;
-    }
-
 }

@@ -155,7 +155,7 @@ public class CombatGame : IDisposable
     readonly string persistent = Path.Combine(Path.GetTempPath(), "combat-tests-" + Guid.NewGuid().ToString("N"));
     readonly List<int> requests = new List<int>();
     public readonly GameTcpServer Server;
-    HttpListener cdn;
+    TestCdn cdn;
     bool started;
 
     public CombatGame()
@@ -169,7 +169,8 @@ public class CombatGame : IDisposable
         if (started) return;
         started = true;
         int gamePort = Server.Start(0);
-        int cdnPort = StartCdn(gamePort);
+        cdn = new TestCdn(Path.Combine(repo, "content", "cdn"), gamePort);
+        int cdnPort = cdn.Port;
         Directory.CreateDirectory(persistent);
         string shipped = File.ReadAllText(Path.Combine(repo, "content", "localconfig.json"));
         File.WriteAllText(Path.Combine(persistent, "localconfig.json"), shipped.Replace("127.0.0.1:8080", "127.0.0.1:" + cdnPort));
@@ -226,45 +227,12 @@ public class CombatGame : IDisposable
         }
         NetworkManager.GetInstance().StopNetworkManager();
         Server.Stop();
-        if (cdn != null) cdn.Close();
+        if (cdn != null) cdn.Dispose();
         Player.Reset();
         MessageHandle.GetInstance().Clear();
         ForgetRun();
         Application.logMessageReceived -= OnLog;
         try { Directory.Delete(persistent, true); } catch (IOException) { }
-    }
-
-    // content/cdn over HTTP, its JSON files' download and game server addresses turned to the test's ports.
-    int StartCdn(int gamePort)
-    {
-        TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
-        probe.Start();
-        int port = ((IPEndPoint)probe.LocalEndpoint).Port;
-        probe.Stop();
-        string root = Path.Combine(repo, "content", "cdn");
-        cdn = new HttpListener();
-        cdn.Prefixes.Add("http://127.0.0.1:" + port + "/");
-        cdn.Start();
-        new Thread(() =>
-        {
-            while (true)
-            {
-                HttpListenerContext ctx;
-                try { ctx = cdn.GetContext(); } catch (Exception) { return; }
-                string path = Path.Combine(root, ctx.Request.Url.AbsolutePath.TrimStart('/'));
-                if (File.Exists(path))
-                {
-                    byte[] body = File.ReadAllBytes(path);
-                    if (path.EndsWith(".json"))
-                        body = Encoding.UTF8.GetBytes(Encoding.UTF8.GetString(body).Replace("127.0.0.1:8080", "127.0.0.1:" + port)
-                            .Replace("\"port\": 9000", "\"port\": " + gamePort));
-                    ctx.Response.OutputStream.Write(body, 0, body.Length);
-                }
-                else ctx.Response.StatusCode = 404;
-                ctx.Response.Close();
-            }
-        }) { IsBackground = true }.Start();
-        return port;
     }
 
     static string RepoRoot([CallerFilePath] string sourceFile = "")

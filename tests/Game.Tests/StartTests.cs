@@ -20,7 +20,7 @@ public class StartTests : IDisposable
     readonly string persistent = Path.Combine(Path.GetTempPath(), "start-tests-" + Guid.NewGuid().ToString("N"));
     readonly List<string> log = new List<string>();
     readonly List<string> requests = new List<string>();
-    HttpListener server;
+    TestCdn server;
 
     public StartTests()
     {
@@ -31,14 +31,15 @@ public class StartTests : IDisposable
     {
         Application.logMessageReceived -= OnLog;
         Player.Reset();
-        if (server != null) server.Close();
+        if (server != null) server.Dispose();
         try { Directory.Delete(persistent, true); } catch (IOException) { }
     }
 
     [Fact]
     public void StartFetchesConfigAndForcedFileThenStartsGame_AndSecondStartKeepsTheFile()
     {
-        int port = StartCdn();
+        server = new TestCdn(Path.Combine(repo, "content", "cdn"), 9000, r => { lock (requests) requests.Add(r); });
+        int port = server.Port;
         string[] stages =
         {
             "startup.lua: showSplash",
@@ -130,37 +131,6 @@ public class StartTests : IDisposable
     static string ConfigUrls(params string[] urls)
     {
         return "\"" + string.Join("\", \"", urls) + "\"";
-    }
-
-    // content/cdn over HTTP; JSON files have the stand-in's default address turned to this port.
-    int StartCdn()
-    {
-        int port = FreePort();
-        string root = Path.Combine(repo, "content", "cdn");
-        server = new HttpListener();
-        server.Prefixes.Add("http://127.0.0.1:" + port + "/");
-        server.Start();
-        new Thread(() =>
-        {
-            while (true)
-            {
-                HttpListenerContext ctx;
-                try { ctx = server.GetContext(); } catch (Exception) { return; }
-                string rel = ctx.Request.Url.AbsolutePath.TrimStart('/');
-                lock (requests) requests.Add("/" + rel);
-                string path = Path.Combine(root, rel);
-                if (File.Exists(path))
-                {
-                    byte[] body = File.ReadAllBytes(path);
-                    if (path.EndsWith(".json"))
-                        body = Encoding.UTF8.GetBytes(Encoding.UTF8.GetString(body).Replace("127.0.0.1:8080", "127.0.0.1:" + port));
-                    ctx.Response.OutputStream.Write(body, 0, body.Length);
-                }
-                else ctx.Response.StatusCode = 404;
-                ctx.Response.Close();
-            }
-        }) { IsBackground = true }.Start();
-        return port;
     }
 
     static int FreePort()

@@ -20,3 +20,50 @@ static class TestContent
         throw new DirectoryNotFoundException("content/bundles not found");
     }
 }
+
+// content/cdn over HTTP on a free 127.0.0.1 port, its JSON files' stand-in addresses (download server
+// 127.0.0.1:8080, game server port 9000) turned to the test's ports; onRequest sees every path asked for.
+sealed class TestCdn : System.IDisposable
+{
+    readonly System.Net.HttpListener listener = new System.Net.HttpListener();
+    public readonly int Port;
+
+    public TestCdn(string cdnFolder, int gamePort = 9000, Action<string> onRequest = null)
+    {
+        System.Net.Sockets.TcpListener probe = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
+        probe.Start();
+        Port = ((System.Net.IPEndPoint)probe.LocalEndpoint).Port;
+        probe.Stop();
+        listener.Prefixes.Add("http://127.0.0.1:" + Port + "/");
+        listener.Start();
+        new System.Threading.Thread(() =>
+        {
+            while (true)
+            {
+                try
+                {
+                    System.Net.HttpListenerContext ctx = listener.GetContext();
+                    string rel = ctx.Request.Url.AbsolutePath.TrimStart('/');
+                    if (onRequest != null) onRequest("/" + rel);
+                    string path = Path.Combine(cdnFolder, rel);
+                    if (File.Exists(path))
+                    {
+                        byte[] body = File.ReadAllBytes(path);
+                        if (path.EndsWith(".json"))
+                            body = System.Text.Encoding.UTF8.GetBytes(System.Text.Encoding.UTF8.GetString(body)
+                                .Replace("127.0.0.1:8080", "127.0.0.1:" + Port).Replace("\"port\": 9000", "\"port\": " + gamePort));
+                        ctx.Response.OutputStream.Write(body, 0, body.Length);
+                    }
+                    else ctx.Response.StatusCode = 404;
+                    ctx.Response.Close();
+                }
+                catch (Exception) { return; }   // closed by the test, possibly while answering
+            }
+        }) { IsBackground = true }.Start();
+    }
+
+    public void Dispose()
+    {
+        listener.Close();
+    }
+}
