@@ -45,7 +45,7 @@ public class PlayerTickling
         string content = tickling;
 
         // Milliseconds are divided by 1000 and truncated to whole seconds, e.g. 5500 ms becomes 5.
-        int commit_at = (int)(TimeUtils.currentMilliseconds(false, false, false) / 1000f);
+        int commit_at = (int)(TimeUtils.currentMilliseconds(false, false, false) / 1000);
 
 
         WWWForm form = new WWWForm();

@@ -503,13 +503,13 @@ public class ZUIList : MonoBehaviour
 			// The formula mirrors around the other end for RightOrBottom (v = 0, e = -1). The
 			// divisor is zero when the content exactly fits, and Clamp is then given a non-finite
 			// value.
-			scroll.verticalNormalizedPosition = Mathf.Clamp(v + e * offset / (childRoot.rect.height - rootContent.rect.height), 0, 1);
+			scroll.verticalNormalizedPosition = Mathf.Clamp(v - e * offset / (childRoot.rect.height - rootContent.rect.height), 0, 1);
 		}
 		else if (deriction == Deriction.Horizontal)
 		{
 			// Horizontal normalized positions run the other way from vertical ones in this list's
 			// offset convention, hence the extra 1 - v.
-			scroll.horizontalNormalizedPosition = Mathf.Clamp(1 - v - e * offset / (childRoot.rect.width - rootContent.rect.width), 0, 1);
+			scroll.horizontalNormalizedPosition = Mathf.Clamp(1 - v + e * offset / (childRoot.rect.width - rootContent.rect.width), 0, 1);
 		}
 		updateView();
 	}

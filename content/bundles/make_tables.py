@@ -129,7 +129,9 @@ ROWS = {
         (115012, '{0}的{1}'), (116020, '我在'), (116248, '语音时间过短，发送语音消息失败'), (120028, '您已进入泡点区域'),
         (120029, '您已离开泡点区域'), (121010, '与{0}聊天中'), (121022, '请选择好友'), (121043, '请先选择聊天对象'),
         (121100, '等级不足，无法发言'), (123326, '秒后可以发送消息'), (138001, '提交成功，感谢您的反馈'),
-        (181006, '聊天内容包含敏感词，消息发送失败'), (210015, '聊天服务器异常，消息发送失败')]],
+        (181006, '聊天内容包含敏感词，消息发送失败'), (210015, '聊天服务器异常，消息发送失败'),
+        # [issue 20: sound and settings] the settings window's labels (LanguageContent on its prefab fills them by id)
+        (130101, '背景音乐'), (130102, '游戏音效')]],
     # [issue 13: move] 10373: the flight's view effects (CFlyActivity), '+'-separated t_effect ids
     'global': [dict(t_id=k, t_int_param=v) if isinstance(v, int) else dict(t_id=k, t_string_param=v) for k, v in [
         (10002, 5000), (10007, 10), (10028, 150), (10035, 200), (10050, 1201), (10062, 1000), (10066, 'ff0000'),
@@ -138,9 +140,12 @@ ROWS = {
         (10177, 5), (10197, 200), (10210, 800), (10211, 200), (10215, 10), (10218, 300), (10221, 'ffffff'),
         (10222, '00ff00'), (10223, '0096ff'), (10224, 'c800ff'), (10225, 'ff8c00'), (10230, 100), (10243, ''),
         (10254, '300+0.1+0.05'), (10264, '-1+-2+-4'), (10268, '0+180+0'), (10283, 10), (10301, '1+3'),
-        (10373, '20021'), (10375, 'http://127.0.0.1/feedback'), (10376, 0),
+        (10373, '20021'), (10375, 'http://127.0.0.1:8080/feedback'), (10376, 0),
         # [issue 15: ai] CDefinition.GLOBAL_CONFIG (escort): deliver distance (1/100), deliver NPC's map, follow distance
         (19001, 300), (19002, 1), (19003, 300)]],
+    # [issue 20: cut-scenes] a cut-scene by id (CAIPlaySerial: PlaySerial, or a CAIList step "2+id"): t_name is the
+    # sequence's bundle (content/bundles/<t_name>, CSerialManager.Play); t_is_hide 1 hides the map camera and the UI
+    'serial': [dict(t_id=1, t_name='serial_intro', t_is_hide=1)],
     # t_end_ai: the EAIType values (Tower/EAIType.cs) that the input stops
     # ([issue 15: ai] 20, InputHangUpEvent, stops 5 HangUp too: hang-up off, or a new hang-up, ends the running one)
     # [issue 13: move] 15 InputMoveEvent ends a move AI still running (1 Move): a new joystick or tap move replaces it
@@ -204,8 +209,15 @@ ROWS = {
                              t_super_skill_effect_number=e // 2, t_show_player_dart=1, t_max_hit_eft_num=e,
                              t_wing_eft_min_lvl=w, t_mount_eft_min_lvl=w)
                         for k, n, s, e, w in [(1, 10, 0, 4, 5), (2, 20, 1, 8, 3), (3, 40, 1, 16, 1)]],
+    # [issue 19: sdk] local notifications (SelroTor.addNotification on ResPlayerInfo): t_day -1 = every day at
+    # t_notify_time, else that many days from now; t_day_of_week '+'-separated week days for the device
+    'notify': [dict(t_id=1, t_day=-1, t_notify_time='12:00', t_content='午间活动开始了', t_day_of_week='1+2+3+4+5+6+7'),
+               dict(t_id=2, t_day=3, t_notify_time='20:00', t_content='好久不见，回来看看吧', t_day_of_week='')],
     'sound': [dict(t_id=1, t_resource='snd_skill_attack'), dict(t_id=2, t_resource='snd_skill_fire'),
               dict(t_id=3, t_resource='snd_hit')],
+    # [issue 20: sound and settings] window open/close sounds by window name (no C# code reads them: the Lua UI's)
+    'wnd_sound': [dict(t_wnd='ChatWnd', t_open_snd='snd_ui_click', t_close_snd='snd_ui_click'),
+                  dict(t_wnd='FriendsWnd', t_open_snd='snd_ui_click', t_close_snd='snd_ui_click')],
     'title': [
         dict(t_title_id=7001, t_title_bigicon='title_big_7001', t_title_icon='title_7001', t_title_name=0,
              t_title_property='1+100', t_title_get=1, t_title_parameter='10', t_title_lose='0', t_title_describe=0),

@@ -632,3 +632,181 @@ function UpdateBeat(deltaTime, unscaledDeltaTime)
     end
 end
 -- [issue 15: ai] end ---------------------------------------------------------------------------------
+
+-- [issue 19: sdk] begin --------------------------------------------------------------------------------
+-- What the Lua login, exit and pay UI does with the channel SDK, shortest form: it dispatches SDKLogin,
+-- SDKLogout, SDKExit and SDKPay (SelroTorCallback, which SDKManager.Initialize put on the launcher object,
+-- asks the SDK) and hears the answers: LoginSuccess with the user (CLoginParam), LogoutSuccess, PaySuccess,
+-- PayFailed. The pay window fills a CPayInfoParam with an OrderInfo and the role's GameRoleInfo. Steps, one
+-- every 2 s: sign in, the device id, log out, sign in again, exit (the player cancels its confirm); once the
+-- role is in the game, a payment.
+local sdk = { step = 0, t = 0 }
+
+local function sdkListen()
+    local d = Tower.Global.g_eventDispatcher
+    d:AddLuaEventListener(Tower.EEventID.LoginSuccess, function(owner, p)
+        print("main.lua: [sdk] LoginSuccess user " .. tostring(p:GetUserId()) .. " token " .. tostring(p:GetUserToken())
+            .. " channel " .. tostring(p:GetChannelId()))
+    end, sdk)
+    for _, name in ipairs({ "LoginFailed", "LogoutSuccess", "LogoutFailed", "PaySuccess", "PayFailed", "PayCancel" }) do
+        d:AddLuaEventListener(Tower.EEventID[name], function() print("main.lua: [sdk] " .. name) end, sdk)
+    end
+end
+
+local function sdkDispatch(name, param)
+    print("main.lua: [sdk] " .. name)
+    Tower.Global.g_eventDispatcher:DispatchEvent(Tower.EEventID[name], param)
+end
+
+-- The pay window's buy button: one goods item for amount yuan, paid by the role in the game.
+function sdkPay(goodsId, goodsName, amount)
+    local order = OrderInfo.New()
+    order.goodsID = goodsId
+    order.goodsName = goodsName
+    order.goodsDesc = goodsName .. " x1"
+    order.count = 1
+    order.amount = amount
+    order.cpOrderID = goodsId .. "-" .. os.time()
+    order.extrasParams = EntityToLuaTools.GetRoleId()
+    local role = GameRoleInfo.New()
+    role.serverID = LuaBrigde.GetServerId()
+    role.serverName = LuaBrigde.GetServerName()
+    role.gameRoleID = EntityToLuaTools.GetRoleId()
+    role.gameRoleName = EntityToLuaTools.GetRoleName()
+    role.gameRoleLevel = tostring(EntityToLuaTools.GetRoleLevel())
+    local p = Tower.StaticParam.CPayInfoParam.New()
+    p:SetOrderInfo(order)
+    p:SetRoleInfo(role)
+    sdkDispatch("SDKPay", p)
+end
+
+local sdkSteps = {
+    function() sdkListen(); sdkDispatch("SDKLogin") end,
+    function() print("main.lua: [sdk] device id " .. EntityToLuaTools.GetUniqueDeviceId() .. ", channel " .. EntityToLuaTools.GetChannelType()) end,
+    function() sdkDispatch("SDKLogout") end,
+    function() sdkDispatch("SDKLogin") end,
+    function() sdkDispatch("SDKExit") end,
+    function()
+        if not world.inGame then return false end
+        sdkPay("1001", "60元宝", 6)
+    end,
+}
+
+local sdkUpdateBefore = UpdateBeat
+function UpdateBeat(deltaTime, unscaledDeltaTime)
+    sdkUpdateBefore(deltaTime, unscaledDeltaTime)
+    sdk.t = sdk.t + deltaTime
+    if sdk.step < #sdkSteps and sdk.t >= 2 and sdkSteps[sdk.step + 1]() ~= false then
+        sdk.step = sdk.step + 1
+        sdk.t = 0
+    end
+end
+-- [issue 19: sdk] end ----------------------------------------------------------------------------------
+
+-- [issue 20: cut-scenes and feedback] begin -------------------------------------------------------------
+-- What the Lua quest and feedback windows do, shortest form. A quest plays a cut-scene by its t_serial id
+-- (serialPlay): it fills a CAIPlaySerialParam and dispatches PlaySerial (CAIManager → CAIPlaySerial →
+-- CSerialManager.Play of the row's t_name, the sequence's bundle). The sequence's windows come back through
+-- LuaBrigde: OpenWindow / CloseWindow with a "Serial3D/" script (black screen, skip button, dialog, UI text),
+-- and ToggleAllUI (false while a t_is_hide cut-scene plays, true once CAIPlaySerial has its end). The feedback
+-- window (feedbackSend) hands its text and the server to PlayerTickling.UploadingTickling, which posts the form
+-- to t_global 10375; its tip comes back through LuaBrigde.ShowTip. Once in the play state the player's part:
+-- 3 s in, the map's opening cut-scene (t_serial 1); at its end, one feedback post.
+local serial = { windows = {}, lastId = 1000, t = 0, step = 0 }
+
+local serialOpenBefore = LuaBrigde.OpenWindow
+function LuaBrigde.OpenWindow(script, prefab, sync, ...)
+    if string.sub(tostring(script), 1, 9) ~= "Serial3D/" then
+        return serialOpenBefore(script, prefab, sync, ...)
+    end
+    local args = {}
+    for i = 1, select("#", ...) do args[i] = tostring((select(i, ...))) end
+    serial.lastId = serial.lastId + 1
+    serial.windows[serial.lastId] = script
+    print("main.lua: [serial] open " .. script .. " (" .. tostring(prefab) .. ") " .. table.concat(args, ", ") .. " -> window " .. serial.lastId)
+    return serial.lastId
+end
+
+local serialCloseBefore = LuaBrigde.CloseWindow
+function LuaBrigde.CloseWindow(id, cache, checkErr, cacheTime)
+    if serial.windows[id] == nil then
+        return serialCloseBefore(id, cache, checkErr, cacheTime)
+    end
+    print("main.lua: [serial] close window " .. id .. " " .. serial.windows[id])
+end
+
+local serialToggleBefore = LuaBrigde.ToggleAllUI
+function LuaBrigde.ToggleAllUI(show)
+    if serialToggleBefore ~= nil then serialToggleBefore(show) end
+    print("main.lua: [serial] ToggleAllUI " .. tostring(show) .. (show and ": the cut-scene is over" or ": a cut-scene plays"))
+    if show then serial.ended = true end
+end
+
+function serialPlay(serialId)
+    print("main.lua: [serial] PlaySerial " .. serialId)
+    local p = CAIPlaySerialParam.New()
+    p.evtId = Tower.EEventID.PlaySerial
+    p.m_serialId = serialId
+    Tower.Global.g_eventDispatcher:DispatchEvent(Tower.EEventID.PlaySerial, p)
+end
+
+function feedbackSend(text)
+    print("main.lua: [feedback] send \"" .. text .. "\" (server " .. net.serverId .. ")")
+    PlayerTickling.GetInstance():UploadingTickling(text, net.serverId, net.serverName or "")
+end
+
+local serialUpdateBefore = UpdateBeat
+function UpdateBeat(deltaTime, unscaledDeltaTime)
+    serialUpdateBefore(deltaTime, unscaledDeltaTime)
+    if not world.inGame or serial.step >= 2 then
+        return
+    end
+    serial.t = serial.t + deltaTime
+    if serial.step == 0 and serial.t >= 3 then
+        serial.step = 1
+        serialPlay(1)
+    elseif serial.step == 1 and serial.ended then
+        serial.step = 2
+        feedbackSend("新手村的剧情很好看")
+    end
+end
+-- [issue 20: cut-scenes and feedback] end ---------------------------------------------------------------
+
+-- [issue 20: sound and settings] begin -------------------------------------------------------------------
+-- What the Lua login and settings windows do, shortest form. The login window, as it opens, tells C#
+-- (LoginWndOpen_Event: StartUpManager lets the start-up UI go and DeviceSetting sets the screen size). The
+-- settings window's switches are CGameSetting's Settings, kept in PlayerPrefs: music off stops the BGM, on plays
+-- the map's BGM again (CMap.PlayBGM); its buttons click through SndBridge (a UI sound by bundle name). What is
+-- heard is in the launcher's "[sound]" lines. Once in the play state the player's part, 20 s in (after the
+-- opening cut-scene): the music switch is read; on, it is clicked off; off (kept from a run before), that is
+-- said and it is clicked back on.
+local snd = { t = 0, done = false, loginTold = false }
+
+local sndUpdateBefore = UpdateBeat
+function UpdateBeat(deltaTime, unscaledDeltaTime)
+    sndUpdateBefore(deltaTime, unscaledDeltaTime)
+    if not snd.loginTold then
+        snd.loginTold = true
+        print("main.lua: [sound] login window open (LoginWndOpen_Event)")
+        Tower.Global.g_eventDispatcher:DispatchEvent(Tower.EEventID.LoginWndOpen_Event, nil)
+    end
+    if not world.inGame or snd.done then
+        return
+    end
+    snd.t = snd.t + deltaTime
+    if snd.t < 20 then
+        return
+    end
+    snd.done = true
+    local music = Tower.CGameSetting.GetInstance().SndMusicOn
+    print("main.lua: [sound] settings window opened, click sound " .. SndBridge.PlayEffect("snd_ui_click", false))
+    if music.Value then
+        print("main.lua: [sound] music is on: switching it off")
+        music.Value = false
+    else
+        print("main.lua: [sound] music came back off from PlayerPrefs: switching it on")
+        music.Value = true
+    end
+    print("main.lua: [sound] music setting now " .. tostring(music.Value))
+end
+-- [issue 20: sound and settings] end ---------------------------------------------------------------------

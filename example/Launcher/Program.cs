@@ -36,6 +36,8 @@ namespace Launcher
                 Player.Frame();
                 MovePlay.Frame();
                 WorldLog.Frame();
+                SerialLog.Frame();
+                SettingsPlay.Frame();
                 if (!started && first.GetComponent<GameManagerInCS>() != null)
                 {
                     started = true;

@@ -1,8 +1,10 @@
 // Stand-in for the game's download server (its CDN): serves the files under one folder (content/cdn) over
 // HTTP on 127.0.0.1. GET or HEAD of a file under the folder answers 200 with its bytes; anything else 404
 // (or 405 for other methods). The query string (the client's ?v= cache-buster) is ignored. One log line a
-// request.
+// request. It also stands in for the feedback web service: a POST to /feedback (a form,
+// application/x-www-form-urlencoded) answers 200 and logs the form's fields, one line each.
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Net;
 using System.Net.Sockets;
@@ -17,6 +19,9 @@ namespace GameServer
         Thread m_thread;
 
         public int Port { get; private set; }
+
+        /// <summary>Raised with the fields of each feedback form posted (on the server's thread).</summary>
+        public event Action<Dictionary<string, string>> FeedbackPosted;
 
         public CdnHttpServer(string root)
         {
@@ -84,6 +89,24 @@ namespace GameServer
             string path = Path.GetFullPath(Path.Combine(m_root, rel));
             bool inside = path.StartsWith(m_root + Path.DirectorySeparatorChar, StringComparison.Ordinal);
             byte[] body = null;
+            if (req.HttpMethod == "POST" && rel == "feedback")
+            {
+                string form = new StreamReader(req.InputStream, System.Text.Encoding.UTF8).ReadToEnd();
+                Log("POST " + req.RawUrl + " -> 200, feedback form:");
+                var fields = new Dictionary<string, string>();
+                foreach (string field in form.Split('&'))
+                {
+                    int eq = field.IndexOf('=');
+                    if (eq <= 0) continue;
+                    string key = WebUtility.UrlDecode(field.Substring(0, eq)), value = WebUtility.UrlDecode(field.Substring(eq + 1));
+                    fields[key] = value;
+                    Log("  " + key + " = " + value);
+                }
+                if (FeedbackPosted != null) FeedbackPosted(fields);
+                resp.StatusCode = 200;
+                resp.Close(System.Text.Encoding.UTF8.GetBytes("ok"), false);
+                return;
+            }
             if (req.HttpMethod != "GET" && req.HttpMethod != "HEAD")
             {
                 resp.StatusCode = 405;

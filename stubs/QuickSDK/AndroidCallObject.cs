@@ -3,7 +3,9 @@
 // exit dialog, notifications) and the device queries. The channel SDK answers by a message to the
 // GameObject named in "gameInitSuccess", on the next frame. Sign-in answers with the account it
 // was given (SignInAs) or else with this device's guest account; billing answers unpaid unless a
-// test has called SetPaymentsSucceedForTests(true).
+// test has called SetPaymentsSucceedForTests(true); the device's dialogs are closed with their
+// cancel button unless the player is set to confirm them (ConfirmDialogs). What the game sends
+// (order, role report, notifications, dialogs) is written to the log.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -20,6 +22,7 @@ namespace quicksdk
         static string s_userName;
         static string s_token;
         static bool s_paymentsSucceed;
+        static bool s_confirmDialogs;
 
         string m_callbackObject;
         int m_lastOrder;
@@ -52,6 +55,12 @@ namespace quicksdk
             s_paymentsSucceed = succeed;
         }
 
+        /// <summary>Which button the player presses in the device's dialogs: OK (true) or cancel.</summary>
+        public static void ConfirmDialogs(bool ok)
+        {
+            s_confirmDialogs = ok;
+        }
+
         public void AndroidCallMethod(string method, params object[] args)
         {
             Call(method, args);
@@ -82,11 +91,13 @@ namespace quicksdk
                     Pay(Arg(args, 0));
                     return null;
                 case "exit":
+                    Debug.Log("AndroidCallObject: exit");
                     Answer("OnExitSuccess", null);
                     return null;
                 case "OnShowTips":
-                    // The player closes the device's dialog with its cancel button.
-                    Answer(Arg(args, 5), null);
+                    // The player closes the device's dialog with its OK or its cancel button.
+                    Debug.Log("AndroidCallObject: dialog " + Arg(args, 0) + " " + Arg(args, 1) + " -> " + Arg(args, s_confirmDialogs ? 2 : 3));
+                    Answer(Arg(args, s_confirmDialogs ? 4 : 5), null);
                     return null;
                 case "hasExitConfirm":
                 case "isSupportUserCenter":
@@ -98,12 +109,14 @@ namespace quicksdk
                     return null;
                 case "setExtraData":
                     m_extraData = Arg(args, 0);
+                    Debug.Log("AndroidCallObject: role report " + m_extraData);
                     return null;
                 case "initNotification":
                     m_notifications["init"] = Arg(args, 0);
                     return null;
                 case "setNotification":
                     m_notifications[Arg(args, 3)] = Arg(args, 1);
+                    Debug.Log("AndroidCallObject: notification " + Arg(args, 3) + " " + Arg(args, 1) + " on " + Arg(args, 2));
                     return null;
                 case "cancelNotifies":
                     m_notifications.Clear();
@@ -128,12 +141,14 @@ namespace quicksdk
         void Login()
         {
             string uid = s_uid ?? "guest-" + DeviceId();
+            Debug.Log("AndroidCallObject: sign-in as " + uid);
             string data = "{\"uuid\":" + JsonSerializer.Serialize(uid) + ",\"userName\":" + JsonSerializer.Serialize(s_userName ?? uid) + "}";
             Answer("OnLoginSuccess", "{\"data\":" + data + ",\"token\":" + JsonSerializer.Serialize(s_token ?? Guid.NewGuid().ToString("N")) + "}");
         }
 
         void Pay(string orderJson)
         {
+            Debug.Log("AndroidCallObject: pay " + orderJson + (s_paymentsSucceed ? " -> paid" : " -> unpaid"));
             string extra = string.Empty;
             try
             {

@@ -1,7 +1,8 @@
 // Stands in for WellFired uSequencer's USSequencer (the sequence player) and USTimeScaleEvent
 // (its stock time-scale event). The sequencer runs the USEventBase components below it by time:
 // FireEvent at FireTime, ProcessEvent each update while the event runs, EndEvent once its
-// Duration has passed, StopEvent on Stop for events still running, PlaybackFinished at the end.
+// Duration has passed, StopEvent on Stop for every event that has fired (last first: it undoes
+// what the event did), PlaybackFinished at the end.
 using System;
 using System.Collections.Generic;
 using UnityEngine;
@@ -59,15 +60,14 @@ public class USSequencer : MonoBehaviour
         m_playing = false;
     }
 
-    /// <summary>Stops the events still running and rewinds to the start.</summary>
+    /// <summary>Stops the events that have fired, last first, and rewinds to the start.</summary>
     public void Stop()
     {
         m_playing = false;
         for (int i = m_events.Count - 1; i >= 0; i--)
         {
             USEventBase e = m_events[i];
-            bool ended;
-            if (e != null && m_ended.TryGetValue(e, out ended) && !ended)
+            if (e != null && m_ended.ContainsKey(e))
                 e.StopEvent();
         }
         m_ended.Clear();

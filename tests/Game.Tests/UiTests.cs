@@ -1,11 +1,13 @@
-// UI framework (jobs J28-J29): a click reaching a Lua listener through LuaUIListener and the
-// ZUIEventListener components, a ZUI tween driven from Lua over the engine's frames, and the
-// window layers WindowManager builds from UILayer.
+// UI controls and their events to Lua (issue 18, jobs J29-J30), all driven from Lua through the Wraps as the
+// game's scripts drive them: a ZUIButton click reaching a function bound with LuaUIListener, a ZUIList filling
+// its cells from a count over frames, a ZUITweenPosition, and a chat message laid out by ZUIRichText.
 using System;
+using System.Collections.Generic;
 using System.IO;
 using LuaInterface;
 using UnityEngine;
 using UnityEngine.EventSystems;
+using UnityEngine.UI;
 using Xunit;
 
 [CollectionDefinition("Engine", DisableParallelization = true)]
@@ -16,162 +18,206 @@ public class EngineCollection
 [Collection("Engine")]
 public class UiTests : IDisposable
 {
+    readonly string persistent = Path.Combine(Path.GetTempPath(), "ui-tests-" + Guid.NewGuid().ToString("N"));
+    readonly LuaState lua = new LuaState();
+
     public UiTests()
     {
-        string root = Path.Combine(Path.GetTempPath(), "ui-tests-" + Guid.NewGuid().ToString("N"));
-        Directory.CreateDirectory(Path.Combine(root, "content"));
         Player.Reset();
-        Player.Init(Path.Combine(root, "content"), Path.Combine(root, "persistent"));
+        Player.Init(TestContent.Find(), persistent);
+        LuaBinder.Bind(lua);
+        lua.Start();
+        lua.DoString("function runChunk(src, ...) local r = table.pack(load(src)(...)) return r[1], r[2], r[3], r[4] end");
     }
 
     public void Dispose()
     {
+        lua.Dispose();
         Player.Reset();
+        try { Directory.Delete(persistent, true); } catch (IOException) { }
     }
 
-    static LuaState NewBoundState(string script)
-    {
-        LuaState lua = new LuaState();
-        LuaBinder.Bind(lua);
-        lua.Start();
-        lua.DoString(script);
-        return lua;
-    }
-
-    static void Click(GameObject go)
+    static void Click(GameObject go, GameObject enter = null)
     {
         PointerEventData data = new PointerEventData(EventSystem.current);
         data.pointerPress = go;
+        data.pointerEnter = enter ?? go;
         ExecuteEvents.Execute(go, data, ExecuteEvents.pointerClickHandler);
     }
 
-    static object[] Results(LuaState lua, int count)
+    // Runs a Lua chunk with args and hands back the first four values it returns (nil past the last).
+    object[] Lua(string chunk, params object[] args)
     {
-        LuaFunction results = lua.GetFunction("results");
-        results.BeginPCall();
-        results.PCall();
-        object[] values = new object[count];
-        for (int i = 0; i < count; i++)
-        {
-            values[i] = results.CheckVariant();
-        }
-        results.EndPCall();
-        results.Dispose();
-        return values;
+        LuaFunction f = lua.GetFunction("runChunk");
+        f.BeginPCall();
+        f.Push(chunk);
+        foreach (object a in args) f.Push(a);
+        f.PCall();
+        object[] results = { f.CheckVariant(), f.CheckVariant(), f.CheckVariant(), f.CheckVariant() };
+        f.EndPCall();
+        f.Dispose();
+        return results;
+    }
+
+    static double Num(object o)
+    {
+        return Convert.ToDouble(o);
     }
 
     /// <summary>
-    /// LuaUIListener.SetListener puts a ZUIClickListener on the object; a click sent through the
-    /// event system calls the Lua function with (param, object). Clearing the listener (nil)
-    /// stops the clicks, and setting a function again brings them back.
+    /// Lua binds a click function with LuaUIListener.SetListener (a ZUIClickListener on the button) and the
+    /// button's own click with SetBtnClickListener; a click reaches both with the param and the object. Inside
+    /// the ZUIButton's cool-down a second click reaches only the listener; nil unbinds it.
     /// </summary>
     [Fact]
-    public void ClickReachesTheLuaListenerUntilItIsCleared()
+    public void ButtonClickReachesTheLuaFunctionsBoundThroughLuaUIListener()
     {
-        LuaState lua = NewBoundState(@"
-            clicks = 0
-            function onClick(param, go, evt) clicks = clicks + 1; lastParam = param; lastGo = go end
-            function results() return clicks, lastParam, lastGo end");
-        try
-        {
-            GameObject button = new GameObject("btnOk");
-            // With this component on the object the listener plays no click sound of its own.
-            button.AddComponent<UISoundPlayOption>();
+        GameObject go = new GameObject("btnOk");
+        ZUIButton button = go.AddComponent<ZUIButton>();
+        // With this component on the object the listener plays no click sound of its own.
+        go.AddComponent<UISoundPlayOption>();
+        Lua(@"local go, button = ...
+            clicks, presses = 0, 0
+            button.ColdTime = 60000
+            LuaUIListener.SetListener(go, ZUIEventType.Click, function(param, obj, evt) clicks = clicks + 1; lastParam = param; lastObj = obj end, 'ok')
+            LuaUIListener.SetBtnClickListener(go, function(param, obj) presses = presses + 1 end, 'ok')", go, button);
 
-            LuaUIListener.SetListener(button, ZUIEventType.Click, lua.GetFunction("onClick"), "ok");
-            Click(button);
-            object[] r = Results(lua, 3);
-            Assert.Equal(1.0, Convert.ToDouble(r[0]));
-            Assert.Equal("ok", r[1]);
-            Assert.Same(button, r[2]);
+        Click(go);
+        object[] r = Lua("return clicks, presses, lastParam, lastObj");
+        Assert.Equal(new[] { 1.0, 1.0 }, new[] { Num(r[0]), Num(r[1]) });
+        Assert.Equal("ok", r[2]);
+        Assert.Same(go, r[3]);
 
-            LuaUIListener.SetListener(button, ZUIEventType.Click, null, null);
-            Click(button);
-            Assert.Equal(1.0, Convert.ToDouble(Results(lua, 1)[0]));
+        Click(go);
+        r = Lua("return clicks, presses");
+        Assert.Equal(new[] { 2.0, 1.0 }, new[] { Num(r[0]), Num(r[1]) });
 
-            LuaUIListener.SetListener(button, ZUIEventType.Click, lua.GetFunction("onClick"), "again");
-            Click(button);
-            r = Results(lua, 2);
-            Assert.Equal(2.0, Convert.ToDouble(r[0]));
-            Assert.Equal("again", r[1]);
-        }
-        finally
-        {
-            lua.Dispose();
-        }
+        Lua("LuaUIListener.SetListener(..., ZUIEventType.Click, nil, nil)", go);
+        Click(go);
+        Assert.Equal(2.0, Num(Lua("return clicks")[0]));
     }
 
     /// <summary>
-    /// A Lua script sets a ZUITweenPosition's Duration and OnComplete and begins it; over the
-    /// engine's frames the object moves from 'from' to 'to', and OnComplete runs once at the end.
+    /// Lua gives the list its cell callbacks (LuaUIListener.SetListProxy), adds a count of cells and places
+    /// them: only the cells inside the list's view are shown, one a frame, each with its own item. Going to
+    /// a later index hides the first ones (the hide callback) and shows those now in view.
+    /// </summary>
+    [Fact]
+    public void ListFillsTheCellsInViewFromACountThroughTheLuaCallbacks()
+    {
+        GameObject listObj = new GameObject("list", typeof(RectTransform));
+        ((RectTransform)listObj.transform).sizeDelta = new Vector2(200f, 100f);
+        GameObject content = new GameObject("content", typeof(RectTransform));
+        content.transform.SetParent(listObj.transform, false);
+        ZUIList list = listObj.AddComponent<ZUIList>();
+        GameObject cell = new GameObject("cell", typeof(RectTransform));
+        ((RectTransform)cell.transform).sizeDelta = new Vector2(200f, 40f);
+        cell.transform.SetParent(content.transform, false);
+
+        Lua(@"local go, list, prefab, count = ...
+            shown, hidden = {}, {}
+            LuaUIListener.SetListProxy(go, 'bag',
+                function(p, lst, obj, idx, item) shown[#shown + 1] = item end,
+                function(p, lst, obj, idx, item) hidden[#hidden + 1] = item end,
+                function() end)
+            for i = 1, count do list:AddCell(prefab, 'item' .. i) end
+            list:Reposition()", listObj, list, cell, 10);
+        Player.Frame(0.02f);
+        Assert.Equal(1.0, Num(Lua("return #shown")[0]));
+        for (int i = 0; i < 5; i++) Player.Frame(0.02f);
+
+        // Cells 40 high with 5 between them from offset 5: rows 5-45, 50-90 and 95-135 meet the 100-high view.
+        object[] r = Lua("return (...):GetCellLength(), table.concat(shown, ','), #hidden", list);
+        Assert.Equal(10.0, Num(r[0]));
+        Assert.Equal("item1,item2,item3", r[1]);
+        Assert.Equal(0.0, Num(r[2]));
+
+        Lua("(...):GotoIndex(5)", list);
+        for (int i = 0; i < 6; i++) Player.Frame(0.02f);
+        r = Lua("return table.concat(shown, ','), table.concat(hidden, ',')");
+        Assert.Equal("item1,item2,item3,item6,item7,item8", r[0]);
+        Assert.Equal("item1,item2,item3", r[1]);
+    }
+
+    /// <summary>
+    /// Lua sets a ZUITweenPosition's end points and Duration, asks LuaUIListener for its finish callback and
+    /// begins it; over the engine's frames the object moves from 'from' to 'to', and the callback runs once at
+    /// the end with its param.
     /// </summary>
     [Fact]
     public void TweenBegunFromLuaMovesOverFramesAndCompletesOnce()
     {
-        LuaState lua = NewBoundState(@"
-            done = 0
-            function play(tween)
-                tween.Duration = 1
-                tween.OnComplete = function() done = done + 1 end
-                tween:Begin()
-            end
-            function results() return done end");
-        try
-        {
-            GameObject go = new GameObject("moving");
-            ZUITweenPosition tween = go.AddComponent<ZUITweenPosition>();
-            tween.from = new Vector3(0f, 0f, 0f);
-            tween.to = new Vector3(100f, 20f, 0f);
+        GameObject go = new GameObject("moving");
+        ZUITweenPosition tween = go.AddComponent<ZUITweenPosition>();
+        Lua(@"local tween = ...
+            done = {}
+            tween.from = Vector3.New(0, 0, 0)
+            tween.to = Vector3.New(100, 20, 0)
+            tween.Duration = 1
+            LuaUIListener.SetTweenFinishCallBack(tween, function(param) done[#done + 1] = param end, 'moved')
+            tween:Begin()", tween);
 
-            LuaFunction play = lua.GetFunction("play");
-            play.Call(tween);
-            play.Dispose();
+        for (int i = 0; i < 5; i++) Player.Frame(0.1f);
+        Assert.InRange(go.transform.localPosition.x, 40f, 60f);
+        Assert.False(tween.IsFinished());
+        Assert.Equal(0.0, Num(Lua("return #done")[0]));
 
-            for (int i = 0; i < 5; i++) Player.Frame(0.1f);
-            Assert.InRange(go.transform.localPosition.x, 40f, 60f);
-            Assert.False(tween.IsFinished());
-            Assert.Equal(0.0, Convert.ToDouble(Results(lua, 1)[0]));
-
-            for (int i = 0; i < 8; i++) Player.Frame(0.1f);
-            Assert.Equal(100f, go.transform.localPosition.x, 3);
-            Assert.Equal(20f, go.transform.localPosition.y, 3);
-            Assert.True(tween.IsFinished());
-            Assert.Equal(1.0, Convert.ToDouble(Results(lua, 1)[0]));
-        }
-        finally
-        {
-            lua.Dispose();
-        }
+        for (int i = 0; i < 8; i++) Player.Frame(0.1f);
+        Assert.Equal(100f, go.transform.localPosition.x, 3);
+        Assert.Equal(20f, go.transform.localPosition.y, 3);
+        Assert.True(tween.IsFinished());
+        object[] r = Lua("return #done, done[1]");
+        Assert.Equal(1.0, Num(r[0]));
+        Assert.Equal("moved", r[1]);
     }
 
     /// <summary>
-    /// WindowManager builds one layer object per UILayer value under [GlobalUI_Root]/GlobalCanavs,
-    /// in the enum's order (later ones draw on top) and named by it, which is the path
-    /// HangPointManager looks the Effect layer up by; AddToLayer parents objects into a layer.
+    /// A chat message built with ChatTools' markup (a coloured line, an animated emoticon, a link) is laid
+    /// out by ZUIRichText from Lua into a label per colour run and an emoticon between them; the emoticon's
+    /// frames reach Lua's image function, which loads them from the emoticon atlas bundle; a click on the
+    /// link hands its data to Lua's click function, a click on the plain line does not.
     /// </summary>
     [Fact]
-    public void WindowLayersFollowTheUILayerOrderAndTakeObjects()
+    public void RichTextSplitsAChatMessageIntoColouredRunsAnEmoticonAndALink()
     {
-        // A program run earlier in the process (main.lua builds the UI root) left its WindowManager, whose
-        // root went with Player.Reset: the test starts from none, as the program does.
-        typeof(WindowManager).GetField("mSingleton", System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.NonPublic).SetValue(null, null);
-        WindowManager manager = WindowManager.Singleton;
-        Assert.NotNull(GameObject.Find("[GlobalUI_Root]/GlobalCanavs/Effect"));
+        string message = ChatTools.CreteChatTextColor("大家好", "#ff0000") + ChatTools.CreateChatAni("emoji_01+emoji_02")
+            + ChatTools.CreateChatHyperlink("[坐标]", "3+1+10+20", "#00ff00");
+        GameObject go = new GameObject("txtChat", typeof(RectTransform));
+        ZUIRichText rich = go.AddComponent<ZUIRichText>();
+        Lua(@"local go, rich, message = ...
+            frames, links = {}, {}
+            LuaUIListener.SetRichTextProxy(go, function(param, img, atlas, name)
+                frames[#frames + 1] = atlas .. '/' .. name
+                LuaUITools.SetImageSprite(img, name, atlas)
+            end, nil)
+            LuaUIListener.SetRichTextClick(go, function(param, data) links[#links + 1] = param .. ':' .. data end, 'chat')
+            rich:parseRichDefaultString(message)", go, rich, message);
 
-        Transform canvas = GameObject.Find("[GlobalUI_Root]/GlobalCanavs").transform;
-        string[] names = Enum.GetNames(typeof(UILayer));
-        Assert.Equal(names.Length, canvas.childCount);
-        for (int i = 0; i < names.Length; i++)
+        List<Text> labels = new List<Text>();
+        ZUIFrameAnimation emoticon = null;
+        for (int i = 0; i < go.transform.childCount; i++)
         {
-            Assert.Equal(names[i], canvas.GetChild(i).name);
+            GameObject child = go.transform.GetChild(i).gameObject;
+            if (!child.activeSelf) continue;
+            if (child.GetComponent<Text>() != null) labels.Add(child.GetComponent<Text>());
+            if (child.GetComponent<ZUIFrameAnimation>() != null) emoticon = child.GetComponent<ZUIFrameAnimation>();
         }
-        Assert.True(canvas.Find("Popup").GetSiblingIndex() > canvas.Find("HUD").GetSiblingIndex());
+        Assert.Equal(new[] { "大家好", "[坐标]" }, labels.ConvertAll(t => t.text).ToArray());
+        Assert.Equal(Color.red, labels[0].color);
+        Assert.Equal(Color.green, labels[1].color);
+        Assert.NotNull(emoticon);
+        // One line: the emoticon stands between the two runs.
+        float x0 = labels[0].transform.localPosition.x, xe = emoticon.transform.localPosition.x, x1 = labels[1].transform.localPosition.x;
+        Assert.True(x0 < xe && xe < x1, x0 + " " + xe + " " + x1);
+        Assert.Equal(labels[0].transform.localPosition.y, labels[1].transform.localPosition.y);
 
-        GameObject panel = new GameObject("panel");
-        Assert.False(manager.HasWindowLayer(UILayer.Popup));
-        manager.AddToLayer(UILayer.Popup, panel);
-        Assert.Equal("Popup", panel.transform.parent.name);
-        Assert.True(manager.HasWindowLayer(UILayer.Popup));
-        Assert.False(manager.HasWindowLayer(UILayer.Notice));
+        for (int i = 0; i < 20; i++) Player.Frame(0.02f);
+        Assert.Equal("UI_emoji_iphone/emoji_01,UI_emoji_iphone/emoji_02", Lua("return table.concat(frames, ',')")[0]);
+        Assert.NotNull(emoticon.sprite);
+        Assert.Equal("emoji_02", emoticon.sprite.texture.name);
+
+        Click(go, labels[0].gameObject);
+        Click(go, labels[1].gameObject);
+        Assert.Equal("chat:3+1+10+20", Lua("return table.concat(links, ',')")[0]);
     }
 }
