@@ -17,9 +17,9 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
-using System.Text;
 using System.Threading;
 using Data.Beans;
+using static GameServer.GameTcpServer;
 
 namespace GameServer
 {
@@ -123,17 +123,8 @@ namespace GameServer
 
             int ms = row.t_power_time;
             GameTcpServer.Log("ai: role " + role.Id + " gathers " + row.t_name + " (" + thing.Id + ", t_collection " + row.t_id + ") for " + ms + " ms");
-            using (MemoryStream stream = new MemoryStream())
-            using (BinaryWriter w = new BinaryWriter(stream))
-            {
-                w.Write(role.Id);
-                byte[] text = Encoding.UTF8.GetBytes(ms + ":" + ms);
-                w.Write((short)text.Length);
-                w.Write(text);
-                w.Flush();
-                byte[] frame = stream.ToArray();
-                foreach (GameSession s in world.SessionsOn(role.MapId)) s.Send(RES_COLLECTION, GameTcpServer.TYPE_BINARY, frame);
-            }
+            byte[] frame = Binary(w => { w.Write(role.Id); WriteString(w, ms + ":" + ms); });
+            foreach (GameSession s in world.SessionsOn(role.MapId)) s.Send(RES_COLLECTION, GameTcpServer.TYPE_BINARY, frame);
 
             Gather gather = new Gather { Collection = thing };
             gather.Timer = new Timer(_ =>
@@ -255,7 +246,7 @@ namespace GameServer
                     if (newLeg)
                     {
                         cart.State = 1;   // walking
-                        SendToMap(world, cart.MapId, RES_START_MOVE, StartMoveBody(cart.Id, new[] { cart.X, cart.Y, cart.Z }, to));
+                        SendToMap(world, cart.MapId, RES_START_MOVE, MoveAnswers.StartMoveBody(cart.Id, new List<Message.KVector3> { new Message.KVector3 { x = cart.X, y = cart.Y, z = cart.Z }, new Message.KVector3 { x = to[0], y = to[1], z = to[2] } }));
                     }
                     float dirX = distance > 0 ? (to[0] - cart.X) / distance : 0, dirZ = distance > 0 ? (to[2] - cart.Z) / distance : 1;
                     if (distance <= step)
@@ -263,7 +254,7 @@ namespace GameServer
                         world.Move(cart.Id, to[0], to[1], to[2]);
                         escort.Next++;
                         cart.State = 0;
-                        SendToMap(world, cart.MapId, RES_STOP_MOVE, StopMoveBody(cart.Id, to, new[] { dirX, 0f, dirZ }));
+                        SendToMap(world, cart.MapId, RES_STOP_MOVE, MoveAnswers.StopMoveBody(cart.Id, new Message.KVector3 { x = to[0], y = to[1], z = to[2] }, new Message.KVector3 { x = dirX, y = 0f, z = dirZ }));
                         GameTcpServer.Log("ai: cart " + cart.Id + " reached road point " + escort.Next + "/" + escort.Road.Count + " (" + to[0] + "," + to[2] + ")");
                     }
                     else
@@ -362,35 +353,6 @@ namespace GameServer
         static float Distance(float x1, float z1, float x2, float z2)
         {
             return (float)Math.Sqrt((x1 - x2) * (x1 - x2) + (z1 - z2) * (z1 - z2));
-        }
-
-        /// <summary>ResStartMove: int32 entity id, int32 count, the points (from, to).</summary>
-        static byte[] StartMoveBody(int entityId, float[] from, float[] to)
-        {
-            using (MemoryStream ms = new MemoryStream())
-            using (BinaryWriter w = new BinaryWriter(ms))
-            {
-                w.Write(entityId);
-                w.Write(2);
-                w.Write(from[0]); w.Write(from[1]); w.Write(from[2]);
-                w.Write(to[0]); w.Write(to[1]); w.Write(to[2]);
-                w.Flush();
-                return ms.ToArray();
-            }
-        }
-
-        /// <summary>ResStopMove: int32 entity id, the stop point, the direction.</summary>
-        static byte[] StopMoveBody(int entityId, float[] at, float[] direction)
-        {
-            using (MemoryStream ms = new MemoryStream())
-            using (BinaryWriter w = new BinaryWriter(ms))
-            {
-                w.Write(entityId);
-                w.Write(at[0]); w.Write(at[1]); w.Write(at[2]);
-                w.Write(direction[0]); w.Write(direction[1]); w.Write(direction[2]);
-                w.Flush();
-                return ms.ToArray();
-            }
         }
 
         static void SendToMap(ServerWorld world, int mapId, int msgId, byte[] body)

@@ -20,9 +20,9 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
-using System.Text;
 using System.Threading;
 using Data.Beans;
+using static GameServer.GameTcpServer;
 
 namespace GameServer
 {
@@ -417,24 +417,6 @@ namespace GameServer
             {
                 if (s != except) s.Send(msgId, GameTcpServer.TYPE_BINARY, body);
             }
-        }
-
-        static byte[] Binary(Action<BinaryWriter> write)
-        {
-            using (MemoryStream ms = new MemoryStream())
-            using (BinaryWriter w = new BinaryWriter(ms))
-            {
-                write(w);
-                w.Flush();
-                return ms.ToArray();
-            }
-        }
-
-        static void WriteString(BinaryWriter w, string s)
-        {
-            byte[] b = Encoding.UTF8.GetBytes(s ?? "");
-            w.Write((short)b.Length);
-            w.Write(b);
         }
 
         /// <summary>Runs the action after ms on a timer thread (the timer is kept until it fires).</summary>

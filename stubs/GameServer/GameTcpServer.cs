@@ -132,6 +132,26 @@ namespace GameServer
             }
         }
 
+        /// <summary>A type-1 (binary) body: what write puts on a little-endian BinaryWriter.</summary>
+        public static byte[] Binary(Action<BinaryWriter> write)
+        {
+            using (MemoryStream ms = new MemoryStream())
+            using (BinaryWriter w = new BinaryWriter(ms))
+            {
+                write(w);
+                w.Flush();
+                return ms.ToArray();
+            }
+        }
+
+        /// <summary>A string as the client's BinaryStreamReader reads it: int16 byte length, UTF-8 bytes.</summary>
+        public static void WriteString(BinaryWriter w, string s)
+        {
+            byte[] b = System.Text.Encoding.UTF8.GetBytes(s ?? "");
+            w.Write((short)b.Length);
+            w.Write(b);
+        }
+
         public static T Deserialize<T>(byte[] body)
         {
             using (MemoryStream ms = new MemoryStream(body))
@@ -259,13 +279,19 @@ namespace GameServer
 
             session.Send(RES_LOGIN, new LoginResult { result = 0, roleId = role.roleId });
             session.Send((int)Message.ResPlayerInfo.MsgID.eMsgID, PlayerInfo(role));
+            session.Send((int)Message.ResPlayerEnterMap.MsgID.eMsgID, EnterMap(role));
+        }
+
+        /// <summary>ResPlayerEnterMap for the role where its record stands (line 1).</summary>
+        public static Message.ResPlayerEnterMap EnterMap(PlayerRecord role)
+        {
             Message.ResPlayerEnterMap enter = new Message.ResPlayerEnterMap();
             enter.mapId = role.mapId;
             enter.entityId = role.entityId;
             enter.position = role.position;
             enter.lineId = 1;
             enter.direction = role.direction;
-            session.Send((int)Message.ResPlayerEnterMap.MsgID.eMsgID, enter);
+            return enter;
         }
 
         Message.ResPlayerInfo PlayerInfo(PlayerRecord role)

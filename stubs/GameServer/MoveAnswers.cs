@@ -16,9 +16,9 @@
 //   ResAddTransfor int32 entity id, int32 show effect (1).
 using System;
 using System.Collections.Generic;
-using System.IO;
 using System.Threading;
 using Data.Beans;
+using static GameServer.GameTcpServer;
 
 namespace GameServer
 {
@@ -119,14 +119,7 @@ namespace GameServer
             }
 
             GameTcpServer.Log("move: gate " + gate.Id + " (" + row.t_id + ") takes " + role.Id + " from map " + role.MapId + " to map " + next.t_mapId);
-            using (MemoryStream ms = new MemoryStream())
-            using (BinaryWriter w = new BinaryWriter(ms))
-            {
-                w.Write(role.Id);
-                w.Write(1);
-                w.Flush();
-                session.Send(RES_ADD_TRANSFOR, GameTcpServer.TYPE_BINARY, ms.ToArray());
-            }
+            session.Send(RES_ADD_TRANSFOR, GameTcpServer.TYPE_BINARY, Binary(w => { w.Write(role.Id); w.Write(1); }));
             world.LeaveMap(session);
             session.Send((int)Message.ResPlayerLeaveMap.MsgID.eMsgID, new Message.ResPlayerLeaveMap { map = role.MapId });
 
@@ -134,13 +127,7 @@ namespace GameServer
             p.mapId = next.t_mapId;
             p.position = GameTcpServer.ParseVector(next.t_start_point);
             p.direction = GameTcpServer.ParseVector(string.IsNullOrEmpty(next.t_start_direction) ? "0,0,1" : next.t_start_direction);
-            Message.ResPlayerEnterMap enter = new Message.ResPlayerEnterMap();
-            enter.mapId = p.mapId;
-            enter.entityId = p.entityId;
-            enter.position = p.position;
-            enter.lineId = 1;
-            enter.direction = p.direction;
-            session.Send((int)Message.ResPlayerEnterMap.MsgID.eMsgID, enter);
+            session.Send((int)Message.ResPlayerEnterMap.MsgID.eMsgID, EnterMap(p));
             world.EnterMap(session);
             session.Send(RES_TRANSFOR_RESULT, new Message.ResTransforResult { entityId = p.entityId, transforResult = true });
         }
@@ -159,8 +146,7 @@ namespace GameServer
             Message.KVector3 last = req.roads[req.roads.Count - 1];
             GameTcpServer.Log("move: fly " + role.Id + " from board " + board.Id + " (t_fly " + board.TemplateId + "), " + req.roads.Count + " points to " + Text(last));
             world.Move(role.Id, last.x, last.y, last.z);
-            using (MemoryStream ms = new MemoryStream())
-            using (BinaryWriter w = new BinaryWriter(ms))
+            SendToOthers(session, role.MapId, RES_FLY, Binary(w =>
             {
                 w.Write(role.Id);
                 w.Write(board.TemplateId);
@@ -169,9 +155,7 @@ namespace GameServer
                 {
                     w.Write(v.x); w.Write(v.y); w.Write(v.z);
                 }
-                w.Flush();
-                SendToOthers(session, role.MapId, RES_FLY, ms.ToArray());
-            }
+            }));
         }
 
         /// <summary>One patrol round: on each map with players, its first live monster walks out or back.</summary>
@@ -231,10 +215,10 @@ namespace GameServer
             }
         }
 
-        static byte[] StartMoveBody(int entityId, List<Message.KVector3> path)
+        /// <summary>ResStartMove: int32 entity id, int32 count, the way points.</summary>
+        public static byte[] StartMoveBody(int entityId, List<Message.KVector3> path)
         {
-            using (MemoryStream ms = new MemoryStream())
-            using (BinaryWriter w = new BinaryWriter(ms))
+            return Binary(w =>
             {
                 w.Write(entityId);
                 w.Write(path.Count);
@@ -242,22 +226,18 @@ namespace GameServer
                 {
                     w.Write(v.x); w.Write(v.y); w.Write(v.z);
                 }
-                w.Flush();
-                return ms.ToArray();
-            }
+            });
         }
 
-        static byte[] StopMoveBody(int entityId, Message.KVector3 pos, Message.KVector3 dir)
+        /// <summary>ResStopMove: int32 entity id, the stop point, the direction.</summary>
+        public static byte[] StopMoveBody(int entityId, Message.KVector3 pos, Message.KVector3 dir)
         {
-            using (MemoryStream ms = new MemoryStream())
-            using (BinaryWriter w = new BinaryWriter(ms))
+            return Binary(w =>
             {
                 w.Write(entityId);
                 w.Write(pos.x); w.Write(pos.y); w.Write(pos.z);
                 w.Write(dir.x); w.Write(dir.y); w.Write(dir.z);
-                w.Flush();
-                return ms.ToArray();
-            }
+            });
         }
 
         static void SendToOthers(GameSession session, int mapId, int msgId, byte[] body)

@@ -12,8 +12,8 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
-using System.Text;
 using Data.Beans;
+using static GameServer.GameTcpServer;
 
 namespace GameServer
 {
@@ -307,37 +307,24 @@ namespace GameServer
             List<ServerEntity>[] byKind = new List<ServerEntity>[11];
             for (int k = 1; k <= 10; k++) byKind[k] = new List<ServerEntity>();
             foreach (ServerEntity e in entities) byKind[(int)e.Kind].Add(e);
-            using (MemoryStream ms = new MemoryStream())
-            using (BinaryWriter w = new BinaryWriter(ms))
+            return Binary(w =>
             {
                 for (int k = 1; k <= 10; k++)
                 {
                     w.Write((short)byKind[k].Count);
                     foreach (ServerEntity e in byKind[k]) Write(w, e);
                 }
-                w.Flush();
-                return ms.ToArray();
-            }
+            });
         }
 
         public static byte[] DelList(IEnumerable<int> ids)
         {
             List<int> list = new List<int>(ids);
-            using (MemoryStream ms = new MemoryStream())
-            using (BinaryWriter w = new BinaryWriter(ms))
+            return Binary(w =>
             {
                 w.Write(list.Count);
                 foreach (int id in list) w.Write(id);
-                w.Flush();
-                return ms.ToArray();
-            }
-        }
-
-        static void WriteString(BinaryWriter w, string s)
-        {
-            byte[] b = Encoding.UTF8.GetBytes(s ?? "");
-            w.Write((short)b.Length);
-            w.Write(b);
+            });
         }
 
         /// <summary>One record, in the order CMapService._AddXxx and the InitInstance chain read it.</summary>

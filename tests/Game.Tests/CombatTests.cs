@@ -9,7 +9,6 @@ using System.IO;
 using System.Linq;
 using System.Net;
 using System.Net.Sockets;
-using System.Runtime.CompilerServices;
 using System.Text;
 using System.Threading;
 using GameServer;
@@ -151,7 +150,7 @@ public class CombatTests : IClassFixture<CombatGame>
 /// <summary>The program, logged in and in the play state, against an in-process game server and download server.</summary>
 public class CombatGame : IDisposable
 {
-    readonly string repo = RepoRoot();
+    readonly string repo = Path.GetDirectoryName(TestContent.Find());
     readonly string persistent = Path.Combine(Path.GetTempPath(), "combat-tests-" + Guid.NewGuid().ToString("N"));
     readonly List<int> requests = new List<int>();
     public readonly GameTcpServer Server;
@@ -235,8 +234,4 @@ public class CombatGame : IDisposable
         try { Directory.Delete(persistent, true); } catch (IOException) { }
     }
 
-    static string RepoRoot([CallerFilePath] string sourceFile = "")
-    {
-        return Path.GetFullPath(Path.Combine(Path.GetDirectoryName(sourceFile), "..", ".."));
-    }
 }

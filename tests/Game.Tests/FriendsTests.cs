@@ -32,17 +32,13 @@ public class FriendsTests : IDisposable
     {
         Player.Reset();
         Player.Init(content, persistent);
-        server = new GameTcpServer(content);
-        server.Received += (s, id, body) => { lock (received) received.Add(new KeyValuePair<int, byte[]>(id, body)); };
-        int port = server.Start(0);
         FriendsService.GetInstance().UninitService();
         FriendsService.GetInstance().InitService();
         pump = new GameObject("GameManagerInCS").AddComponent<GameManagerInCS>();
-        NetworkManager.GetInstance().StartNetworkManager();
-        MessageHandle.GetInstance().BeginConnect("127.0.0.1", port);
-        Wait(() => LuaShare().Contains(1000));
+        server = NetworkTests.Connect(content, received);
+        NetworkTests.Wait(() => LuaShare().Contains(1000));
         NetworkManager.GetInstance().SendToGame(GameTcpServer.REQ_LOGIN, GameTcpServer.Serialize(new LoginRequest { account = "tester" }));
-        Wait(() => server.Sessions.Any(s => s.Player != null));
+        NetworkTests.Wait(() => server.Sessions.Any(s => s.Player != null));
         me = server.Sessions.Single().Player.roleId;
         // Until the lists sent after the log-in are in.
         bool lists = false;
@@ -133,7 +129,7 @@ public class FriendsTests : IDisposable
 
         // FriendsWnd's team button.
         ChatService.GetInstance().ReqInviteTeam(them);
-        Wait(() => { lock (received) return received.Any(r => r.Key == (int)ReqInviteTeam.MsgID.eMsgID); });
+        NetworkTests.Wait(() => { lock (received) return received.Any(r => r.Key == (int)ReqInviteTeam.MsgID.eMsgID); });
         lock (received) Assert.Equal(new[] { them }, GameTcpServer.Deserialize<ReqInviteTeam>(received.Last(r => r.Key == (int)ReqInviteTeam.MsgID.eMsgID).Value).roleIds);
 
         // With the confirmation asked for, nothing is sent yet.
@@ -175,18 +171,7 @@ public class FriendsTests : IDisposable
     void Pump(Func<bool> done)
     {
         bool seen = false;
-        Wait(() => { pump.FixedUpdate(); seen |= done(); LuaShare(); return seen; });
-    }
-
-    static void Wait(Func<bool> done)
-    {
-        bool ok = done();
-        for (int i = 0; i < 500 && !ok; i++)
-        {
-            Thread.Sleep(10);
-            ok = done();
-        }
-        Assert.True(ok, "timed out");
+        NetworkTests.Wait(() => { pump.FixedUpdate(); seen |= done(); LuaShare(); return seen; });
     }
 
     // The other player's client: logs in on its own socket and keeps every frame it gets
@@ -223,7 +208,7 @@ public class FriendsTests : IDisposable
         T WaitFor<T>(int id)
         {
             byte[] body = null;
-            Wait(() => { lock (frames) body = frames.Where(f => f.Key == id).Select(f => f.Value).FirstOrDefault(); return body != null; });
+            NetworkTests.Wait(() => { lock (frames) body = frames.Where(f => f.Key == id).Select(f => f.Value).FirstOrDefault(); return body != null; });
             return GameTcpServer.Deserialize<T>(body);
         }
 

@@ -74,23 +74,7 @@ public class MoveTests : IDisposable
     // A seeker over a CMap of map 99, set up as CMap.Load sets up its own (SetComputer, SetNum).
     object NewSeeker()
     {
-        MapGrid grid = new MapGrid { xNum = 12, yNum = 8, xGridSize = 0.5f, yGridSize = 0.5f };
-        for (int r = 0; r < 8; r++)
-        {
-            for (int c = 0; c < 12; c++)
-            {
-                grid.barricadesType.Add(IsWall(c, r) ? 2 : 1);
-                grid.isLucency.Add(false);
-                grid.isSafety.Add(false);
-                grid.isBubblePoint.Add(false);
-            }
-        }
-        string dir = Path.Combine(persistent, "bundles", "movetest.bytes");
-        Directory.CreateDirectory(dir);
-        using (FileStream fs = File.Create(Path.Combine(dir, "movetest.bytes.bytes")))
-        {
-            ProtoBuf.Serializer.Serialize(fs, grid);
-        }
+        TestContent.WriteGrid(persistent, "movetest.bytes", 12, 8, 0.5f, 0.5f, IsWall);
         CMapTileManager.GetInstance().LoadMapGridData(99, "movetest.bytes");
         CMap map = (CMap)Activator.CreateInstance(typeof(CMap), true);
         typeof(CMap).GetField("m_id", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(map, 99);

@@ -27,11 +27,19 @@ public class NetworkTests : IDisposable
     {
         Player.Reset();
         Player.Init(content, persistent);
-        server = new GameTcpServer(content);
+        server = Connect(content, received);
+    }
+
+    // The in-process game server on a free port, every frame it gets kept in received, and the client's
+    // network started and connecting to it.
+    internal static GameTcpServer Connect(string content, List<KeyValuePair<int, byte[]>> received)
+    {
+        GameTcpServer server = new GameTcpServer(content);
         server.Received += (s, id, body) => { lock (received) received.Add(new KeyValuePair<int, byte[]>(id, body)); };
         int port = server.Start(0);
         NetworkManager.GetInstance().StartNetworkManager();
         MessageHandle.GetInstance().BeginConnect("127.0.0.1", port);
+        return server;
     }
 
     public void Dispose()
@@ -129,7 +137,7 @@ public class NetworkTests : IDisposable
         Wait(() => { MessageHandle.GetInstance().GetMessage(out id, out code, out body, out len, false); return id == 1000; });
     }
 
-    static void Wait(Func<bool> done)
+    internal static void Wait(Func<bool> done)
     {
         bool ok = done();
         for (int i = 0; i < 500 && !ok; i++)

@@ -7,7 +7,6 @@ using System.Collections.Generic;
 using System.IO;
 using System.Net;
 using System.Net.Sockets;
-using System.Runtime.CompilerServices;
 using System.Text;
 using System.Threading;
 using UnityEngine;
@@ -16,7 +15,7 @@ using Xunit;
 [Collection("Engine")]
 public class StartTests : IDisposable
 {
-    readonly string repo = RepoRoot();
+    readonly string repo = Path.GetDirectoryName(TestContent.Find());
     readonly string persistent = Path.Combine(Path.GetTempPath(), "start-tests-" + Guid.NewGuid().ToString("N"));
     readonly List<string> log = new List<string>();
     readonly List<string> requests = new List<string>();
@@ -142,8 +141,4 @@ public class StartTests : IDisposable
         return port;
     }
 
-    static string RepoRoot([CallerFilePath] string sourceFile = "")
-    {
-        return Path.GetFullPath(Path.Combine(Path.GetDirectoryName(sourceFile), "..", ".."));
-    }
 }

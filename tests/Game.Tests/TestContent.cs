@@ -19,6 +19,30 @@ static class TestContent
         }
         throw new DirectoryNotFoundException("content/bundles not found");
     }
+
+    // A map grid bundle in the persistent folder (found before the shipped one): cells row by row, a wall
+    // (barricade type 2) where isWall(column, row) says so; CMapTileManager asks for the bundle's main
+    // asset, the one named like the bundle.
+    public static void WriteGrid(string persistent, string bundle, int cols, int rows, float xSize, float ySize, Func<int, int, bool> isWall)
+    {
+        Message.MapGrid grid = new Message.MapGrid { xNum = cols, yNum = rows, xGridSize = xSize, yGridSize = ySize };
+        for (int r = 0; r < rows; r++)
+        {
+            for (int c = 0; c < cols; c++)
+            {
+                grid.barricadesType.Add(isWall(c, r) ? 2 : 1);
+                grid.isLucency.Add(false);
+                grid.isSafety.Add(false);
+                grid.isBubblePoint.Add(false);
+            }
+        }
+        string dir = Path.Combine(persistent, "bundles", bundle);
+        Directory.CreateDirectory(dir);
+        using (FileStream fs = File.Create(Path.Combine(dir, bundle + ".bytes")))
+        {
+            ProtoBuf.Serializer.Serialize(fs, grid);
+        }
+    }
 }
 
 // content/cdn over HTTP on a free 127.0.0.1 port, its JSON files' stand-in addresses (download server

@@ -46,24 +46,7 @@ public class WorldTests : IDisposable
         Vector2 tile = CMapSetting.MapTileSize;
         cols = (int)Mathf.Ceil(6400 / 100f / tile.x);
         rows = (int)Mathf.Ceil(3200 / (100f * CMapSetting.EntityPosReviseZ) / tile.y);
-        MapGrid grid = new MapGrid { xNum = cols, yNum = rows, xGridSize = tile.x, yGridSize = tile.y };
-        for (int r = 0; r < rows; r++)
-        {
-            for (int c = 0; c < cols; c++)
-            {
-                grid.barricadesType.Add(IsWall(c, r) ? 2 : 1);
-                grid.isLucency.Add(false);
-                grid.isSafety.Add(false);
-                grid.isBubblePoint.Add(false);
-            }
-        }
-        string dir = Path.Combine(persistent, "bundles", "mapgrid_01.bytes");
-        Directory.CreateDirectory(dir);
-        // CMapTileManager asks for the bundle's main asset, the one named like the bundle.
-        using (FileStream fs = File.Create(Path.Combine(dir, "mapgrid_01.bytes.bytes")))
-        {
-            ProtoBuf.Serializer.Serialize(fs, grid);
-        }
+        TestContent.WriteGrid(persistent, "mapgrid_01.bytes", cols, rows, tile.x, tile.y, IsWall);
         // CMap and CMapTileManager are process-wide singletons (UnLoad needs a running GameLauncher),
         // so the map is loaded once and kept for the other test. A program run earlier in the process
         // (WorldScreenTests and the others) left map 1's shipped grid there: it is dropped and this one read.
