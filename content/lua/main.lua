@@ -488,8 +488,8 @@ function UpdateBeat(deltaTime, unscaledDeltaTime)
         return
     end
     -- Until the first kill: the skill button whenever a monster is on screen and the role stands idle
-    -- (again 8 s later if the attack was broken off by other input).
-    if combat.kills == 0 and combat.attackAt ~= nil and combat.t >= combat.attackAt
+    -- (again 8 s later if the attack was broken off by other input); not while a cut-scene hides the UI.
+    if combat.kills == 0 and combat.attackAt ~= nil and combat.t >= combat.attackAt and allUIShown ~= false
         and EntityToLuaTools.GetEntityState(EntityToLuaTools.GetRoleEntityID()) == 1 then
         combat.attackAt = combat.t + 8
         combatSkillButton("1002")
@@ -738,6 +738,7 @@ end
 local serialToggleBefore = LuaBrigde.ToggleAllUI
 function LuaBrigde.ToggleAllUI(show)
     if serialToggleBefore ~= nil then serialToggleBefore(show) end
+    allUIShown = show   -- the buttons the other parts press are hidden while false
     print("main.lua: [serial] ToggleAllUI " .. tostring(show) .. (show and ": the cut-scene is over" or ": a cut-scene plays"))
     if show then serial.ended = true end
 end

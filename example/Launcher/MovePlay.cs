@@ -61,7 +61,9 @@ namespace Launcher
                     break;
                 case 1:   // the role idle for QuietSeconds, then drag the stick east with one finger down
                     CActivity first = role.GetActivityMgr().GetFirstActivity();
-                    if ((first != null && first.GetActivityType() != CActivity.EActivityType.Idle) || !role.GetActivityCmdMgr().IsEmpty()) s_quietSince = now;
+                    // A cut-scene playing counts as activity: the joystick is hidden with the rest of the UI.
+                    if ((first != null && first.GetActivityType() != CActivity.EActivityType.Idle) || !role.GetActivityCmdMgr().IsEmpty()
+                        || UnityEngine.Object.FindObjectOfType<USSequencer>() != null) s_quietSince = now;
                     if (now - s_quietSince < QuietSeconds || (s_aiPartSeen && !s_aiPartOver)) return;
                     Input.SetTouches(new Touch { fingerId = 0, position = new Vector2(150, 150), phase = TouchPhase.Moved });
                     UnityEngine.Object.FindObjectOfType<ETCJoystick>().SetAxis(new Vector2(1, 0));
