@@ -123,8 +123,7 @@ namespace GameServer
 
             int ms = row.t_power_time;
             GameTcpServer.Log("ai: role " + role.Id + " gathers " + row.t_name + " (" + thing.Id + ", t_collection " + row.t_id + ") for " + ms + " ms");
-            byte[] frame = Binary(w => { w.Write(role.Id); WriteString(w, ms + ":" + ms); });
-            foreach (GameSession s in world.SessionsOn(role.MapId)) s.Send(RES_COLLECTION, GameTcpServer.TYPE_BINARY, frame);
+            world.SendToMap(role.MapId, RES_COLLECTION, TYPE_BINARY, Binary(w => { w.Write(role.Id); WriteString(w, ms + ":" + ms); }));
 
             Gather gather = new Gather { Collection = thing };
             gather.Timer = new Timer(_ =>
@@ -246,7 +245,7 @@ namespace GameServer
                     if (newLeg)
                     {
                         cart.State = 1;   // walking
-                        SendToMap(world, cart.MapId, RES_START_MOVE, MoveAnswers.StartMoveBody(cart.Id, new List<Message.KVector3> { new Message.KVector3 { x = cart.X, y = cart.Y, z = cart.Z }, new Message.KVector3 { x = to[0], y = to[1], z = to[2] } }));
+                        world.SendToMap(cart.MapId, RES_START_MOVE, TYPE_BINARY, MoveAnswers.StartMoveBody(cart.Id, new List<Message.KVector3> { new Message.KVector3 { x = cart.X, y = cart.Y, z = cart.Z }, new Message.KVector3 { x = to[0], y = to[1], z = to[2] } }));
                     }
                     float dirX = distance > 0 ? (to[0] - cart.X) / distance : 0, dirZ = distance > 0 ? (to[2] - cart.Z) / distance : 1;
                     if (distance <= step)
@@ -254,7 +253,7 @@ namespace GameServer
                         world.Move(cart.Id, to[0], to[1], to[2]);
                         escort.Next++;
                         cart.State = 0;
-                        SendToMap(world, cart.MapId, RES_STOP_MOVE, MoveAnswers.StopMoveBody(cart.Id, new Message.KVector3 { x = to[0], y = to[1], z = to[2] }, new Message.KVector3 { x = dirX, y = 0f, z = dirZ }));
+                        world.SendToMap(cart.MapId, RES_STOP_MOVE, TYPE_BINARY, MoveAnswers.StopMoveBody(cart.Id, new Message.KVector3 { x = to[0], y = to[1], z = to[2] }, new Message.KVector3 { x = dirX, y = 0f, z = dirZ }));
                         GameTcpServer.Log("ai: cart " + cart.Id + " reached road point " + escort.Next + "/" + escort.Road.Count + " (" + to[0] + "," + to[2] + ")");
                     }
                     else
@@ -353,11 +352,6 @@ namespace GameServer
         static float Distance(float x1, float z1, float x2, float z2)
         {
             return (float)Math.Sqrt((x1 - x2) * (x1 - x2) + (z1 - z2) * (z1 - z2));
-        }
-
-        static void SendToMap(ServerWorld world, int mapId, int msgId, byte[] body)
-        {
-            foreach (GameSession s in world.SessionsOn(mapId)) s.Send(msgId, GameTcpServer.TYPE_BINARY, body);
         }
 
         /// <summary>The varint fields of a Lua-encoded protobuf body (field number → value).</summary>

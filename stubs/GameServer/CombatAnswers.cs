@@ -172,7 +172,7 @@ namespace GameServer
             Message.ResSetProperty hp = new Message.ResSetProperty();
             hp.properties.Add(new Message.Property { type = 16, valueType = 1, value = role.Hp });   // CURRENT_HP, BASE
             session.Send(RES_SET_PROPERTY, hp);
-            SendToMap(role.MapId, RES_REVIVE, Binary(w => w.Write(role.Id)), null);
+            m_world.SendToMap(role.MapId, RES_REVIVE, TYPE_BINARY, Binary(w => w.Write(role.Id)), null);
         }
 
         void SetPkMode(GameSession session, int msgId, byte[] body)
@@ -187,7 +187,7 @@ namespace GameServer
         void Cast(ServerEntity attacker, ServerEntity target, t_skillBean skill, GameSession caster, Message.KVector3 dir)
         {
             float dx = dir != null ? dir.x : target.X - attacker.X, dy = dir != null ? dir.y : 0, dz = dir != null ? dir.z : target.Z - attacker.Z;
-            SendToMap(attacker.MapId, RES_USE_SKILL, Binary(w =>
+            m_world.SendToMap(attacker.MapId, RES_USE_SKILL, TYPE_BINARY, Binary(w =>
             {
                 w.Write(attacker.Id);
                 w.Write(target.Id);
@@ -225,7 +225,7 @@ namespace GameServer
                 target.Hp = Math.Max(0f, before - damage);
             }
             GameTcpServer.Log("combat: effect " + effectId + " of " + attacker.Name + " hits " + target + " for " + damage + ": HP " + before + " -> " + target.Hp + "/" + target.MaxHp);
-            SendToMap(target.MapId, RES_USE_EFFECT, Binary(w =>
+            m_world.SendToMap(target.MapId, RES_USE_EFFECT, TYPE_BINARY, Binary(w =>
             {
                 w.Write(attacker.Id);
                 w.Write(effectId);
@@ -272,7 +272,7 @@ namespace GameServer
             }
             Func<bool> current = () => { lock (m_lock) return m_buffGen[key] == generation && m_world.Get(target.Id) != null; };
             GameTcpServer.Log("combat: buff " + buff.t_buff_id + " (" + buff.t_buff_name + ") on " + target + " for " + buff.t_buff_during + " ms");
-            SendToMap(target.MapId, RES_ADD_BUFF, Binary(w => { w.Write(buff.t_buff_id); w.Write(target.Id); w.Write(buff.t_buff_during); }), null);
+            m_world.SendToMap(target.MapId, RES_ADD_BUFF, TYPE_BINARY, Binary(w => { w.Write(buff.t_buff_id); w.Write(target.Id); w.Write(buff.t_buff_during); }), null);
             float tick;
             float.TryParse((buff.t_buff_value ?? "").Split('+')[0], System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out tick);
             int ticks = buff.t_buff_gap > 0 && tick != 0 ? buff.t_buff_during / buff.t_buff_gap : 0;
@@ -280,7 +280,7 @@ namespace GameServer
             {
                 if (!current()) return;
                 GameTcpServer.Log("combat: buff " + buff.t_buff_id + " ends on " + target.Id);
-                SendToMap(target.MapId, RES_REMOVE_BUFF, Binary(w => { w.Write(buff.t_buff_id); w.Write(target.Id); }), null);
+                m_world.SendToMap(target.MapId, RES_REMOVE_BUFF, TYPE_BINARY, Binary(w => { w.Write(buff.t_buff_id); w.Write(target.Id); }), null);
             };
             // Ticks every t_buff_gap ms, one after the other; the end comes after the last one.
             Action<int> next = null;
@@ -295,7 +295,7 @@ namespace GameServer
                     target.Hp += change;
                 }
                 GameTcpServer.Log("combat: buff " + buff.t_buff_id + " ticks " + change + " on " + target.Id + ": HP " + target.Hp);
-                SendToMap(target.MapId, RES_BUFF_CHANGE_BLOOD, Binary(w => { w.Write(target.Id); w.Write(change); }), null);
+                m_world.SendToMap(target.MapId, RES_BUFF_CHANGE_BLOOD, TYPE_BINARY, Binary(w => { w.Write(target.Id); w.Write(change); }), null);
                 if (target.Hp <= 0) Die(target, source, buff.t_buff_id.ToString());
                 if (i < ticks) next(i + 1); else end();
             });
@@ -350,7 +350,7 @@ namespace GameServer
                 m_fightBack.Remove(dead.Id);
             }
             GameTcpServer.Log("combat: " + dead + " killed by " + killer.Name + (buffId != "" ? " (buff " + buffId + ")" : ""));
-            SendToMap(dead.MapId, RES_DEAD, Binary(w => { w.Write(dead.Id); w.Write(killer.Id); WriteString(w, killer.Name); WriteString(w, buffId); }), null);
+            m_world.SendToMap(dead.MapId, RES_DEAD, TYPE_BINARY, Binary(w => { w.Write(dead.Id); w.Write(killer.Id); WriteString(w, killer.Name); WriteString(w, buffId); }), null);
             if (dead.Kind != EntityKind.Monster)
             {
                 return;
@@ -409,14 +409,6 @@ namespace GameServer
         {
             float dx = a.X - b.X, dz = a.Z - b.Z;
             return (float)Math.Sqrt(dx * dx + dz * dz);
-        }
-
-        void SendToMap(int mapId, int msgId, byte[] body, GameSession except)
-        {
-            foreach (GameSession s in m_world.SessionsOn(mapId))
-            {
-                if (s != except) s.Send(msgId, GameTcpServer.TYPE_BINARY, body);
-            }
         }
 
         /// <summary>Runs the action after ms on a timer thread (the timer is kept until it fires).</summary>

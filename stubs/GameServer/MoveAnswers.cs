@@ -69,7 +69,7 @@ namespace GameServer
             Message.KVector3 last = req.paths[req.paths.Count - 1];
             GameTcpServer.Log("move: start " + role.Id + " (" + req.paths.Count + " points) from " + Text(req.paths[0]) + " to " + Text(last));
             session.Server.World.Move(role.Id, last.x, last.y, last.z);
-            SendToOthers(session, role.MapId, RES_START_MOVE, StartMoveBody(role.Id, req.paths));
+            session.Server.World.SendToMap(role.MapId, RES_START_MOVE, TYPE_BINARY, StartMoveBody(role.Id, req.paths), session);
         }
 
         static void StopMove(GameSession session, int msgId, byte[] body)
@@ -84,7 +84,7 @@ namespace GameServer
             GameTcpServer.Log("move: stop " + role.Id + " at " + Text(req.stopPos));
             session.Server.World.Move(role.Id, req.stopPos.x, req.stopPos.y, req.stopPos.z);
             role.DirX = dir.x; role.DirY = dir.y; role.DirZ = dir.z;
-            SendToOthers(session, role.MapId, RES_STOP_MOVE, StopMoveBody(role.Id, req.stopPos, dir));
+            session.Server.World.SendToMap(role.MapId, RES_STOP_MOVE, TYPE_BINARY, StopMoveBody(role.Id, req.stopPos, dir), session);
         }
 
         static void DoorTo(GameSession session, int msgId, byte[] body)
@@ -146,7 +146,7 @@ namespace GameServer
             Message.KVector3 last = req.roads[req.roads.Count - 1];
             GameTcpServer.Log("move: fly " + role.Id + " from board " + board.Id + " (t_fly " + board.TemplateId + "), " + req.roads.Count + " points to " + Text(last));
             world.Move(role.Id, last.x, last.y, last.z);
-            SendToOthers(session, role.MapId, RES_FLY, Binary(w =>
+            world.SendToMap(role.MapId, RES_FLY, TYPE_BINARY, Binary(w =>
             {
                 w.Write(role.Id);
                 w.Write(board.TemplateId);
@@ -155,7 +155,7 @@ namespace GameServer
                 {
                     w.Write(v.x); w.Write(v.y); w.Write(v.z);
                 }
-            }));
+            }), session);
         }
 
         /// <summary>One patrol round: on each map with players, its first live monster walks out or back.</summary>
@@ -192,7 +192,7 @@ namespace GameServer
                     Message.KVector3 end = path[1];
                     float seconds = Math.Abs(step) / (monster.Speed / 100f);
                     GameTcpServer.Log("move: monster " + monster.Id + " (" + monster.TemplateId + ") walks from " + Text(path[0]) + " to " + Text(end) + " in " + seconds.ToString("0.0") + " s");
-                    SendToMap(world, mapId, RES_START_MOVE, StartMoveBody(monster.Id, path));
+                    world.SendToMap(mapId, RES_START_MOVE, TYPE_BINARY, StartMoveBody(monster.Id, path));
                     int id = monster.Id;
                     Timer arrive = null;
                     arrive = new Timer(_ =>
@@ -204,7 +204,7 @@ namespace GameServer
                             return;
                         }
                         world.Move(id, end.x, end.y, end.z);
-                        SendToMap(world, mapId, RES_STOP_MOVE, StopMoveBody(id, end, new Message.KVector3 { x = Math.Sign(step) }));
+                        world.SendToMap(mapId, RES_STOP_MOVE, TYPE_BINARY, StopMoveBody(id, end, new Message.KVector3 { x = Math.Sign(step) }));
                     }, null, Timeout.Infinite, Timeout.Infinite);
                     arrive.Change((int)(seconds * 1000), Timeout.Infinite);
                 }
@@ -238,22 +238,6 @@ namespace GameServer
                 w.Write(pos.x); w.Write(pos.y); w.Write(pos.z);
                 w.Write(dir.x); w.Write(dir.y); w.Write(dir.z);
             });
-        }
-
-        static void SendToOthers(GameSession session, int mapId, int msgId, byte[] body)
-        {
-            foreach (GameSession s in session.Server.World.SessionsOn(mapId))
-            {
-                if (s != session) s.Send(msgId, GameTcpServer.TYPE_BINARY, body);
-            }
-        }
-
-        static void SendToMap(ServerWorld world, int mapId, int msgId, byte[] body)
-        {
-            foreach (GameSession s in world.SessionsOn(mapId))
-            {
-                s.Send(msgId, GameTcpServer.TYPE_BINARY, body);
-            }
         }
 
         static string Text(Message.KVector3 v)

@@ -154,10 +154,15 @@ namespace GameServer
         /// <summary>Sends a protobuf message to every session on the map (except one, may be null).</summary>
         public void SendToMap<T>(int mapId, int msgId, T msg, GameSession except = null)
         {
-            byte[] body = GameTcpServer.Serialize(msg);
+            SendToMap(mapId, msgId, GameTcpServer.TYPE_PROTOBUF, GameTcpServer.Serialize(msg), except);
+        }
+
+        /// <summary>A body of the given frame type to every session on the map but except.</summary>
+        public void SendToMap(int mapId, int msgId, byte type, byte[] body, GameSession except = null)
+        {
             foreach (GameSession s in SessionsOn(mapId))
             {
-                if (s != except) s.Send(msgId, GameTcpServer.TYPE_PROTOBUF, body);
+                if (s != except) s.Send(msgId, type, body);
             }
         }
 
@@ -172,11 +177,7 @@ namespace GameServer
                 m_entities[e.Id] = e;
             }
             GameTcpServer.Log("world: add " + e);
-            byte[] body = AddList(new[] { e });
-            foreach (GameSession s in SessionsOn(e.MapId))
-            {
-                if (s != e.Session) s.Send(RES_ADD_SCREEN, GameTcpServer.TYPE_BINARY, body);
-            }
+            SendToMap(e.MapId, RES_ADD_SCREEN, GameTcpServer.TYPE_BINARY, AddList(new[] { e }), e.Session);
             Action<ServerEntity> added = Added;
             if (added != null) added(e);
             return e;
@@ -192,11 +193,7 @@ namespace GameServer
                 m_entities.Remove(id);
             }
             GameTcpServer.Log("world: remove " + e);
-            byte[] body = DelList(new[] { id });
-            foreach (GameSession s in SessionsOn(e.MapId))
-            {
-                if (s != e.Session) s.Send(RES_DEL_SCREEN, GameTcpServer.TYPE_BINARY, body);
-            }
+            SendToMap(e.MapId, RES_DEL_SCREEN, GameTcpServer.TYPE_BINARY, DelList(new[] { id }), e.Session);
             Action<ServerEntity> removed = Removed;
             if (removed != null) removed(e);
             return e;
