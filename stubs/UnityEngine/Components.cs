@@ -70,12 +70,7 @@ namespace UnityEngine
         public void ResetAspect() { }
 
         // Screen x, y in pixels, z = distance in front of the camera.
-        public Vector3 WorldToScreenPoint(Vector3 position)
-        {
-            Vector3 v = WorldToViewportPoint(position);
-            Rect pr = pixelRect;
-            return new Vector3(pr.x + v.x * pr.width, pr.y + v.y * pr.height, v.z);
-        }
+        public Vector3 WorldToScreenPoint(Vector3 position) { return ViewportToScreenPoint(WorldToViewportPoint(position)); }
         public Vector3 WorldToViewportPoint(Vector3 position)
         {
             Vector3 local = transform.InverseTransformPoint(position);

@@ -129,34 +129,39 @@ namespace UnityEngine
         {
             Color c = Color.white;
             float a = 1f;
+            int from, to;
+            float t;
             if (m_Colors.Length > 0)
             {
-                c = m_Colors[m_Colors.Length - 1].color;
-                if (time <= m_Colors[0].time) c = m_Colors[0].color;
-                else for (int i = 0; i < m_Colors.Length - 1; i++)
-                    {
-                        if (time > m_Colors[i + 1].time) continue;
-                        float span = m_Colors[i + 1].time - m_Colors[i].time;
-                        float t = span > 0f ? (time - m_Colors[i].time) / span : 1f;
-                        c = mode == GradientMode.Fixed ? m_Colors[i + 1].color : Color.Lerp(m_Colors[i].color, m_Colors[i + 1].color, t);
-                        break;
-                    }
+                Around(m_Colors, k => k.time, time, out from, out to, out t);
+                c = from == to || mode == GradientMode.Fixed ? m_Colors[to].color : Color.Lerp(m_Colors[from].color, m_Colors[to].color, t);
             }
             if (m_Alphas.Length > 0)
             {
-                a = m_Alphas[m_Alphas.Length - 1].alpha;
-                if (time <= m_Alphas[0].time) a = m_Alphas[0].alpha;
-                else for (int i = 0; i < m_Alphas.Length - 1; i++)
-                    {
-                        if (time > m_Alphas[i + 1].time) continue;
-                        float span = m_Alphas[i + 1].time - m_Alphas[i].time;
-                        float t = span > 0f ? (time - m_Alphas[i].time) / span : 1f;
-                        a = mode == GradientMode.Fixed ? m_Alphas[i + 1].alpha : Mathf.Lerp(m_Alphas[i].alpha, m_Alphas[i + 1].alpha, t);
-                        break;
-                    }
+                Around(m_Alphas, k => k.time, time, out from, out to, out t);
+                a = from == to || mode == GradientMode.Fixed ? m_Alphas[to].alpha : Mathf.Lerp(m_Alphas[from].alpha, m_Alphas[to].alpha, t);
             }
             c.a = a;
             return c;
+        }
+
+        // Where a time falls among keys sorted by time: between neighbours from and to, t of the way from
+        // one to the other; before the first key both are the first, after the last both are the last.
+        static void Around<T>(T[] keys, Func<T, float> timeOf, float time, out int from, out int to, out float t)
+        {
+            from = to = 0;
+            t = 1f;
+            if (time <= timeOf(keys[0])) return;
+            for (int i = 0; i < keys.Length - 1; i++)
+            {
+                if (time > timeOf(keys[i + 1])) continue;
+                float span = timeOf(keys[i + 1]) - timeOf(keys[i]);
+                t = span > 0f ? (time - timeOf(keys[i])) / span : 1f;
+                from = i;
+                to = i + 1;
+                return;
+            }
+            from = to = keys.Length - 1;
         }
     }
 }

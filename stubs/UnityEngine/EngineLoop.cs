@@ -16,7 +16,7 @@ namespace UnityEngine
         static readonly List<Coroutine> s_Coroutines = new List<Coroutine>();
         static readonly List<InvokeCall> s_Invokes = new List<InvokeCall>();
         static readonly List<KeyValuePair<Object, float>> s_DestroyQueue = new List<KeyValuePair<Object, float>>();
-        static readonly Dictionary<string, MethodInfo> s_MethodCache = new Dictionary<string, MethodInfo>();
+        static readonly Dictionary<(Type, string, int), MethodInfo> s_MethodCache = new Dictionary<(Type, string, int), MethodInfo>();
         internal static readonly object s_Lock = new object();
 
         class InvokeCall
@@ -58,7 +58,7 @@ namespace UnityEngine
         // ---- messages ----
         static MethodInfo FindMethod(Type type, string name, int argCount)
         {
-            string key = type.AssemblyQualifiedName + ":" + name + ":" + argCount;
+            var key = (type, name, argCount);
             MethodInfo found;
             lock (s_MethodCache)
             {
@@ -249,11 +249,7 @@ namespace UnityEngine
         {
             foreach (Coroutine co in s_Coroutines.ToArray())
             {
-                if (co.m_Owner == (object)owner && !co.m_Done && match(co))
-                {
-                    co.m_Done = true;
-                    s_Coroutines.Remove(co);
-                }
+                if (co.m_Owner == (object)owner && !co.m_Done && match(co)) Finish(co);
             }
         }
 
@@ -375,7 +371,6 @@ namespace UnityEngine
         {
             foreach (MonoBehaviour mb in Running()) StartIfNeeded(mb);
 
-            float frameDelta = Time.deltaTime;
             int steps = 0;
             while (s_FixedTime + Time.fixedDeltaTime <= Time.time && steps < 50)
             {

@@ -150,6 +150,14 @@ namespace UnityEngine
             return result;
         }
 
+        // The components of type T (a class or an interface) that are not disabled Behaviours.
+        internal List<T> EnabledComponents<T>()
+        {
+            List<T> result = Collect<T>(typeof(T), false, false, false);
+            result.RemoveAll(c => c is Behaviour b && !b.enabled);
+            return result;
+        }
+
         static void CollectDown<T>(GameObject go, Type type, bool includeInactive, List<T> result, bool first)
         {
             if (!first && !includeInactive && !go.m_ActiveSelf) return;

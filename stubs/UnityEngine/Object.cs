@@ -107,8 +107,7 @@ namespace UnityEngine
             }
 
             var map = new Dictionary<Object, Object>();
-            var made = new List<GameObject>();
-            GameObject root = CopyTree(srcRoot, map, made, true);
+            GameObject root = CopyTree(srcRoot, map);
             root.name = srcRoot.name + "(Clone)";
             foreach (var pair in map)
             {
@@ -131,10 +130,9 @@ namespace UnityEngine
             return map[original];
         }
 
-        static GameObject CopyTree(GameObject src, Dictionary<Object, Object> map, List<GameObject> made, bool isRoot)
+        static GameObject CopyTree(GameObject src, Dictionary<Object, Object> map)
         {
             GameObject go = new GameObject(src.name);
-            made.Add(go);
             go.m_ActiveSelf = src.m_ActiveSelf;
             go.layer = src.layer;
             go.tag = src.tag;
@@ -156,7 +154,7 @@ namespace UnityEngine
             }
             foreach (Transform child in st.m_Children)
             {
-                GameObject cgo = CopyTree(child.gameObject, map, made, false);
+                GameObject cgo = CopyTree(child.gameObject, map);
                 cgo.transform.SetParentRaw(t);
             }
             return go;

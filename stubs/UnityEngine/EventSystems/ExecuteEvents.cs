@@ -88,19 +88,9 @@ namespace UnityEngine.EventSystems
 
         private static List<T> GetHandlers<T>(GameObject target) where T : IEventSystemHandler
         {
-            var handlers = new List<T>();
             if (target == null || !target.activeInHierarchy)
-                return handlers;
-            foreach (Component component in target.GetComponents<Component>())
-            {
-                if (!(component is T))
-                    continue;
-                Behaviour behaviour = component as Behaviour;
-                if (behaviour != null && !behaviour.enabled)
-                    continue;
-                handlers.Add((T)(object)component);
-            }
-            return handlers;
+                return new List<T>();
+            return target.EnabledComponents<T>();
         }
     }
 }

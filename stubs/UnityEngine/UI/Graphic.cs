@@ -53,13 +53,8 @@ namespace UnityEngine.UI
             if (!IsActive() || rectTransform == null)
                 return;
             OnPopulateMesh(m_Mesh);
-            foreach (Component component in GetComponents<Component>())
-            {
-                IMeshModifier modifier = component as IMeshModifier;
-                Behaviour behaviour = component as Behaviour;
-                if (modifier != null && (behaviour == null || behaviour.enabled))
-                    modifier.ModifyMesh(m_Mesh);
-            }
+            foreach (IMeshModifier modifier in gameObject.EnabledComponents<IMeshModifier>())
+                modifier.ModifyMesh(m_Mesh);
         }
 
         // One quad over the rectangle, in the element's colour.

@@ -33,13 +33,8 @@ namespace UnityEngine.UI
             float largest = 0f;
             if (rect == null)
                 return largest;
-            foreach (Component component in rect.GetComponents<Component>())
-            {
-                ILayoutElement element = component as ILayoutElement;
-                Behaviour behaviour = component as Behaviour;
-                if (element != null && (behaviour == null || behaviour.enabled))
-                    largest = Mathf.Max(largest, size(element));
-            }
+            foreach (ILayoutElement element in rect.gameObject.EnabledComponents<ILayoutElement>())
+                largest = Mathf.Max(largest, size(element));
             return largest;
         }
     }
