@@ -52,24 +52,20 @@ namespace DG.Tweening
         /// <summary>Kills the tweens whose target or id is targetOrId; returns how many.</summary>
         public static int Kill(object targetOrId, bool complete = false)
         {
-            int n = 0;
-            foreach (Tween t in s_tweens.ToArray())
-            {
-                if (t.IsActive() && (Equals(t.target, targetOrId) || Equals(t.id, targetOrId)))
-                {
-                    t.Kill(complete);
-                    n++;
-                }
-            }
-            return n;
+            return KillWhere(t => Equals(t.target, targetOrId) || Equals(t.id, targetOrId), complete);
         }
 
         public static int KillAll(bool complete = false)
         {
+            return KillWhere(t => true, complete);
+        }
+
+        static int KillWhere(System.Predicate<Tween> match, bool complete)
+        {
             int n = 0;
             foreach (Tween t in s_tweens.ToArray())
             {
-                if (t.IsActive())
+                if (t.IsActive() && match(t))
                 {
                     t.Kill(complete);
                     n++;

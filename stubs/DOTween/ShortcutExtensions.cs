@@ -114,7 +114,7 @@ namespace DG.Tweening
                 v[axis] = snapping ? Mathf.Round(x) : x;
                 setter(v);
             };
-            return DOTween.Add(new TweenerCore<float>(get, set, endValue, duration, (a, b, t) => a + (b - a) * t)).SetTarget(target);
+            return DOTween.To(get, set, endValue, duration).SetTarget(target);
         }
 
         static Tweener Euler(object target, DOGetter<Vector3> getter, DOSetter<Vector3> setter, Vector3 endValue, float duration, RotateMode mode)
@@ -148,17 +148,17 @@ namespace DG.Tweening
     {
         public static Tweener DOFade(this Graphic target, float endValue, float duration)
         {
-            return DOTween.Add(new TweenerCore<float>(() => target.color.a, a =>
+            return DOTween.To(() => target.color.a, a =>
             {
                 Color c = target.color;
                 c.a = a;
                 target.color = c;
-            }, endValue, duration, (a, b, t) => a + (b - a) * t)).SetTarget(target);
+            }, endValue, duration).SetTarget(target);
         }
 
         public static Tweener DOFade(this CanvasGroup target, float endValue, float duration)
         {
-            return DOTween.Add(new TweenerCore<float>(() => target.alpha, a => target.alpha = a, endValue, duration, (a, b, t) => a + (b - a) * t)).SetTarget(target);
+            return DOTween.To(() => target.alpha, a => target.alpha = a, endValue, duration).SetTarget(target);
         }
     }
 }

@@ -41,8 +41,7 @@ namespace DG.Tweening
         {
             if (m_killed)
                 return;
-            UnityEngine.Object unityTarget = target as UnityEngine.Object;
-            if (target != null && unityTarget == null && target is UnityEngine.Object)
+            if (target is UnityEngine.Object unityTarget && unityTarget == null)
             {
                 // The target was destroyed: the tween dies quietly, as DOTween's safe mode does.
                 m_killed = true;

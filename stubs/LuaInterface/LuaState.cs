@@ -99,7 +99,7 @@ return valuetype('Vector2', {'x', 'y'}, {0, 0}),
     valuetype('Color', {'r', 'g', 'b', 'a'}, {0, 0, 0, 1})";
             int top = LuaNative.lua_gettop(L);
             LoadChunk(System.Text.Encoding.UTF8.GetBytes(chunk), "@LuaState.Start");
-            Call(top, 5);
+            Call(top, 0, 5);
             int[] refs = new int[5];
 
             for (int i = refs.Length - 1; i >= 0; i--)
@@ -412,19 +412,19 @@ return valuetype('Vector2', {'x', 'y'}, {0, 0}),
         /// <summary>The object behind the userdata at pos, or null when pos holds no userdata of this runtime.</summary>
         internal object ToUserObject(int pos)
         {
+            int h = HandleAt(L, pos);
+            return h > 0 && h < objects.Count ? objects[h] : null;
+        }
+
+        /// <summary>The handle in the userdata at pos, or 0 when pos holds no userdata of this runtime.</summary>
+        static unsafe int HandleAt(IntPtr L, int pos)
+        {
             if (LuaNative.lua_type(L, pos) != (int)LuaTypes.LUA_TUSERDATA || LuaNative.lua_rawlen(L, pos) != sizeof(int))
             {
-                return null;
+                return 0;
             }
 
-            int h;
-
-            unsafe
-            {
-                h = *(int*)LuaNative.lua_touserdata(L, pos);
-            }
-
-            return h > 0 && h < objects.Count ? objects[h] : null;
+            return *(int*)LuaNative.lua_touserdata(L, pos);
         }
 
         /// <summary>The LuaFunction or LuaTable of the value at pos: one object per Lua value, counted by AddRef/Dispose.</summary>
@@ -543,17 +543,8 @@ return valuetype('Vector2', {'x', 'y'}, {0, 0}),
         {
             int top = LuaNative.lua_gettop(L);
             LoadChunk(System.Text.Encoding.UTF8.GetBytes(chunk), chunkName);
-            PushTraceback();
-            LuaNative.lua_insert(L, top + 1);
             PushFunction(arg);
-
-            if (LuaNative.lua_pcallk(L, 1, 1, top + 1, IntPtr.Zero, IntPtr.Zero) != 0)
-            {
-                string error = LuaNative.ToString(L, -1);
-                LuaNative.lua_settop(L, top);
-                throw new LuaException(error);
-            }
-
+            Call(top, 1, 1);
             LuaFunction func = ToLua.ToLuaFunction(L, -1);
             LuaNative.lua_settop(L, top);
             return func;
@@ -603,17 +594,17 @@ return valuetype('Vector2', {'x', 'y'}, {0, 0}),
         {
             int top = LuaNative.lua_gettop(L);
             LoadChunk(buffer, chunkName);
-            Call(top, 0);
+            Call(top, 0, 0);
             LuaNative.lua_settop(L, top);
         }
 
-        /// <summary>Calls the function on top (no arguments) under the traceback handler; throws LuaException on error.</summary>
-        void Call(int top, int results)
+        /// <summary>Calls the function at top + 1 with the args values pushed after it, under the traceback handler; throws LuaException on error.</summary>
+        void Call(int top, int args, int results)
         {
             PushTraceback();
             LuaNative.lua_insert(L, top + 1);
 
-            if (LuaNative.lua_pcallk(L, 0, results, top + 1, IntPtr.Zero, IntPtr.Zero) != 0)
+            if (LuaNative.lua_pcallk(L, args, results, top + 1, IntPtr.Zero, IntPtr.Zero) != 0)
             {
                 string error = LuaNative.ToString(L, -1);
                 LuaNative.lua_settop(L, top);
@@ -685,7 +676,7 @@ return valuetype('Vector2', {'x', 'y'}, {0, 0}),
 
         void PushSubTable(string name)
         {
-            PushCurrent();
+            PushCurrent(-1);
 
             if (RawGetField(L, -1, name) != (int)LuaTypes.LUA_TTABLE)
             {
@@ -699,12 +690,12 @@ return valuetype('Vector2', {'x', 'y'}, {0, 0}),
             LuaNative.lua_remove(L, -2);
         }
 
-        /// <summary>Pushes the table that registrations go to: the open one, or the global table.</summary>
-        void PushCurrent()
+        /// <summary>Pushes the table that registrations go to: the open one (at index), or the global table.</summary>
+        void PushCurrent(int index)
         {
             if (openTables > 0)
             {
-                LuaNative.lua_pushvalue(L, -1);
+                LuaNative.lua_pushvalue(L, index);
             }
             else
             {
@@ -715,15 +706,7 @@ return valuetype('Vector2', {'x', 'y'}, {0, 0}),
         /// <summary>Sets current[name] to the class table on top of the stack (the open table is just under it).</summary>
         void SetClassInCurrent(string name)
         {
-            if (openTables > 0)
-            {
-                LuaNative.lua_pushvalue(L, -2);
-            }
-            else
-            {
-                LuaNative.lua_pushglobaltable(L);
-            }
-
+            PushCurrent(-2);
             LuaNative.PushString(L, name);
             LuaNative.lua_pushvalue(L, -3);
             LuaNative.lua_rawset(L, -3);
@@ -899,19 +882,14 @@ return valuetype('Vector2', {'x', 'y'}, {0, 0}),
         /// <summary>__gc of every class: frees the handle unless a newer userdata took over the object.</summary>
         static int GcObject(IntPtr L)
         {
-            if (LuaNative.lua_type(L, 1) != (int)LuaTypes.LUA_TUSERDATA || LuaNative.lua_rawlen(L, 1) != sizeof(int))
+            int h = HandleAt(L, 1);
+
+            if (h == 0)
             {
                 return 0;
             }
 
             LuaState state = Get(L);
-            int h;
-
-            unsafe
-            {
-                h = *(int*)LuaNative.lua_touserdata(L, 1);
-            }
-
             LuaNative.lua_rawgeti(L, LuaIndexes.LUA_REGISTRYINDEX, state.uboxRef);
             bool replaced = LuaNative.lua_rawgeti(L, -1, h) != (int)LuaTypes.LUA_TNIL;
             LuaNative.lua_pop(L, 2);

@@ -294,10 +294,7 @@ namespace YIMEngine
         {
             if (m_playClock == null)
                 return ErrorCode.PTT_NotStartPlay;
-            string path = m_playPath;
-            m_playClock = null;
-            m_playPath = null;
-            Post(() => { if (m_audioPlayListen != null) m_audioPlayListen.OnPlayCompletion(ErrorCode.PTT_CancelPlay, path); });
+            EndPlay(ErrorCode.PTT_CancelPlay);
             return ErrorCode.Success;
         }
 
@@ -390,17 +387,21 @@ namespace YIMEngine
         internal void Drain()
         {
             if (m_playClock != null && m_playClock.Elapsed.TotalSeconds >= m_playLength)
-            {
-                string path = m_playPath;
-                m_playClock = null;
-                m_playPath = null;
-                Post(() => { if (m_audioPlayListen != null) m_audioPlayListen.OnPlayCompletion(ErrorCode.Success, path); });
-            }
+                EndPlay(ErrorCode.Success);
             if (m_paused)
                 return;
             int n = m_pending.Count;
             for (int i = 0; i < n && m_pending.Count > 0; i++)
                 m_pending.Dequeue()();
+        }
+
+        /// <summary>Ends the clip being played; OnPlayCompletion follows with code.</summary>
+        void EndPlay(ErrorCode code)
+        {
+            string path = m_playPath;
+            m_playClock = null;
+            m_playPath = null;
+            Post(() => { if (m_audioPlayListen != null) m_audioPlayListen.OnPlayCompletion(code, path); });
         }
 
         ErrorCode CheckLogin()

@@ -105,11 +105,8 @@ public class USSequencer : MonoBehaviour
     {
         m_events.Clear();
         m_ended.Clear();
-        m_events.AddRange(GetComponentsInChildren<USEventBase>(true));
         // A stable sort keeps events with the same FireTime in hierarchy order.
-        USEventBase[] ordered = m_events.ToArray();
-        m_events.Clear();
-        m_events.AddRange(System.Linq.Enumerable.OrderBy(ordered, e => e.FireTime));
+        m_events.AddRange(System.Linq.Enumerable.OrderBy(GetComponentsInChildren<USEventBase>(true), e => e.FireTime));
         foreach (USEventBase e in m_events)
             e.Sequence = this;
     }
