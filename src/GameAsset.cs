@@ -76,12 +76,11 @@ public class GameAsset
 		}
 	}
 
-	public object GetAsset(string name, Type type)
+	/// <summary>
+	/// The name as assets (and ResManager's bundles) are keyed: no spaces, lower case. Cached.
+	/// </summary>
+	public static string FormatName(string name)
 	{
-		if(allAssets == null)
-		{
-			return null;
-		}
 		if(!assetNameMap.ContainsKey(name))
 		{
 			assetNameMap.Add(name, string.Empty);
@@ -90,7 +89,16 @@ public class GameAsset
 			builder.Replace(" ", string.Empty);
 			assetNameMap[name] = builder.ToString().ToLower();
 		}
-		name = assetNameMap[name];
+		return assetNameMap[name];
+	}
+
+	public object GetAsset(string name, Type type)
+	{
+		if(allAssets == null)
+		{
+			return null;
+		}
+		name = FormatName(name);
 		if (assetsMap1.ContainsKey(name))
 		{
 			if(type == null || type == assetsMap1[name].GetType())

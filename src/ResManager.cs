@@ -39,23 +39,6 @@ public class ResManager
     private Dictionary<GameObject, List<GameObject>> poolMap = new Dictionary<GameObject, List<GameObject>>();
     private GameObject poolRoot;
 
-    private static StringBuilder builder = new StringBuilder(128);
-    private static Dictionary<string, string> nameMap = new Dictionary<string, string>();
-
-    private static string formatName(string resName)
-    {
-        string name;
-        if (!nameMap.TryGetValue(resName, out name))
-        {
-            builder.Clear();
-            builder.Append(resName);
-            builder.Replace(" ", string.Empty);
-            name = builder.ToString().ToLower();
-            nameMap.Add(resName, name);
-        }
-        return name;
-    }
-
     /// <summary>
     /// 加载AB（含它记录的依赖），完成后回调请求时的名字；AB不存在时也回调，此时 GetLoadedObj 返回 null
     /// </summary>
@@ -79,7 +62,7 @@ public class ResManager
             return;
         }
 
-        string key = formatName(resName);
+        string key = GameAsset.FormatName(resName);
         Action<string> outCB = delegate (string res)
         {
             GameAsset loaded;
@@ -168,7 +151,7 @@ public class ResManager
             return false;
         }
         GameAsset ga;
-        return assetMap.TryGetValue(formatName(resName), out ga) && ga.allDepLoaded;
+        return assetMap.TryGetValue(GameAsset.FormatName(resName), out ga) && ga.allDepLoaded;
     }
 
     /// <summary>
@@ -182,7 +165,7 @@ public class ResManager
             return null;
         }
 
-        string key = formatName(resName);
+        string key = GameAsset.FormatName(resName);
         GameAsset ga;
         if (!assetMap.TryGetValue(key, out ga))
         {
@@ -225,7 +208,7 @@ public class ResManager
         }
 
         GameAsset ga;
-        if (!assetMap.TryGetValue(formatName(resName), out ga))
+        if (!assetMap.TryGetValue(GameAsset.FormatName(resName), out ga))
         {
             return;
         }
@@ -271,12 +254,12 @@ public class ResManager
 
     public void AddConstRes(string resName)
     {
-        constResSet.Add(formatName(resName));
+        constResSet.Add(GameAsset.FormatName(resName));
     }
 
     public void RemoveConstRes(string resName)
     {
-        constResSet.Remove(formatName(resName));
+        constResSet.Remove(GameAsset.FormatName(resName));
     }
 
     /// <summary>
@@ -288,7 +271,7 @@ public class ResManager
         {
             return;
         }
-        string key = formatName(resName);
+        string key = GameAsset.FormatName(resName);
         if (constResSet.Contains(key))
         {
             return;
@@ -305,7 +288,7 @@ public class ResManager
         {
             return;
         }
-        string prefix = formatName(resName);
+        string prefix = GameAsset.FormatName(resName);
         List<string> keys = new List<string>(assetMap.Keys);
         for (int i = 0; i < keys.Count; i++)
         {

@@ -26,14 +26,9 @@ namespace Tower
 				return;
 			}
 
-			List<CEventInfo> evtList;
-			if (!m_evtMap.TryGetValue(id, out evtList))
-			{
-				evtList = new List<CEventInfo>();
-				m_evtMap.Add(id, evtList);
-			}
 			//同一对象的同一回调只注册一次
-			if (_IndexOf(evtList, callback, callObj) >= 0)
+			List<CEventInfo> evtList;
+			if (m_evtMap.TryGetValue(id, out evtList) && _IndexOf(evtList, callback, callObj) >= 0)
 			{
 				return;
 			}

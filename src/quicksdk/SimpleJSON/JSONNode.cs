@@ -96,13 +96,7 @@ namespace SimpleJSON
         /// </summary>
         public virtual int AsInt
         {
-            get
-            {
-                double v;
-                if (double.TryParse(Value, NumberStyles.Float, CultureInfo.InvariantCulture, out v))
-                    return (int)v;
-                return 0;
-            }
+            get { return (int)AsDouble; }
             set { Value = value.ToString(CultureInfo.InvariantCulture); }
         }
 
@@ -355,9 +349,8 @@ namespace SimpleJSON
         private bool m_Quoted;
 
         public JSONData(string aData)
+            : this(aData, true)
         {
-            m_Data = aData;
-            m_Quoted = true;
         }
 
         public JSONData(string aData, bool aQuoted)
@@ -405,9 +398,8 @@ namespace SimpleJSON
         private string m_Key;
 
         public JSONLazyCreator(JSONNode aNode)
+            : this(aNode, null)
         {
-            m_Node = aNode;
-            m_Key = null;
         }
 
         public JSONLazyCreator(JSONNode aNode, string aKey)
@@ -421,10 +413,7 @@ namespace SimpleJSON
             // ReferenceEquals: a parent that is itself a placeholder compares equal to null.
             if (System.Object.ReferenceEquals(m_Node, null))
                 return;
-            if (m_Key == null)
-                m_Node.Add(null, aVal);
-            else
-                m_Node.Add(m_Key, aVal);
+            m_Node.Add(m_Key, aVal);
             m_Node = null;
         }
 
@@ -442,12 +431,7 @@ namespace SimpleJSON
         public override JSONNode this[string aKey]
         {
             get { return new JSONLazyCreator(this, aKey); }
-            set
-            {
-                JSONClass tmp = new JSONClass();
-                tmp.Add(aKey, value);
-                Set(tmp);
-            }
+            set { Add(aKey, value); }
         }
 
         public override void Add(string aKey, JSONNode aItem)
