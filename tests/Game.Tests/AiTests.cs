@@ -27,7 +27,7 @@ public class AiTests : IClassFixture<CombatGame>
         if (started != game)
         {
             started = game;
-            foreach (Type t in new[] { typeof(CPlayerInput).Assembly.GetType("Tower.CSelectEffectMgr"), typeof(CPlayerInput), typeof(CMap), typeof(CMapTileManager) })
+            foreach (Type t in new[] { typeof(CPlayerInput), typeof(CMap), typeof(CMapTileManager) })
             {
                 t.GetField("m_instance", System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.NonPublic).SetValue(null, null);
             }

@@ -229,23 +229,17 @@ public class ChatTests : IDisposable
         server.Received += (s, id, body) => { lock (requests) requests.Add(id); };
         int gamePort = server.Start(0);
         cdn = new TestCdn(Path.Combine(content, "cdn"), gamePort);
-        int cdnPort = cdn.Port;
-        Directory.CreateDirectory(persistent);
-        string shipped = File.ReadAllText(Path.Combine(content, "localconfig.json"));
-        File.WriteAllText(Path.Combine(persistent, "localconfig.json"), shipped.Replace("127.0.0.1:8080", "127.0.0.1:" + cdnPort));
+        cdn.WriteLocalConfig(content, persistent);
         // A program run before this one in the process left its process-wide singletons behind: its
         // server list (main.lua would connect to that one's port), its IM and voice components (on the
-        // destroyed launcher object, with their joined rooms), the IM client logged in, and the window
-        // framework whose UI root (built once, on its first use) went with the old scene.
+        // destroyed launcher object, with their joined rooms) and the IM client logged in; StartLauncher
+        // drops the window framework whose UI root (built once, on its first use) went with the old scene.
         BindingFlags statics = BindingFlags.Static | BindingFlags.NonPublic;
-        typeof(WindowManager).GetField("mSingleton", statics).SetValue(null, null);
         typeof(ServerList).GetField("content", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(ServerList.Singleton, null);
         typeof(YoumeIMManager).GetField("_instance", statics).SetValue(null, null);
         typeof(YoumeTalkService).GetField("_instance", statics).SetValue(null, null);
         IMAPI.Instance().Logout();
-        Player.Reset();
-        Player.Init(content, persistent);
-        new GameObject("GameLauncher").AddComponent<GameLauncher>();
+        TestContent.StartLauncher(content, persistent);
     }
 
     bool RunUntil(Func<bool> done, float seconds)

@@ -150,7 +150,7 @@ public class CombatTests : IClassFixture<CombatGame>
 /// <summary>The program, logged in and in the play state, against an in-process game server and download server.</summary>
 public class CombatGame : IDisposable
 {
-    readonly string repo = Path.GetDirectoryName(TestContent.Find());
+    readonly string content = TestContent.Find();
     readonly string persistent = Path.Combine(Path.GetTempPath(), "combat-tests-" + Guid.NewGuid().ToString("N"));
     readonly List<int> requests = new List<int>();
     public readonly GameTcpServer Server;
@@ -159,7 +159,7 @@ public class CombatGame : IDisposable
 
     public CombatGame()
     {
-        Server = new GameTcpServer(Path.Combine(repo, "content"));
+        Server = new GameTcpServer(content);
         Server.Received += (s, id, body) => { lock (requests) requests.Add(id); };
     }
 
@@ -168,21 +168,13 @@ public class CombatGame : IDisposable
         if (started) return;
         started = true;
         int gamePort = Server.Start(0);
-        cdn = new TestCdn(Path.Combine(repo, "content", "cdn"), gamePort);
-        int cdnPort = cdn.Port;
-        Directory.CreateDirectory(persistent);
-        string shipped = File.ReadAllText(Path.Combine(repo, "content", "localconfig.json"));
-        File.WriteAllText(Path.Combine(persistent, "localconfig.json"), shipped.Replace("127.0.0.1:8080", "127.0.0.1:" + cdnPort));
+        cdn = new TestCdn(Path.Combine(content, "cdn"), gamePort);
+        cdn.WriteLocalConfig(content, persistent);
 
         ForgetRun();
         lock (s_log) s_log.Clear();
         Application.logMessageReceived += OnLog;
-        Player.Reset();
-        Player.Init(Path.Combine(repo, "content"), persistent);
-        // main.lua builds the UI root through WindowManager.Singleton, a process-wide singleton whose root an earlier
-        // run's Player.Reset took: each program run starts without one, as the program does.
-        typeof(WindowManager).GetField("mSingleton", System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.NonPublic).SetValue(null, null);
-        new GameObject("GameLauncher").AddComponent<GameLauncher>();
+        TestContent.StartLauncher(content, persistent);
         CombatTests.Run(() => GameLauncher.Singleton.GetLuaState() != null, 20);
         GameLauncher.Singleton.GetLuaState().DoString("combatAuto = false");
         CombatTests.Run(() => Global.g_gameManagerInCS != null && Global.g_gameManagerInCS.IsInGameState()

@@ -36,7 +36,7 @@ public class MoveTests : IDisposable
 
     // Delivers a binary server message as GameManagerInCS does: the body in BinaryStreamReader, the id as the
     // event, then the split readers (the screen lists) run to their end.
-    static void Deliver(int msgId, byte[] body)
+    internal static void Deliver(int msgId, byte[] body)
     {
         BinaryStreamReader.Singleton.SetBytes(body, 0, body.Length);
         StaticParam.NetowrkByte.m_content = body;
@@ -45,19 +45,6 @@ public class MoveTests : IDisposable
         for (int i = 0; i < 100 && CSeparateManager.GetInstance().IsRunning(); i++)
         {
             CSeparateManager.GetInstance().Update(0.02f);
-        }
-    }
-
-    static byte[] StartMove(int id, params Vector3[] path)
-    {
-        using (MemoryStream ms = new MemoryStream())
-        using (BinaryWriter w = new BinaryWriter(ms))
-        {
-            w.Write(id);
-            w.Write(path.Length);
-            foreach (Vector3 p in path) { w.Write(p.x); w.Write(p.y); w.Write(p.z); }
-            w.Flush();
-            return ms.ToArray();
         }
     }
 
@@ -146,7 +133,8 @@ public class MoveTests : IDisposable
             // 3 units east, then 4 north: 7 units at 3 units a second. Walked distance along the way (on the first
             // leg or the second), measured between ticks once the walk runs (the command and the activity's start
             // take the first ticks).
-            Deliver(MoveAnswers.RES_START_MOVE, StartMove(7001, new Vector3(10, 0, 10), new Vector3(13, 0, 10), new Vector3(13, 0, 14)));
+            Deliver(MoveAnswers.RES_START_MOVE, MoveAnswers.StartMoveBody(7001,
+                new List<KVector3> { new KVector3 { x = 10, z = 10 }, new KVector3 { x = 13, z = 10 }, new KVector3 { x = 13, z = 14 } }));
             Func<Vector3, float> walked = q => Mathf.Abs(q.z - 10f) < 0.0001f ? q.x - 10f : 3f + (q.z - 10f);
             Action<int> ticks = n => { for (int i = 0; i < n; i++) mover.Update(0.02f); };   // the entity's part of CEntityManager.Update
             ticks(10);

@@ -69,8 +69,8 @@ public class StartTests : IDisposable
     [Fact]
     public void WithoutDownloadServerEveryConfigUrlIsTriedThenTheNoNetworkPopupQuits()
     {
-        string url1 = "http://127.0.0.1:" + FreePort() + "/version.json";
-        string url2 = "http://127.0.0.1:" + FreePort() + "/version.json";
+        string url1 = "http://127.0.0.1:" + TestCdn.FreePort() + "/version.json";
+        string url2 = "http://127.0.0.1:" + TestCdn.FreePort() + "/version.json";
 
         Launch(ConfigUrls(url1, url2), null);
 
@@ -92,12 +92,7 @@ public class StartTests : IDisposable
             File.WriteAllText(Path.Combine(persistent, "localconfig.json"),
                 shipped.Substring(0, start) + "\"configUrlList\": [" + configUrls + shipped.Substring(end));
         }
-        Player.Reset();
-        Player.Init(Path.Combine(repo, "content"), persistent);
-        // main.lua builds the UI root through WindowManager.Singleton, a process-wide singleton whose root an earlier
-        // run's Player.Reset took: each program run starts without one, as the program does.
-        typeof(WindowManager).GetField("mSingleton", System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.NonPublic).SetValue(null, null);
-        new GameObject("GameLauncher").AddComponent<GameLauncher>();
+        TestContent.StartLauncher(Path.Combine(repo, "content"), persistent);
         DateTime limit = DateTime.Now.AddSeconds(20);
         while (!Player.HasQuit && DateTime.Now < limit && (until == null || !Logged(until)))
         {
@@ -130,15 +125,6 @@ public class StartTests : IDisposable
     static string ConfigUrls(params string[] urls)
     {
         return "\"" + string.Join("\", \"", urls) + "\"";
-    }
-
-    static int FreePort()
-    {
-        TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
-        probe.Start();
-        int port = ((IPEndPoint)probe.LocalEndpoint).Port;
-        probe.Stop();
-        return port;
     }
 
 }

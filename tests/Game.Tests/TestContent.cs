@@ -43,6 +43,17 @@ static class TestContent
             ProtoBuf.Serializer.Serialize(fs, grid);
         }
     }
+
+    // Starts the program as the engine does: a fresh scene, then GameLauncher as the first scene creates it.
+    // main.lua builds the UI root through WindowManager.Singleton, a process-wide singleton whose root an earlier
+    // run's Player.Reset took: each program run starts without one, as the program does.
+    public static void StartLauncher(string content, string persistent)
+    {
+        UnityEngine.Player.Reset();
+        UnityEngine.Player.Init(content, persistent);
+        typeof(WindowManager).GetField("mSingleton", System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.NonPublic).SetValue(null, null);
+        new UnityEngine.GameObject("GameLauncher").AddComponent<GameLauncher>();
+    }
 }
 
 // content/cdn over HTTP on a free 127.0.0.1 port, its JSON files' stand-in addresses (download server
@@ -54,10 +65,7 @@ sealed class TestCdn : System.IDisposable
 
     public TestCdn(string cdnFolder, int gamePort = 9000, Action<string> onRequest = null)
     {
-        System.Net.Sockets.TcpListener probe = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
-        probe.Start();
-        Port = ((System.Net.IPEndPoint)probe.LocalEndpoint).Port;
-        probe.Stop();
+        Port = FreePort();
         listener.Prefixes.Add("http://127.0.0.1:" + Port + "/");
         listener.Start();
         new System.Threading.Thread(() =>
@@ -84,6 +92,25 @@ sealed class TestCdn : System.IDisposable
                 catch (Exception) { return; }   // closed by the test, possibly while answering
             }
         }) { IsBackground = true }.Start();
+    }
+
+    // A 127.0.0.1 port nothing listens on now.
+    public static int FreePort()
+    {
+        System.Net.Sockets.TcpListener probe = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
+        probe.Start();
+        int port = ((System.Net.IPEndPoint)probe.LocalEndpoint).Port;
+        probe.Stop();
+        return port;
+    }
+
+    // Points the client at this server: a persistent localconfig.json (LocalConfig reads it over the shipped
+    // one), the shipped one with its download server address turned to this port.
+    public void WriteLocalConfig(string content, string persistent)
+    {
+        Directory.CreateDirectory(persistent);
+        string shipped = File.ReadAllText(Path.Combine(content, "localconfig.json"));
+        File.WriteAllText(Path.Combine(persistent, "localconfig.json"), shipped.Replace("127.0.0.1:8080", "127.0.0.1:" + Port));
     }
 
     public void Dispose()

@@ -148,7 +148,7 @@ public class WorldScreenTests : IDisposable
         // The role enters map 1 at its start point.
         Message.ResPlayerEnterMap enter = new Message.ResPlayerEnterMap { mapId = 1, entityId = nextId++, lineId = 1,
             position = new KVector3 { x = 32, z = 16 }, direction = new KVector3 { z = 1 } };
-        Deliver((int)EEventID.ResPlayerEnterMap, GameServer.GameTcpServer.Serialize(enter));
+        MoveTests.Deliver((int)EEventID.ResPlayerEnterMap, GameServer.GameTcpServer.Serialize(enter));
     }
 
     public void Dispose()
@@ -163,18 +163,6 @@ public class WorldScreenTests : IDisposable
     void OnLog(string condition, string stackTrace, LogType type)
     {
         lock (log) log.Add(condition);
-    }
-
-    static void Deliver(int msgId, byte[] body)
-    {
-        BinaryStreamReader.Singleton.SetBytes(body, 0, body.Length);
-        StaticParam.NetowrkByte.m_content = body;
-        StaticParam.NetowrkByte.m_len = body.Length;
-        Global.g_eventDispatcher.DispatchEvent((EEventID)msgId, StaticParam.NetowrkByte);
-        for (int i = 0; i < 100 && CSeparateManager.GetInstance().IsRunning(); i++)
-        {
-            CSeparateManager.GetInstance().Update(0.02f);
-        }
     }
 
     GameServer.ServerEntity WithId(GameServer.ServerEntity e)
@@ -208,7 +196,7 @@ public class WorldScreenTests : IDisposable
         var list = new[] { walker, WithId(world.NewMonster(1001, 1, 36, 18)), WithId(world.NewNpc(2001, 1, 29, 14)),
             WithId(world.NewThing(GameServer.EntityKind.Goods, 1001, 1, 26, 12)), WithId(world.NewGate(5001)),
             WithId(world.NewThing(GameServer.EntityKind.FlyBoard, 6001, 1, 38, 12)) };
-        Deliver(GameServer.ServerWorld.RES_ADD_SCREEN, GameServer.ServerWorld.AddList(list));
+        MoveTests.Deliver(GameServer.ServerWorld.RES_ADD_SCREEN, GameServer.ServerWorld.AddList(list));
 
         Dictionary<int, string> screen = Screen();
         Assert.Equal(6, screen.Count);
@@ -235,12 +223,12 @@ public class WorldScreenTests : IDisposable
         w.Write(role.GetEntityID()); w.Write(0); w.Write((short)2);
         w.Write((int)CDefender.EPropertyType.HP); w.Write((int)CDefender.EPropertyFlag.ATTACH); w.Write(200f);
         w.Write((int)CDefender.EPropertyType.CURRENT_HP); w.Write((int)CDefender.EPropertyFlag.BASE); w.Write(150f);
-        Deliver((int)EEventID.ResChangeProperty, ms.ToArray());
+        MoveTests.Deliver((int)EEventID.ResChangeProperty, ms.ToArray());
         Assert.Equal(maxHp + 200, role.GetPropertyWithType(CDefender.EPropertyType.HP));
         Assert.Equal(Math.Min(hp + 150, maxHp + 200), role.GetPropertyWithType(CDefender.EPropertyType.CURRENT_HP));
 
         // The other player walks out of view: its entity is gone, the rest stays.
-        Deliver(GameServer.ServerWorld.RES_DEL_SCREEN, GameServer.ServerWorld.DelList(new[] { walker.Id }));
+        MoveTests.Deliver(GameServer.ServerWorld.RES_DEL_SCREEN, GameServer.ServerWorld.DelList(new[] { walker.Id }));
         Assert.Null(CEntityManager.GetInstance().GetEntity(walker.Id));
         Assert.Equal(5, Screen().Count);
     }
@@ -252,7 +240,7 @@ public class WorldScreenTests : IDisposable
         GameServer.ServerEntity unknown = WithId(world.NewMonster(9999, 1, 58, 40));
         GameServer.ServerEntity wolf = WithId(world.NewMonster(1001, 1, 59, 40));
         GameServer.ServerEntity npc = WithId(world.NewNpc(2002, 1, 60, 40));
-        Deliver(GameServer.ServerWorld.RES_ADD_SCREEN, GameServer.ServerWorld.AddList(new[] { unknown, wolf, npc }));
+        MoveTests.Deliver(GameServer.ServerWorld.RES_ADD_SCREEN, GameServer.ServerWorld.AddList(new[] { unknown, wolf, npc }));
         Assert.Null(CEntityManager.GetInstance().GetEntity(unknown.Id));
         Assert.Equal(new Vector3(59, 0, 40), CEntityManager.GetInstance().GetEntity(wolf.Id).GetPosition());
         Assert.NotNull(CEntityManager.GetInstance().GetEntity(npc.Id));
@@ -261,7 +249,7 @@ public class WorldScreenTests : IDisposable
 
         // A remove list with an id nobody has between two known ones: the unknown one is logged and skipped,
         // the two others go.
-        Deliver(GameServer.ServerWorld.RES_DEL_SCREEN, GameServer.ServerWorld.DelList(new[] { wolf.Id, 987654, npc.Id }));
+        MoveTests.Deliver(GameServer.ServerWorld.RES_DEL_SCREEN, GameServer.ServerWorld.DelList(new[] { wolf.Id, 987654, npc.Id }));
         Assert.Empty(Screen());
         Assert.Contains(log, l => l.Contains("_ResDelScreEntityList回收实体对象为空"));
     }
