@@ -108,7 +108,7 @@ ROWS = {
         dict(t_id=1001, t_name='小还丹', t_type=2, t_can_use=1, t_max=99, t_sell=1, t_sell_price=10, t_level=1,
              t_describe='恢复200点生命', t_default=1, t_drop_model='mod_drop_potion', t_item_drop_icon='item_1001',
              t_item_drop_icon_set='icon_item', t_item_icon='item_1001', t_item_icon_set='icon_item', t_can_drop=1,
-             t_cooldown=1000, t_item_parameter='200'),  # [issue 15: ai] HP the stand-in server heals on use
+             t_cooldown=1000, t_item_parameter='200'),  # [ai] HP the stand-in server heals on use
         dict(t_id=1101, t_name='传送符', t_type=2, t_can_use=1, t_max=99, t_sell=1, t_sell_price=20, t_level=1,
              t_describe='传送到指定地点', t_default=2, t_drop_model='mod_drop_scroll', t_item_drop_icon='item_1101',
              t_item_drop_icon_set='icon_item', t_item_icon='item_1101', t_item_icon_set='icon_item', t_can_drop=1),
@@ -130,9 +130,9 @@ ROWS = {
         (120029, '您已离开泡点区域'), (121010, '与{0}聊天中'), (121022, '请选择好友'), (121043, '请先选择聊天对象'),
         (121100, '等级不足，无法发言'), (123326, '秒后可以发送消息'), (138001, '提交成功，感谢您的反馈'),
         (181006, '聊天内容包含敏感词，消息发送失败'), (210015, '聊天服务器异常，消息发送失败'),
-        # [issue 20: sound and settings] the settings window's labels (LanguageContent on its prefab fills them by id)
+        # [sound and settings] the settings window's labels (LanguageContent on its prefab fills them by id)
         (130101, '背景音乐'), (130102, '游戏音效')]],
-    # [issue 13: move] 10373: the flight's view effects (CFlyActivity), '+'-separated t_effect ids
+    # [move] 10373: the flight's view effects (CFlyActivity), '+'-separated t_effect ids
     'global': [dict(t_id=k, t_int_param=v) if isinstance(v, int) else dict(t_id=k, t_string_param=v) for k, v in [
         (10002, 5000), (10007, 10), (10028, 150), (10035, 200), (10050, 1201), (10062, 1000), (10066, 'ff0000'),
         (10070, 110), (10078, '1001'), (10079, '1101'), (10083, 3000), (10094, 1000), (10104, 100), (10105, 60),
@@ -141,28 +141,28 @@ ROWS = {
         (10222, '00ff00'), (10223, '0096ff'), (10224, 'c800ff'), (10225, 'ff8c00'), (10230, 100), (10243, ''),
         (10254, '300+0.1+0.05'), (10264, '-1+-2+-4'), (10268, '0+180+0'), (10283, 10), (10301, '1+3'),
         (10373, '20021'), (10375, 'http://127.0.0.1:8080/feedback'), (10376, 0),
-        # [issue 15: ai] CDefinition.GLOBAL_CONFIG (escort): deliver distance (1/100), deliver NPC's map, follow distance
+        # [ai] CDefinition.GLOBAL_CONFIG (escort): deliver distance (1/100), deliver NPC's map, follow distance
         (19001, 300), (19002, 1), (19003, 300)]],
-    # [issue 20: cut-scenes] a cut-scene by id (CAIPlaySerial: PlaySerial, or a CAIList step "2+id"): t_name is the
+    # [cut-scenes] a cut-scene by id (CAIPlaySerial: PlaySerial, or a CAIList step "2+id"): t_name is the
     # sequence's bundle (content/bundles/<t_name>, CSerialManager.Play); t_is_hide 1 hides the map camera and the UI
     'serial': [dict(t_id=1, t_name='serial_intro', t_is_hide=1)],
     # t_end_ai: the EAIType values (Tower/EAIType.cs) that the input stops
-    # ([issue 15: ai] 20, InputHangUpEvent, stops 5 HangUp too: hang-up off, or a new hang-up, ends the running one)
-    # [issue 13: move] 15 InputMoveEvent ends a move AI still running (1 Move): a new joystick or tap move replaces it
+    # ([ai] 20, InputHangUpEvent, stops 5 HangUp too: hang-up off, or a new hang-up, ends the running one)
+    # [move] 15 InputMoveEvent ends a move AI still running (1 Move): a new joystick or tap move replaces it
     'role_ai': [dict(t_id=k, t_end_ai=v) for k, v in [
         (8, '4+5+6+7+11'), (10, '2+4+5+6+11'), (11, '2+4+5+6+10'), (12, '1+2+4+5+6+7+8+10+11'), (13, '4+5+6+7+8'),
         (14, '1+2+4+5+6+7+8+10+11'), (15, '1+2+4+5+6+7+8+10+11'), (16, '1+4+5+6+7+10+11'), (17, '3'),
         (18, '1+2+4+5+7+10+11'), (19, '1+2+4+5+6+7'), (20, '1+2+4+5+6+7+8+10+11'), (21, '1+2+5+6+7+8+10+11'),
         (22, '1+2+4+5+6+8+10+11'), (23, '1+2+4+5+6+7+8+10+11'), (24, '1+2+4+5+6+7+8+10+11')]],
-    # [issue 14: combat] skill buttons by t_skill.t_type_id; the AI (CAIHangUp._GetBestSkill) takes the usable skill
+    # [combat] skill buttons by t_skill.t_type_id; the AI (CAIHangUp._GetBestSkill) takes the usable skill
     # with the lowest t_priority (0 = never automatically)
     'skill_btn': [dict(t_type_id=1, t_btn_range='0', t_icon_atlas='skill', t_icon='skill_1', t_skill_btn=1, t_priority=2),
                   dict(t_type_id=2, t_btn_range='300', t_icon_atlas='skill', t_icon='skill_2', t_skill_btn=2, t_priority=1),
-                  # [issue 15: ai] CAIHangUp keys the button by the skill id's part before its first '+' ("slot+x"
+                  # [ai] CAIHangUp keys the button by the skill id's part before its first '+' ("slot+x"
                   # ids in the code), which for the ids '1001' / '1002' here is the whole id
                   dict(t_type_id=1001, t_btn_range='0', t_icon_atlas='skill', t_icon='skill_1', t_skill_btn=1, t_priority=2),
                   dict(t_type_id=1002, t_btn_range='300', t_icon_atlas='skill', t_icon='skill_2', t_skill_btn=2, t_priority=1)],
-    # [issue 14: combat] what a monster drops, keyed by the monster's t_id (the game server stand-in reads it):
+    # [combat] what a monster drops, keyed by the monster's t_id (the game server stand-in reads it):
     # t_item_id = 'item id+count' entries joined by ';' (t_item -1 gold, -2 money, -4 bound money are currencies)
     'drop': [dict(t_id=1001, t_drop_mode=1, t_item_id='-4+5', t_power_time=30000, t_clear_time=60000, t_drop_size='1'),
              dict(t_id=1002, t_drop_mode=1, t_item_id='-4+10;1001+1', t_power_time=30000, t_clear_time=60000, t_drop_size='2'),
@@ -176,7 +176,7 @@ ROWS = {
              t_model='mod_dart_cart', t_model_temp='mod_dart_default', t_model_hp=10000, t_consume='-1+1000',
              t_road_point='32,0,20+26,0,20+28,0,15', t_deliver_npc_id=2001, t_reward='-1+5000'),
     ],
-    # [issue 15: ai] the escort's deliver point (t_dart t_deliver_npc_id: NPC 2001 at its road's end, client units)
+    # [ai] the escort's deliver point (t_dart t_deliver_npc_id: NPC 2001 at its road's end, client units)
     'spawer': [dict(t_id=2001, t_entity_id=2001, t_spawer_type=2, t_map_id=1, t_spaw_point='28,0,14', t_number=1)],
     'transfor_gate': [
         dict(t_id=5001, t_spawer_id=1, t_spawer_name='前往落霞谷', t_position_floor='56,0,30', t_map_id=1, t_next=2,
@@ -185,18 +185,18 @@ ROWS = {
              t_model='mod_gate_portal', t_model_tidai='mod_gate_default'),
     ],
     'fly': [
-        # [issue 13: move] t_path in world units ("x,y,z" joined by +; CFlyBoard turns z into entity z): from the
+        # [move] t_path in world units ("x,y,z" joined by +; CFlyBoard turns z into entity z): from the
         # fly-board of map 1 (ServerWorld, entity 38,12) up and over to the gate 5001 side (entity 54,26.9)
         # t_effect: per animation, a t_global id whose string lists the view effects (10373: the flight's own)
         dict(t_id=6001, t_path='38,0,8.5+47,4,15+54,0,19', t_animations='fly_start+fly_loop+fly_end',
              t_model='mod_fly_board', t_effect='10373+10373+10373'),
     ],
-    # [issue 12: world] name colours by CPlayer.EGoodEvilState (HangPointWnd._GetColor): hero .. demon king
+    # [world] name colours by CPlayer.EGoodEvilState (HangPointWnd._GetColor): hero .. demon king
     'goodevil': [dict(t_id=k, t_range=r, t_name_color=c, t_name_colortwo=c)
                  for k, r, c in [(0, '100+1000', '<color=#00ff00>{0}</color>'), (1, '50+99', '<color=#0096ff>{0}</color>'),
                                  (2, '-49+49', '<color=#ffffff>{0}</color>'), (3, '-99+-50', '<color=#ffd800>{0}</color>'),
                                  (4, '-1000+-100', '<color=#ff0000>{0}</color>')]],
-    # [issue 12: world] professions (CPlayer/CRole read the model names, normal attacks, skill effects)
+    # [world] professions (CPlayer/CRole read the model names, normal attacks, skill effects)
     'job': [dict(t_id=k, t_name=k, t_sex=sex, t_model=model, t_model_temp='mod_player_default', t_atlas_name='head_player',
                  t_avatar='head_job_%d' % k, t_normal_attack_list='1001', t_skill='1001+1002', t_model_show=model,
                  t_default_dress='', t_job_skilleff='10011', t_effect=0)
@@ -209,13 +209,13 @@ ROWS = {
                              t_super_skill_effect_number=e // 2, t_show_player_dart=1, t_max_hit_eft_num=e,
                              t_wing_eft_min_lvl=w, t_mount_eft_min_lvl=w)
                         for k, n, s, e, w in [(1, 10, 0, 4, 5), (2, 20, 1, 8, 3), (3, 40, 1, 16, 1)]],
-    # [issue 19: sdk] local notifications (SelroTor.addNotification on ResPlayerInfo): t_day -1 = every day at
+    # [sdk] local notifications (SelroTor.addNotification on ResPlayerInfo): t_day -1 = every day at
     # t_notify_time, else that many days from now; t_day_of_week '+'-separated week days for the device
     'notify': [dict(t_id=1, t_day=-1, t_notify_time='12:00', t_content='午间活动开始了', t_day_of_week='1+2+3+4+5+6+7'),
                dict(t_id=2, t_day=3, t_notify_time='20:00', t_content='好久不见，回来看看吧', t_day_of_week='')],
     'sound': [dict(t_id=1, t_resource='snd_skill_attack'), dict(t_id=2, t_resource='snd_skill_fire'),
               dict(t_id=3, t_resource='snd_hit')],
-    # [issue 20: sound and settings] window open/close sounds by window name (no C# code reads them: the Lua UI's)
+    # [sound and settings] window open/close sounds by window name (no C# code reads them: the Lua UI's)
     'wnd_sound': [dict(t_wnd='ChatWnd', t_open_snd='snd_ui_click', t_close_snd='snd_ui_click'),
                   dict(t_wnd='FriendsWnd', t_open_snd='snd_ui_click', t_close_snd='snd_ui_click')],
     'title': [
@@ -279,15 +279,15 @@ def encode(bean, cols, rows):
     return bytes(out)
 
 
-# [issue 13: move] Map grids (CMapTileManager.LoadMapGridData reads t_map.t_bundleFile as a protobuf
+# [move] Map grids (CMapTileManager.LoadMapGridData reads t_map.t_bundleFile as a protobuf
 # Message.MapGrid). Cells of CMapSetting.MapTileSize (0.5 world units), sized as CMap.Load sizes the path
 # seeker: t_width/100/0.5 columns, t_height/(100*sin 45deg)/0.5 rows; cell (c, r) is world x = c*0.5,
 # world z = r*0.5 (entity z / sin 45deg). Value 1 = walkable, 2 = blocked (CMapTile.IsPass).
 # WALLS: blocked rectangles per map id in world units (x0, z0, x1, z1).
 WALLS = {
     1: [(42.0, 4.0, 42.5, 14.0),     # a wall east of the start, entity z 5.7-19.8 (the A* demo goes round it)
-        (20.0, 20.0, 22.5, 22.5)],   # [issue 12: world] a rock north-west of the start
-    2: [(15.0, 10.0, 17.5, 12.5)],   # [issue 12: world] a rock north-east of the start (8,0,8)
+        (20.0, 20.0, 22.5, 22.5)],   # [world] a rock north-west of the start
+    2: [(15.0, 10.0, 17.5, 12.5)],   # [world] a rock north-east of the start (8,0,8)
 }
 
 

@@ -161,7 +161,7 @@ function LuaBrigde.GetServerId() return tostring(net.serverId) end
 function LuaBrigde.GetServerName() return net.serverName or "" end
 function LuaBrigde.GetRoleGuildName() return EntityToLuaTools.GetRoleGuildName() end
 
--- [issue 17: friends] begin ------------------------------------------------------------------------
+-- [friends] begin ------------------------------------------------------------------------
 -- What the Lua friend, team and enemy UI does, in its shortest form. C# asks Lua about the team
 -- (GetTeamId, HasTeam, EntityIsInTeam: no team here, the team protocol 10812xx is Lua's) and hands it
 -- the enemy list (ReqAddEnemy) and "look at a player" (LookOtherPlayer); ResPrivateChat opens the
@@ -237,9 +237,9 @@ function UpdateBeat(deltaTime, unscaledDeltaTime)
         friendsSteps[friends.step](me)
     end
 end
--- [issue 17: friends] end --------------------------------------------------------------------------
+-- [friends] end --------------------------------------------------------------------------
 
--- [issue 16: chat] ------------------------------------------------------------------------------------
+-- [chat] ------------------------------------------------------------------------------------
 -- The chat UI's part, shortest form. chatSend does what the chat input does before it hands a line to C#:
 -- an empty line is not sent, a line with a blocked word (EntityToLuaTools.HasBlockWords: t_sensitive_word)
 -- is refused, else EntityToLuaTools.SendWorldChat; chatSharePos shares the role's position on a channel
@@ -321,7 +321,7 @@ function UpdateBeat(deltaTime, unscaledDeltaTime)
     end
 end
 
--- [issue 12: world] ----------------------------------------------------------------------------------
+-- [world] ----------------------------------------------------------------------------------
 -- The Lua side of entering the game: CMapService asks for the play state (SwitchState_Event, EStateID.Play)
 -- once it has built the role; Lua answers by starting the C# game core (EntityToLuaTools.InitGameManagerInCS:
 -- GameStateInGame.OnEnter) as its UI would. The UI root [GlobalUI_Root]/GlobalCanavs that the play state's
@@ -350,9 +350,9 @@ function UpdateBeat(deltaTime, unscaledDeltaTime)
     d:AddLuaEventListener(Tower.EEventID.RemovePlayer, function() print("main.lua: [world] RemovePlayer") end, world)
     world.listening = true
 end
--- [issue 12: world] end --------------------------------------------------------------------------------
+-- [world] end --------------------------------------------------------------------------------
 
--- [issue 13: move] ------------------------------------------------------------------------------------
+-- [move] ------------------------------------------------------------------------------------
 -- The windows the moving code opens through LuaBrigde (CAIMove: "OpenWindow" for the moving tip, "CloseWindow"),
 -- in their shortest form, and what the Lua UI hears of moving: a tap on the ground (ClickMove_Event) and a
 -- map change (ChangeMap_Event, CMap.Load). The player's hand for moving (joystick, taps) is the engine's
@@ -381,9 +381,9 @@ function UpdateBeat(deltaTime, unscaledDeltaTime)
     end, move)
     move.listening = true
 end
--- [issue 13: move] end --------------------------------------------------------------------------------
+-- [move] end --------------------------------------------------------------------------------
 
--- [issue 14: combat] ----------------------------------------------------------------------------------
+-- [combat] ----------------------------------------------------------------------------------
 -- What the Lua battle UI does, shortest form. The skill button fills a CAIAttackMoveParam and dispatches
 -- InputAttackEvent (CAIManager → CAIAttackMove walks to the nearest enemy and casts); HP bars (ChangeHp_Event:
 -- the number is the HP change), buff icons (AddBuff_Event / RemoveBuff_Event) and deaths (EntityDead_Event)
@@ -503,9 +503,9 @@ function UpdateBeat(deltaTime, unscaledDeltaTime)
         combatRevive(0)
     end
 end
--- [issue 14: combat] end -------------------------------------------------------------------------------
+-- [combat] end -------------------------------------------------------------------------------
 
--- [issue 15: ai] --------------------------------------------------------------------------------------
+-- [ai] --------------------------------------------------------------------------------------
 -- What the Lua side does for the AI, gathering and the escort, shortest form. The AI asks Lua through
 -- LuaBrigde: IsRoleHasItem / UseRoleItem (auto potion, hang-up), HasTask, AddFuncRecommend, BuyItemFromHall
 -- (no potion left), OnEscorting (escort delivered). The bag is what the server reports (RES_ITEM_CHANGE
@@ -631,9 +631,9 @@ function UpdateBeat(deltaTime, unscaledDeltaTime)
         end
     end
 end
--- [issue 15: ai] end ---------------------------------------------------------------------------------
+-- [ai] end ---------------------------------------------------------------------------------
 
--- [issue 19: sdk] begin --------------------------------------------------------------------------------
+-- [sdk] begin --------------------------------------------------------------------------------
 -- What the Lua login, exit and pay UI does with the channel SDK, shortest form: it dispatches SDKLogin,
 -- SDKLogout, SDKExit and SDKPay (SelroTorCallback, which SDKManager.Initialize put on the launcher object,
 -- asks the SDK) and hears the answers: LoginSuccess with the user (CLoginParam), LogoutSuccess, PaySuccess,
@@ -701,9 +701,9 @@ function UpdateBeat(deltaTime, unscaledDeltaTime)
         sdk.t = 0
     end
 end
--- [issue 19: sdk] end ----------------------------------------------------------------------------------
+-- [sdk] end ----------------------------------------------------------------------------------
 
--- [issue 20: cut-scenes and feedback] begin -------------------------------------------------------------
+-- [cut-scenes and feedback] begin -------------------------------------------------------------
 -- What the Lua quest and feedback windows do, shortest form. A quest plays a cut-scene by its t_serial id
 -- (serialPlay): it fills a CAIPlaySerialParam and dispatches PlaySerial (CAIManager → CAIPlaySerial →
 -- CSerialManager.Play of the row's t_name, the sequence's bundle). The sequence's windows come back through
@@ -771,9 +771,9 @@ function UpdateBeat(deltaTime, unscaledDeltaTime)
         feedbackSend("新手村的剧情很好看")
     end
 end
--- [issue 20: cut-scenes and feedback] end ---------------------------------------------------------------
+-- [cut-scenes and feedback] end ---------------------------------------------------------------
 
--- [issue 20: sound and settings] begin -------------------------------------------------------------------
+-- [sound and settings] begin -------------------------------------------------------------------
 -- What the Lua login and settings windows do, shortest form. The login window, as it opens, tells C#
 -- (LoginWndOpen_Event: StartUpManager lets the start-up UI go and DeviceSetting sets the screen size). The
 -- settings window's switches are CGameSetting's Settings, kept in PlayerPrefs: music off stops the BGM, on plays
@@ -810,4 +810,4 @@ function UpdateBeat(deltaTime, unscaledDeltaTime)
     end
     print("main.lua: [sound] music setting now " .. tostring(music.Value))
 end
--- [issue 20: sound and settings] end ---------------------------------------------------------------------
+-- [sound and settings] end ---------------------------------------------------------------------

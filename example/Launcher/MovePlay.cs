@@ -1,4 +1,4 @@
-// [issue 13: move] The player's hand for moving, in one launcher run: the engine's input set as a test sets it
+// [move] The player's hand for moving, in one launcher run: the engine's input set as a test sets it
 // (the ETCJoystick stand-in's axis with one finger down, Input's mouse for a tap), once the role is in its map:
 //   1. a joystick drag east for a second (CJoystick → CInputMoveActivity → ReqStartMove/ReqStopMove);
 //   2. a tap on the ground behind the wall east of the start (content/bundles/make_tables.py WALLS), so the

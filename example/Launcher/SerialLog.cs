@@ -1,4 +1,4 @@
-// [issue 20: cut-scenes] What a cut-scene does, in the log (the engine draws nothing here): the sequence
+// [cut-scenes] What a cut-scene does, in the log (the engine draws nothing here): the sequence
 // CSerialManager loaded, each of its events once the sequence's time reaches it, and whenever it changes, what the
 // events have done: the effects on the sequence's camera (SerialCamera) and whether it is shaken off its place,
 // the models under its holder (Actors), the sounds playing, the time scale and the game's map camera; then the

@@ -1,4 +1,4 @@
-// [issue 20: sound and settings] What is heard and what the settings window's labels say, in the log (the engine
+// [sound and settings] What is heard and what the settings window's labels say, in the log (the engine
 // plays no sound and draws nothing here): each clip that the sound manager's AudioSources start or stop, with
 // its loop flag and volume ("[sound]"); and, once in the play state, the settings window's two labels loaded as
 // the engine loads a prefab: the LanguageContent's serialized entries (a Text and a t_language id each) are in

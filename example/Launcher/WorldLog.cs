@@ -1,4 +1,4 @@
-// [issue 12: world] What the world looks like, in the log (the engine draws nothing here): once the play state
+// [world] What the world looks like, in the log (the engine draws nothing here): once the play state
 // is entered, the map the role is in (its t_map row and grid); then every entity of the screen as its view
 // loads: kind, id, name, model, and the label HangPointManager gave it (the label's own entity and text); an
 // entity leaving the screen; and the game camera against the role. Lines start with "[world]".

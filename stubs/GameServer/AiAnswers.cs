@@ -1,4 +1,4 @@
-// [issue 15: ai] Stand-in answers for gathering, the escort cart and the bag items the AI uses:
+// [ai] Stand-in answers for gathering, the escort cart and the bag items the AI uses:
 // - map 1 gets a collectable (t_collection 3001) and two monsters for the hang-up (t_monster 1002, 1001) when it opens;
 // - ReqStartCollection (1162101, CCollectionService): a collectable on the role's map within CollectRange
 //   starts a gather of its t_power_time: MSG_RES_COLLECTION (1161101, binary: int32 gatherer entity id, string

@@ -1,4 +1,4 @@
-// Stand-in answers for chat (issue 16): the ids ChatService sends (MessageDefine, BaseEvent) answered
+// Stand-in answers for chat: the ids ChatService sends (MessageDefine, BaseEvent) answered
 // with the project's own Message classes.
 //   ReqSendData          → ResReceiveData to the sender and the players the channel reaches (private: the
 //                           receiver; scene and expression: the sender's map; other channels: everyone);

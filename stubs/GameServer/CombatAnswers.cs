@@ -1,4 +1,4 @@
-// [issue 14: combat] Stand-in answers of the game server: Skills, damage, buffs, death, revive, PK mode, pick-up and currency, on server.World.
+// [combat] Stand-in answers of the game server: Skills, damage, buffs, death, revive, PK mode, pick-up and currency, on server.World.
 // Rules, all from the tables (content/bundles/make_tables.py):
 // - REQ_USE_SKILL (ReqUseSkill): the role's skill (t_skill) on a live defender within t_distance/100 (+1)
 //   world units. The others on the map see RES_USE_SKILL; after t_delay ms every id of t_effect_id

@@ -1,4 +1,4 @@
-// Stand-in for the game server's friend service (issue 17, jobs.md J27) and the team invite: per role the
+// Stand-in for the game server's friend service and the team invite: per role the
 // friend, stranger, black and apply lists, kept for the server's lifetime. It answers FriendsService's
 // requests (1242101-1242110) with the Res* messages its handlers read (1241101-1241112, 1242109), sends
 // the lists after log-in, and tells a role's friends and strangers when it goes on or off line.

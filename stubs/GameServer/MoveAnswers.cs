@@ -1,4 +1,4 @@
-// [issue 13: move] Stand-in answers for moving, transfer gates and flying (request ids as CMapService sends them):
+// [move] Stand-in answers for moving, transfer gates and flying (request ids as CMapService sends them):
 // - ReqStartMove (101201) / ReqStopMove (101202): the role's way points and stop, kept in the world and passed on
 //   to the other sessions on the map as ResStartMove (1011101) / ResStopMove (1011102) of that entity;
 // - ReqUseTransfroGate (101204): a gate on the role's map, with the role near it (GateRange; the client asks

@@ -1,4 +1,4 @@
-// [issue 12: world] Stand-in answers of the game server: The world after log-in: the role joins its map's screen (server.World) and gets the map's
+// [world] Stand-in answers of the game server: The world after log-in: the role joins its map's screen (server.World) and gets the map's
 // screen list; the first role on a map fills it from the tables:
 // - map 1: monster 1001 (t_monster), NPC 2001 (t_npc), another player, a ground item (t_item 1001), gate 5001
 //   (t_transfor_gate, at its t_position_floor) and fly-board 6001 (t_fly); AddLaterMs after that a second

@@ -1,4 +1,4 @@
-// AI (issue 15, jobs.md J18): the whole program in this process against the game server stand-in, as
+// AI: the whole program in this process against the game server stand-in, as
 // CombatTests runs it (CombatGame). main.lua's scripted parts are switched off (combatAuto, aiAuto); the
 // test plays the Lua side as main.lua does: it fills LuaParam's objects and dispatches the input events
 // that CAIManager hears, and puts the entities on the map through the server's world.

@@ -1,4 +1,4 @@
-// Chat (issue 16, jobs.md J24-J26). The program runs in-process as the launcher runs it (GameLauncher,
+// Chat. The program runs in-process as the launcher runs it (GameLauncher,
 // download server, GameTcpServer with its chat answers on free 127.0.0.1 ports) up to the play state, where
 // main.lua's chat section sends its lines; a second IM client of the in-process YouMe service plays the
 // other player in the world room. Voice messages go the way ChatWnd's hold-to-talk and ChatVoice's tap do.

@@ -1,4 +1,4 @@
-// Combat (issue 14, jobs.md J15/J16): the whole program in this process (GameLauncher → startup.lua → main.lua,
+// Combat: the whole program in this process (GameLauncher → startup.lua → main.lua,
 // which logs in and enters the play state) against the game server stand-in (GameTcpServer, its combat answers
 // in stubs/GameServer/CombatAnswers.cs) and a download server serving content/cdn with its addresses turned to
 // the test's ports. main.lua's scripted combat part is switched off (combatAuto = false); the test plays the

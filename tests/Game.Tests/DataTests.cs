@@ -1,4 +1,4 @@
-// Data tables (issue 7): GameDataManager.loadAll reads every t_xxxBean.bytes from content/bundles through
+// Data tables: GameDataManager.loadAll reads every t_xxxBean.bytes from content/bundles through
 // ResManager.LoadObjSync (bundle "t_xxxBean.bytes" = the folder content/bundles/t_xxxBean.bytes, asset
 // "t_xxxBean") and the beans' LoadData over Data.DataInputStream.
 // Assumes the engine stand-in's entry UnityEngine.Player.Init(contentFolder, persistentFolder) (which

@@ -1,4 +1,4 @@
-// Friends (issue 17, jobs.md J27): FriendsService against the game server stand-in (GameTcpServer with
+// Friends: FriendsService against the game server stand-in (GameTcpServer with
 // FriendsAnswers) on a free 127.0.0.1 port, in one process. Requests go out the way Lua sends them
 // (EntityToLuaTools.ReqFriendService) or the windows do (ReqHandleApply as ApplyListItem, ReqInviteTeam
 // as FriendsWnd); answers come back through GameManagerInCS's pump, and the Lua share of the queue (the

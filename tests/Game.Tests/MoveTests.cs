@@ -1,4 +1,4 @@
-// Moving (issue 13): the path seeker's own answer (Tower.AStar.CPathSeeker, internal: reached through
+// Moving: the path seeker's own answer (Tower.AStar.CPathSeeker, internal: reached through
 // reflection, as CMap drives it) and other entities' moves as the network pump hands them to CMapService
 // (ResAddScreEntityList, ResStartMove, ResStopMove: binary bodies read through BinaryStreamReader, written here
 // by the game server stand-in's own encoders).

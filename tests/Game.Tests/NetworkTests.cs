@@ -1,4 +1,4 @@
-// Network (issue 10, jobs.md J09-J10): the client's socket threads (NetworkManager → AsyncSocket) against
+// Network: the client's socket threads (NetworkManager → AsyncSocket) against
 // the game server stand-in's TCP half (stubs/GameServer GameTcpServer) on a free 127.0.0.1 port, in one
 // process. MessageHandle queues what arrives; GameManagerInCS's pump reads the C# share (hundreds digit 1)
 // and main.lua's reader (netRead, through the MessageHandle/NetworkManager Wraps) the Lua share.

@@ -1,4 +1,4 @@
-// Resources and asset bundles (issue 8): Tower.Resource / ResManager over ABLoadingTask, ABManager and
+// Resources and asset bundles: Tower.Resource / ResManager over ABLoadingTask, ABManager and
 // the engine stand-in's AssetBundle, reading the shipped bundles in content/bundles.
 // Assumes the engine stand-in's entry UnityEngine.Player.Init(contentFolder, persistentFolder) and
 // Player.Frame(deltaTime) (one frame: async bundle loads finish on the frame after the request),

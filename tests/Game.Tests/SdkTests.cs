@@ -1,4 +1,4 @@
-// Channel SDK (issue 19, jobs.md J32-J33). SDKManager.Initialize puts SelroTorCallback on the launcher
+// Channel SDK. SDKManager.Initialize puts SelroTorCallback on the launcher
 // object as GameLauncher.initManagers does; Lua dispatches SDKLogin / SDKLogout / SDKPay as the game's
 // scripts do, and the channel-SDK stand-in (stubs/QuickSDK) answers by SendMessage to that object a frame
 // later; what reaches the stand-in is read from its log lines, what reaches Lua from Lua's prints.

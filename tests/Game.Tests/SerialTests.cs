@@ -1,4 +1,4 @@
-// Cut-scenes and feedback (issue 20, jobs.md J36, J39): the program in the play state (CombatGame), main.lua's
+// Cut-scenes and feedback: the program in the play state (CombatGame), main.lua's
 // quest and feedback parts called as its windows call them. serialPlay dispatches PlaySerial (CAIManager →
 // CAIPlaySerial → CSerialManager.Play of t_serial 1 "serial_intro", content/bundles/serial_intro); the sequence's
 // windows come back to main.lua through LuaBrigde and are logged "main.lua: [serial] ...". feedbackSend calls

@@ -1,4 +1,4 @@
-// Sound, settings and localization (issue 20, jobs.md J35/J37): the Lua settings window's switches are
+// Sound, settings and localization: the Lua settings window's switches are
 // CGameSetting's Settings (Tower_CGameSetting_SettingWrap), kept in PlayerPrefs; music off stops the map's BGM
 // (CAudioManager over the engine's AudioSource, the clip from the map's t_bgm bundle) and on plays it again
 // through CMap.PlayBGM; a prefab's LanguageContent fills its Texts from t_language rows when it wakes.

@@ -1,4 +1,4 @@
-// Sound (jobs.md J35): Tower.CAudioManager plays a t_sound row's clip through Resource/ResManager and the
+// Sound: Tower.CAudioManager plays a t_sound row's clip through Resource/ResManager and the
 // engine stand-in's AudioSource, with the categories, switches and volumes of CGameSetting.
 // The clip is a short silent PCM .wav in a bundle of the test's own persistent folder (PathUtil looks
 // there first); the t_sound row is the one content/bundles/make_tables.py writes (1: snd_skill_attack).

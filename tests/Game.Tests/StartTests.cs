@@ -1,4 +1,4 @@
-// The program's start (issue 9): GameLauncher as the first scene creates it, against a download server in
+// The program's start: GameLauncher as the first scene creates it, against a download server in
 // the test (HttpListener on 127.0.0.1, a free port, serving content/cdn with its 127.0.0.1:8080 addresses
 // turned to that port). The client is pointed at it by a persistent localconfig.json, which LocalConfig
 // reads over the shipped one.

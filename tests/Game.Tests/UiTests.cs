@@ -1,4 +1,4 @@
-// UI controls and their events to Lua (issue 18, jobs J29-J30), all driven from Lua through the Wraps as the
+// UI controls and their events to Lua, all driven from Lua through the Wraps as the
 // game's scripts drive them: a ZUIButton click reaching a function bound with LuaUIListener, a ZUIList filling
 // its cells from a count over frames, a ZUITweenPosition, and a chat message laid out by ZUIRichText.
 using System;

@@ -1,4 +1,4 @@
-// Path-finding (jobs.md J11-J13): CMap.Load sets up the shared AStar.CPathSeeker for the map (cost from
+// Path-finding: CMap.Load sets up the shared AStar.CPathSeeker for the map (cost from
 // CMap.GetCost over CMapTileManager's grid), and CMap.SeekPath is what CPlayerInput calls for a click
 // move. The map is t_map row 1 (content/bundles/make_tables.py: 6400 x 3200, grid "mapgrid_01.bytes");
 // its grid is written by the test into a bundle of its own persistent folder (PathUtil looks there
@@ -120,7 +120,7 @@ public class WorldTests : IDisposable
     }
 }
 
-// Entering the map and the screen (issue 12, jobs.md J11/J12): CMapService gets ResPlayerEnterMap and the binary
+// Entering the map and the screen: CMapService gets ResPlayerEnterMap and the binary
 // screen lists (ResAddScreEntityList, ResDelScreEntityList, ResChangeProperty) as the network pump hands them
 // over (GameManagerInCS: the body in BinaryStreamReader, the id as the event, then the split readers run), the
 // lists written by the game server stand-in's world (ServerWorld) from the tables.
