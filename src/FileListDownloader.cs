@@ -14,7 +14,8 @@ public abstract class FileListDownloader : BaseDownloader
     // 清单里持久化目录还没有（或md5不同）的文件
     protected List<string> toDownload = new List<string>();
     private Dictionary<string, string> md5Map = new Dictionary<string, string>();
-    private int totalSize = 0;
+    // toDownload 的总字节数
+    protected int totalSize = 0;
     private int loadedSize = 0;
 
     private int fileIdx;

@@ -2,6 +2,7 @@ using System;
 
 /// <summary>
 /// 强更资源：远程版本比本地的新时取清单，把清单里的文件下完才回调（进入游戏前必须有）。
+/// 有文件要下时先弹下载提示（带要下的大小）：是=下载，否=退出。
 /// 取不到清单或文件时弹无网络提示，写文件出错弹写文件提示：是=重试，否=退出。
 /// </summary>
 public class ForceFileList : FileListDownloader
@@ -47,7 +48,15 @@ public class ForceFileList : FileListDownloader
         }
         if (readList(data))
         {
-            download();
+            if (toDownload.Count == 0)
+            {
+                download();
+            }
+            else
+            {
+                // 是=下载，否=退出（没有传否的回调）
+                StartUpLuaBridge.Singleton.ShowDownloadPopup("资源更新", "发现新的资源，是否下载？", totalSize, download);
+            }
         }
         else
         {

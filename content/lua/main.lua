@@ -16,7 +16,7 @@ function destroy()
     print("main.lua: destroy")
 end
 
--- Network: start the socket threads, connect to the first server of the server list, log in with a
+-- Network: start the socket threads, connect to the server the login part chooses (below), log in with a
 -- Lua-range message (hundreds digit 2) and read Lua's share of the message queue each frame, as
 -- GameManagerInCS reads the C# share. 1000 = connected (then log in), 1001 = disconnected.
 -- The pb module is an empty stand-in here, so the two log-in bodies are encoded by hand below
@@ -27,6 +27,7 @@ local REQ_LOGIN = 1001201
 local RES_LOGIN = 1001202
 
 local net = { started = false, connectTried = false, serverId = 0 }
+local LOGIN_ACCOUNT = "guest"
 
 local function pbVarint(n)
     local out = {}
@@ -67,20 +68,22 @@ local function pbFields(bytes)
     return fields
 end
 
--- The first server of the server list JSON (EntityToLuaTools.GetServiceJson), nil until it is there.
-local function firstServer()
+-- The servers of the server list JSON (EntityToLuaTools.GetServiceJson) in its order, nil until it is there.
+local function serverList()
     local ok, json = pcall(EntityToLuaTools.GetServiceJson)
     if not ok or json == nil or json == "" then
         return nil
     end
-    local ip = json:match('"ip"%s*:%s*"([^"]+)"')
-    local port = json:match('"port"%s*:%s*(%d+)')
-    local id = json:match('"id"%s*:%s*(%d+)')
-    local name = json:match('"name"%s*:%s*"([^"]*)"')
-    if ip == nil or port == nil then
-        return nil
+    local servers = {}
+    for entry in json:gmatch("{[^{}]*}") do
+        local ip = entry:match('"ip"%s*:%s*"([^"]+)"')
+        local port = entry:match('"port"%s*:%s*(%d+)')
+        if ip ~= nil and port ~= nil then
+            servers[#servers + 1] = { ip = ip, port = tonumber(port), id = tonumber(entry:match('"id"%s*:%s*(%d+)') or 0),
+                name = entry:match('"name"%s*:%s*"([^"]*)"') }
+        end
     end
-    return ip, tonumber(port), tonumber(id or 0), name
+    return servers
 end
 
 function netLogin(account)
@@ -93,7 +96,7 @@ function netOnMessage(id, code, content, len)
     if id == MSG_CONNECT then
         if code == 0 then
             print("main.lua: connected to the game server")
-            netLogin("guest")
+            netLogin(LOGIN_ACCOUNT)
         else
             print("main.lua: connecting to the game server failed, code " .. tostring(code))
         end
@@ -113,21 +116,72 @@ local function onSwitchState(owner, param)
         .. ") created, switching to the play state")
 end
 
--- Called each frame: connects once the server list is there (one try, no reconnect), then drains Lua's share of the queue.
-function netUpdate()
+-- The login window's part. It shows the notice (OnNoticeDownloaded, or the notice already there), asks for
+-- the account's login history (EntityToLuaTools.WWWDownload: the version config's loginMsg URL with the channel
+-- and the account; LoginHistory brings it: {"account": ..., "servers": [ids, last first]}) and, once the server
+-- list is there, connects to the first server of the history that the list holds, else to the first of the
+-- list (also when no history came within 3 s). An empty list is said once and nothing is connected.
+local login = { t = 0, history = nil, noticeShown = false }
+
+local function loginShowNotice()
+    local json = EntityToLuaTools.GetNoticeJson()
+    if login.noticeShown or json == nil or json == "" then
+        return
+    end
+    login.noticeShown = true
+    print("main.lua: [login] notice: " .. tostring(json:match('"title"%s*:%s*"([^"]*)"')) .. ": "
+        .. tostring(json:match('"content"%s*:%s*"([^"]*)"')))
+end
+
+local function loginStart()
+    local d = Tower.Global.g_eventDispatcher
+    d:AddLuaEventListener(Tower.EEventID.OnNoticeDownloaded, loginShowNotice, login)
+    d:AddLuaEventListener(Tower.EEventID.LoginHistory, function(owner, p)
+        print("main.lua: [login] login history of " .. LOGIN_ACCOUNT .. ": " .. tostring(p.m_history))
+        login.history = {}
+        local ids = tostring(p.m_history):match('"servers"%s*:%s*%[([^%]]*)%]') or ""
+        for id in ids:gmatch("%d+") do login.history[#login.history + 1] = tonumber(id) end
+    end, login)
+    loginShowNotice()
+    print("main.lua: [login] asking for the login history of " .. LOGIN_ACCOUNT)
+    EntityToLuaTools.WWWDownload(EntityToLuaTools.GetChannelType(), LOGIN_ACCOUNT)
+end
+
+-- The server to log in to (and how it was chosen), nil while the list or the history is still awaited.
+local function loginChooseServer(servers)
+    if login.history == nil and login.t < 3 then
+        return nil
+    end
+    for _, id in ipairs(login.history or {}) do
+        for _, server in ipairs(servers) do
+            if server.id == id then return server, "from the login history" end
+        end
+    end
+    return servers[1], "the first of the server list"
+end
+
+-- Called each frame: connects once a server is chosen (one try, no reconnect), then drains Lua's share of the queue.
+function netUpdate(deltaTime)
     if not net.started then
         NetworkManager.GetInstance():StartNetworkManager()
         Tower.Global.g_eventDispatcher:AddLuaEventListener(Tower.EEventID.SwitchState_Event, onSwitchState, net)
         net.started = true
+        loginStart()
     end
-    if not net.connectTried then
-        local ip, port, serverId, serverName = firstServer()
-        if ip ~= nil then
-            print("main.lua: connecting to " .. ip .. ":" .. port)
-            net.serverId = serverId
-            net.serverName = serverName
+    login.t = login.t + deltaTime
+    local servers = not net.connectTried and serverList() or nil
+    if servers ~= nil and #servers == 0 then
+        print("main.lua: [login] the server list is empty: not connecting")
+        net.connectTried = true
+    elseif servers ~= nil then
+        local server, how = loginChooseServer(servers)
+        if server ~= nil then
+            print("main.lua: [login] server " .. server.id .. " " .. tostring(server.name) .. " (" .. how .. ")")
+            print("main.lua: connecting to " .. server.ip .. ":" .. server.port)
+            net.serverId = server.id
+            net.serverName = server.name
             net.connectTried = true
-            MessageHandle.GetInstance():BeginConnect(ip, port)
+            MessageHandle.GetInstance():BeginConnect(server.ip, server.port)
         end
     end
     netRead()
@@ -151,7 +205,7 @@ function UpdateBeat(deltaTime, unscaledDeltaTime)
     if updateBeatBefore ~= nil then
         updateBeatBefore(deltaTime, unscaledDeltaTime)
     end
-    netUpdate()
+    netUpdate(deltaTime)
 end
 
 -- LuaBrigde functions the role creation calls (CRole.SetGameRoleInfo): the server connected to above;

@@ -26,6 +26,7 @@ public class SdkTests : IDisposable
     {
         Player.Reset();
         Player.Init(TestContent.Find(), Path.Combine(Path.GetTempPath(), "sdk-tests-" + Guid.NewGuid().ToString("N")));
+        SelroTor.getInstance().UserInfo(null);   // main.lua's sign-in in another test's program run
         Application.logMessageReceived += OnLog;
         GameObject launcher = new GameObject("GameLauncher");
         SDKManager.Singleton.Initialize(launcher);

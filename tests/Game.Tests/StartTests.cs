@@ -29,6 +29,8 @@ public class StartTests : IDisposable
     public void Dispose()
     {
         Application.logMessageReceived -= OnLog;
+        // A run that quits during the start keeps its start-up script cached (startGame clears it): later runs read it anew.
+        LuaManager.Singleton.Clear();
         Player.Reset();
         if (server != null) server.Dispose();
         try { Directory.Delete(persistent, true); } catch (IOException) { }
@@ -44,6 +46,7 @@ public class StartTests : IDisposable
             "startup.lua: showSplash",
             "VersionConfig 下载完成 http://127.0.0.1:" + port + "/version.json",
             "app 没有更新",
+            "startup.lua: showUpdatePopup\t资源更新\t发现新的资源，是否下载？\t28.0\t-> yes",
             "ForceFileList 下载 http://127.0.0.1:" + port + "/force/1.0.1/forcepatch.bytes/forcepatch.bytes",
             "强更资源下载完毕 1.0.1",
             "startup.lua: exit",
@@ -64,6 +67,67 @@ public class StartTests : IDisposable
         Launch(null, "Notice 下载完成");
         AssertInOrder("ForceFileList 已是最新 forcepatch.bytes/forcepatch.bytes", "强更资源下载完毕 1.0.1", "main.lua: init");
         lock (requests) Assert.DoesNotContain(requests, r => r.StartsWith("/force/"));
+        Assert.DoesNotContain(log, l => l.StartsWith("startup.lua: showUpdatePopup"));
+    }
+
+    [Fact]
+    public void AnsweringNoToTheForcedPatchPopupQuitsWithoutDownloading()
+    {
+        server = new TestCdn(Path.Combine(repo, "content", "cdn"));
+        // The start-up UI answers no: startup.lua from the persistent folder (found before the shipped bundle).
+        string startup = File.ReadAllText(Path.Combine(repo, "content", "lua", "startup.lua"));
+        string answer = "\"-> yes\")\n    bridge:OnChooseYes()";
+        int popup = startup.IndexOf(answer, startup.IndexOf("function showUpdatePopup"));
+        Directory.CreateDirectory(Path.Combine(persistent, "bundles", "startup.bytes"));
+        File.WriteAllText(Path.Combine(persistent, "bundles", "startup.bytes", "startup.bytes"),
+            startup.Substring(0, popup) + "\"-> no\")\n    bridge:OnChooseNo()" + startup.Substring(popup + answer.Length));
+
+        Launch(ConfigUrls("http://127.0.0.1:" + server.Port + "/version.json"), null);
+
+        Assert.True(Player.HasQuit);
+        AssertInOrder("ForceFileList 清单 1.0.1 要下载 1 个文件 28 字节", "startup.lua: showUpdatePopup");
+        Assert.DoesNotContain(log, l => l.StartsWith("ForceFileList 下载 ") || l.StartsWith("main.lua: init"));
+        Assert.False(File.Exists(Path.Combine(persistent, "bundles", "forcepatch.bytes", "forcepatch.bytes")));
+    }
+
+    // The login part of main.lua: the notice, the account's login history, and the server it names when the
+    // server list holds it, else the first of the list; an empty list is said and nothing is connected.
+    [Fact]
+    public void LoginShowsTheNoticeAndConnectsToTheHistoryServer_ElseTheFirst_AndNotWithAnEmptyList()
+    {
+        string cdn = Path.Combine(persistent, "cdn");
+        foreach (string file in Directory.GetFiles(Path.Combine(repo, "content", "cdn"), "*", SearchOption.AllDirectories))
+        {
+            string to = Path.Combine(cdn, Path.GetRelativePath(Path.Combine(repo, "content", "cdn"), file));
+            Directory.CreateDirectory(Path.GetDirectoryName(to));
+            File.Copy(file, to);
+        }
+        int port1 = TestCdn.FreePort(), port2 = TestCdn.FreePort();
+        File.WriteAllText(Path.Combine(cdn, "serverlist_1.json"), "{\"servers\": [{\"id\": 1, \"name\": \"One\", \"ip\": \"127.0.0.1\", \"port\": " + port1
+            + "}, {\"id\": 2, \"name\": \"Two\", \"ip\": \"127.0.0.1\", \"port\": " + port2 + "}]}");
+        File.WriteAllText(Path.Combine(cdn, "loginhistory", "0_guest.json"), "{\"account\": \"guest\", \"servers\": [7, 2]}");
+        server = new TestCdn(cdn);
+        string config = ConfigUrls("http://127.0.0.1:" + server.Port + "/version.json");
+
+        Launch(config, "main.lua: connecting to 127");
+        AssertInOrder("main.lua: [login] asking for the login history of guest",
+            "main.lua: [login] login history of guest: {\"account\": \"guest\", \"servers\": [7, 2]}",
+            "main.lua: [login] server 2 Two (from the login history)", "main.lua: connecting to 127.0.0.1:" + port2);
+        Assert.Contains("main.lua: [login] notice: Notice: Welcome. The server runs on this machine.", log);
+
+        // No history for the account: the first server of the list.
+        File.Delete(Path.Combine(cdn, "loginhistory", "0_guest.json"));
+        log.Clear();
+        Launch(null, "main.lua: connecting to 127");
+        AssertInOrder("main.lua: [login] server 1 One (the first of the server list)", "main.lua: connecting to 127.0.0.1:" + port1);
+        Assert.DoesNotContain(log, l => l.StartsWith("main.lua: [login] login history of"));
+
+        File.WriteAllText(Path.Combine(cdn, "serverlist_1.json"), "{\"servers\": []}");
+        log.Clear();
+        Launch(null, "main.lua: [login] the server list is empty");
+        for (int i = 0; i < 20; i++) Player.Frame(0.05f);
+        Assert.Single(log, l => l == "main.lua: [login] the server list is empty: not connecting");
+        Assert.DoesNotContain(log, l => l.StartsWith("main.lua: connecting to 127"));
     }
 
     [Fact]

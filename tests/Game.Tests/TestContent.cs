@@ -52,6 +52,8 @@ static class TestContent
         UnityEngine.Player.Reset();
         UnityEngine.Player.Init(content, persistent);
         typeof(WindowManager).GetField("mSingleton", System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.NonPublic).SetValue(null, null);
+        // Likewise the login-history server EntityToLuaTools picked per account (an earlier run's download server).
+        ((System.Collections.IDictionary)typeof(EntityToLuaTools).GetField("loginMsg", System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.NonPublic).GetValue(null)).Clear();
         new UnityEngine.GameObject("GameLauncher").AddComponent<GameLauncher>();
     }
 }
