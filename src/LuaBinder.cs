@@ -19,16 +19,21 @@ public static class LuaBinder
 		CollectionHangPointWrap.Register(L);
 		DotweenLuaWrap.Register(L);
 		EntityToLuaToolsWrap.Register(L);
+		EntityTopHeadWndWrap.Register(L);
+		FriendsWndWrap.Register(L);
 		GameRoleInfoWrap.Register(L);
 		LuaLanguageWrap.Register(L);
 		LuaUIListenerWrap.Register(L);
 		LuaUIToolsWrap.Register(L);
+		MainCityChatWndWrap.Register(L);
 		MessageHandleWrap.Register(L);
+		MonsterHangPointWndWrap.Register(L);
 		NetworkManagerWrap.Register(L);
 		OrderInfoWrap.Register(L);
 		PlayerTicklingWrap.Register(L);
 		SndBridgeWrap.Register(L);
 		StartUpLuaBridgeWrap.Register(L);
+		UILayerWrap.Register(L);
 		WindowGroupWrap.Register(L);
 		WindowManagerWrap.Register(L);
 		YoumeIMToLuaToolsWrap.Register(L);
@@ -88,6 +93,7 @@ public static class LuaBinder
 		L.EndModule();
 		L.BeginModule("StaticParam");
 		Tower_StaticParam_CBuffEventParamWrap.Register(L);
+		Tower_StaticParam_CloseWndParamWrap.Register(L);
 		Tower_StaticParam_CChangeHpParamWrap.Register(L);
 		Tower_StaticParam_CCreateHangingPointEventParamWrap.Register(L);
 		Tower_StaticParam_CDeadEventParamWrap.Register(L);
@@ -107,6 +113,9 @@ public static class LuaBinder
 		Tower_StaticParam_PromptParamWrap.Register(L);
 		Tower_StaticParam_CReqReviveParamWrap.Register(L);
 		L.EndModule();
+		L.EndModule();
+		L.BeginModule("UnityEngine");
+		UnityEngine_ComponentWrap.Register(L);
 		L.EndModule();
 		L.EndModule();
 	}

@@ -1,6 +1,6 @@
 /// <summary>
 /// Exposes Tower.LuaParam to Lua: the shared parameter objects that Lua fills and dispatches with
-/// the AI input events (read-only fields; LuaParam.Initialize creates them at start-up).
+/// the AI input events and the window closing (read-only fields; LuaParam.Initialize creates them at start-up).
 /// </summary>
 public class Tower_LuaParamWrap
 {
@@ -10,6 +10,7 @@ public class Tower_LuaParamWrap
 		L.RegFunction("__tostring", new LuaInterface.LuaCSFunction(Lua_ToString));
 		L.RegVar("RoleHangUpParam", new LuaInterface.LuaCSFunction(get_RoleHangUpParam), null);
 		L.RegVar("AiListParam", new LuaInterface.LuaCSFunction(get_AiListParam), null);
+		L.RegVar("sCloseWndParam", new LuaInterface.LuaCSFunction(get_sCloseWndParam), null);
 		L.EndClass();
 	}
 
@@ -40,6 +41,13 @@ public class Tower_LuaParamWrap
 	static int get_AiListParam(System.IntPtr L)
 	{
 		LuaInterface.ToLua.PushObject(L, Tower.LuaParam.AiListParam);
+		return 1;
+	}
+
+	[LuaInterface.MonoPInvokeCallback(typeof(LuaInterface.LuaCSFunction))]
+	static int get_sCloseWndParam(System.IntPtr L)
+	{
+		LuaInterface.ToLua.PushObject(L, Tower.LuaParam.sCloseWndParam);
 		return 1;
 	}
 }

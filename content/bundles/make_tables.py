@@ -121,7 +121,9 @@ ROWS = {
         (102036, '不能攻击新手玩家'), (103008, '当前模式下不能攻击该目标'), (103009, '技能释放失败'),
         (110021, '生命上限+{0}'), (110022, '攻击上限+{0}'), (110023, '攻击下限+{0}'), (110024, '防御上限+{0}'),
         (110025, '防御下限+{0}'), (110026, '暴击+{0}'), (110027, '韧性+{0}'), (110028, '命中+{0}'), (110029, '闪避+{0}'),
-        (111018, '{0}万/{1}万'), (111019, '{0}/{1}万'), (114005, '系统频道不能发言'), (114008, '系统'), (114012, '帮派'),
+        (110031, '经验+{0}'), (110032, '金币+{0}'), (111018, '{0}万/{1}万'), (111019, '{0}/{1}万'), (114005, '系统频道不能发言'),
+        # the chat channels' names by EChannelType (114006 + channel: All .. Party)
+        (114006, '综合'), (114007, '世界'), (114008, '系统'), (114009, '队伍'), (114010, '喇叭'), (114011, '私聊'), (114012, '帮派'),
         (114019, '发送内容不能为空'), (114020, '喇叭请在下方输入框发送'), (114021, '喇叭请在下方输入框发送'),
         (114022, '没有喇叭，是否花费{0}元宝购买？'), (114025, '点击输入聊天内容'), (114026, '请输入队伍聊天内容'),
         (114027, '请输入帮派聊天内容'), (114029, '请输入世界聊天内容'), (114030, 'ffd800'), (114031, '系统消息'),
@@ -139,7 +141,7 @@ ROWS = {
         (10106, 60), (10111, 30), (10118, 45), (10119, 'ffd800'), (10126, 1001), (10132, 500), (10164, 1000),
         (10177, 5), (10197, 200), (10210, 800), (10211, 200), (10215, 10), (10218, 300), (10221, 'ffffff'),
         (10222, '00ff00'), (10223, '0096ff'), (10224, 'c800ff'), (10225, 'ff8c00'), (10230, 100), (10243, ''),
-        (10254, '300+0.1+0.05'), (10264, '-1+-2+-4'), (10268, '0+180+0'), (10283, 10), (10301, '1+3'),
+        (10254, '300+0.1+0.05'), (10264, '-1+-2+-4'), (10268, '0+180+0'), (10283, 1), (10301, '1+3'),
         (10373, '20021'), (10375, 'http://127.0.0.1:8080/feedback'), (10376, 0),
         # [ai] CDefinition.GLOBAL_CONFIG (escort): deliver distance (1/100), deliver NPC's map, follow distance
         (19001, 300), (19002, 1), (19003, 300)]],
@@ -164,7 +166,7 @@ ROWS = {
                   dict(t_type_id=1002, t_btn_range='300', t_icon_atlas='skill', t_icon='skill_2', t_skill_btn=2, t_priority=1)],
     # [combat] what a monster drops, keyed by the monster's t_id (the game server stand-in reads it):
     # t_item_id = 'item id+count' entries joined by ';' (t_item -1 gold, -2 money, -4 bound money are currencies)
-    'drop': [dict(t_id=1001, t_drop_mode=1, t_item_id='-4+5', t_power_time=30000, t_clear_time=60000, t_drop_size='1'),
+    'drop': [dict(t_id=1001, t_drop_mode=1, t_item_id='-1+50;-4+5', t_power_time=30000, t_clear_time=60000, t_drop_size='1'),
              dict(t_id=1002, t_drop_mode=1, t_item_id='-4+10;1001+1', t_power_time=30000, t_clear_time=60000, t_drop_size='2'),
              dict(t_id=1003, t_drop_mode=1, t_item_id='-1+500;1201+1', t_power_time=30000, t_clear_time=60000, t_drop_size='2')],
     'collection': [
@@ -201,6 +203,8 @@ ROWS = {
                  t_avatar='head_job_%d' % k, t_normal_attack_list='1001', t_skill='1001+1002', t_model_show=model,
                  t_default_dress='', t_job_skilleff='10011', t_effect=0)
             for k, sex, model in [(1, 1, 'mod_player_warrior'), (2, 2, 'mod_player_mage'), (3, 1, 'mod_player_taoist')]],
+    # chat bubbles by KChatData.fashionType (t_bubble_tuji: the atlas, the same for every row)
+    'chat_bubble': [dict(t_id=1, t_bubble_tuji='ui_common', t_bubble_name='ui_chat_bubble_1')],
     'sensitive_word': [dict(t_id=1, t_name='外挂'), dict(t_id=2, t_name='代练'), dict(t_id=3, t_name='私服')],
     # rows by the performance setting (CGameSetting XingNeng: 1 low, 2 default, 3 high)
     'display_setting': [dict(t_id=k, t_player_num=n, t_show_player_wing=s, t_show_player_pet=s, t_show_player_effect=s,

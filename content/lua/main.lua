@@ -262,33 +262,59 @@ local function friendsListen()
     end, friends)
 end
 
--- The player's part, one step a second once the role is in the game: add oneself (refused by the
--- server), add the other player (it accepts), add it again (refused), private chat, remove, blacklist.
+-- The player's part, one step a second once the role is in the play state: add oneself (refused by the
+-- server), open the friends window (the hand in the launcher adds the other player by name in its add-friend
+-- window, and the other accepts), 3 s later add it again (refused), private chat, remove, blacklist, take it off
+-- the blacklist (the other applies again: the apply list opens, the hand accepts). A step that returns false
+-- waits a second more (at most 20 s, then it goes on).
+local function friendsIsFriend()
+    local list = EntityToLuaTools.GetOnLineList()
+    for i = 0, list.Length - 1 do
+        if list[i].roleId == FRIENDS_OTHER then return true end
+    end
+    return false
+end
+
 local friendsSteps = {
     function(me) friendsState("at start"); friendsReq("AddFriend", me) end,
-    function(me) friendsReq("AddFriend", FRIENDS_OTHER) end,
-    function(me) friendsState("after the apply"); friendsReq("AddFriend", FRIENDS_OTHER) end,
+    function(me)
+        print("main.lua: [friends] friends button: open the friends window")
+        LuaBrigde.OpenWindow("Mailfriend/wnd_friendDT", "wnd_friendDT", false)
+    end,
+    function(me)
+        friends.friendFor = friendsIsFriend() and (friends.friendFor or 0) + 1 or 0
+        if friends.friendFor < 3 then return false end
+        friendsState("after the apply"); friendsReq("AddFriend", FRIENDS_OTHER)
+    end,
     function(me) friendsReq("PrivateChat", FRIENDS_OTHER) end,
     function(me) friendsReq("RemoveFriend", FRIENDS_OTHER) end,
     function(me) friendsState("after removing"); friendsReq("AddBlacklist", FRIENDS_OTHER) end,
     function(me) friendsState("after blacklisting"); friendsReq("RomveBlacklist", FRIENDS_OTHER) end,
-    function(me) friendsState("at the end") end,
+    function(me)
+        if not friendsIsFriend() then return false end
+        friendsState("at the end")
+    end,
 }
 
+Tower.Global.g_eventDispatcher:AddLuaEventListener(Tower.EEventID.SwitchState_Event, function() friends.inGame = true end, friends)
 local updateBeatBeforeFriends = UpdateBeat
 function UpdateBeat(deltaTime, unscaledDeltaTime)
     updateBeatBeforeFriends(deltaTime, unscaledDeltaTime)
     local ok, me = pcall(EntityToLuaTools.GetRoleId)
-    if not ok or me == nil or me == "" or friends.step >= #friendsSteps then
+    if not ok or me == nil or me == "" or not friends.inGame or friends.step >= #friendsSteps then
         return
     end
     if friends.step == 0 and friends.t == 0 then
         friendsListen()
     end
     friends.t = friends.t + deltaTime
-    if friends.t >= 2 + friends.step then
-        friends.step = friends.step + 1
-        friendsSteps[friends.step](me)
+    friends.waited = friends.waited or 0
+    if friends.t >= 2 + friends.step + friends.waited then
+        if friendsSteps[friends.step + 1](me) == false and friends.waited < 20 then
+            friends.waited = friends.waited + 1
+        else
+            friends.step = friends.step + 1
+        end
     end
 end
 -- [friends] end --------------------------------------------------------------------------
@@ -300,7 +326,7 @@ end
 -- (RolePosChatSend: 5 private, 4 trumpet). Arrivals are printed (CChatParam has no Lua binding: the C#
 -- chat windows read its channel and text). Once in the play state a short sequence plays the player's
 -- part, one step a second: world line, blocked line, empty line, private share, trumpet, voice room (join,
--- user count).
+-- user count), then the chat window (the launcher's hand types and talks in it).
 LuaBrigde.ShowTip = LuaBrigde.ShowTip or function(level, text) print("main.lua: tip (" .. tostring(level) .. ") " .. tostring(text)) end
 LuaBrigde.OpenButtonTips = LuaBrigde.OpenButtonTips or function(kind) print("main.lua: button tips " .. tostring(kind)) end
 LuaBrigde.ShowOneButtonTips = LuaBrigde.ShowOneButtonTips or function(text) print("main.lua: tips " .. tostring(text)) end
@@ -344,6 +370,10 @@ local chatSteps = {
         print("main.lua: [chat] join voice room " .. room)
         YoumeTalkService.GetInstance():JoinChannelMultiMode(1, EntityToLuaTools.GetRoleId(), room)
         YoumeTalkService.GetInstance():RequestChannelUserCount(room)
+    end,
+    function()
+        print("main.lua: [chat] main-city chat tapped: open the chat window")
+        LuaBrigde.OpenWindow("Chat/ChatWnd", "wnd_chat", false)
     end,
 }
 
@@ -865,3 +895,101 @@ function UpdateBeat(deltaTime, unscaledDeltaTime)
     print("main.lua: [sound] music setting now " .. tostring(music.Value))
 end
 -- [sound and settings] end ---------------------------------------------------------------------
+
+-- [windows] begin -----------------------------------------------------------------------------------
+-- The window scripts that have a C# class, shortest form. A window opens through the window framework
+-- (WindowManager: the prefab Resources/_Prefab/UI/<prefab> on the script's layer, its instance named by the
+-- window id) and its script inits the C# class on it as the game's scripts do; the id goes back to C#, which
+-- closes the window with it (CloseWindw). Closing tells the windows (CloseWnd with the id: the one closing drops
+-- its listeners) and closes it. C# opens the friends window (private chat), the add-friend window (FriendsWnd's
+-- add button), the target's head panel and the monster's label (CPlayerInput); Lua opens the others where the
+-- game does: on entering the play state the ones it keeps open there (main-city chat, exp and gold tips, level
+-- tips), the chat window after the chat part, the friends window in the friends part, the apply list when an
+-- apply comes. A script open already gives its window's id again. Scripts without a class here go on as before.
+local wnd = { lastId = 2000, byId = {}, byScript = {}, comp = {}, inGame = false }
+local wndClasses = {
+    ["Chat/MainCityChatWnd"] = { "MainCityChatWnd", "Hold", function(c) c:Init() end },
+    ["Tips/ExpAndGoldTips"] = { "CExpAndGoldTips", "Notice" },
+    ["Tips/LevelTips"] = { "CLevelTips", "Notice" },
+    ["Chat/ChatWnd"] = { "ChatWnd", "Popup", function(c, id) c:Init(id, WindowManager.Singleton.canvasScaler) end,
+        function(c) c:Clear() end },
+    ["Mailfriend/wnd_friendDT"] = { "FriendsWnd", "Popup",
+        function(c, id, p) c:Init(id, WindowManager.Singleton.canvasScaler, p ~= nil and p.roleId or "") end },
+    ["Friends/AddFriendRootWnd"] = { "AddFriendsWnd", "Popup", function(c, id) c:Init(id) end },
+    ["Friends/ApplyListWnd"] = { "ApplyListWnd", "Popup", function(c, id) c:Init(id) end },
+    ["InGame/EntityTopHeadWnd"] = { "EntityTopHeadWnd", "HUD", function(c, id, p) c:Init(p) end },
+    ["InGame/MonsterHangPointWnd"] = { "MonsterHangPointWnd", "HUD",
+        function(c, id, p) c.canvasScaler = WindowManager.Singleton.canvasScaler; c:Init(p) end },
+}
+
+-- The id of script's window (opened now, or open already); nil when the script has no C# class here.
+local function wndOpen(script, prefab, param)
+    local class = wndClasses[script]
+    if class == nil then
+        return nil
+    end
+    if wnd.byScript[script] ~= nil then
+        return wnd.byScript[script]
+    end
+    wnd.lastId = wnd.lastId + 1
+    local id = wnd.lastId
+    local win = WindowManager.Singleton:Open(prefab, UILayer[class[2]], tostring(id), false, script)
+    if win == nil then
+        print("main.lua: [windows] no prefab " .. prefab .. " for " .. script)
+        return 0
+    end
+    local c = win:GetComponent(class[1])
+    if class[3] ~= nil then
+        class[3](c, id, param)
+    end
+    wnd.byId[id], wnd.byScript[script], wnd.comp[id] = script, id, c
+    print("main.lua: [windows] open " .. script .. " (" .. prefab .. ") as window " .. id .. ": " .. class[1]
+        .. (class[3] ~= nil and " inited" or ""))
+    return id
+end
+
+local wndOpenBefore = LuaBrigde.OpenWindow
+function LuaBrigde.OpenWindow(script, prefab, sync, ...)
+    return wndOpen(script, prefab, (...)) or wndOpenBefore(script, prefab, sync, ...)
+end
+
+local wndOpen1Before = LuaBrigde.OpenWindow1
+function LuaBrigde.OpenWindow1(script, prefab, sync, param)
+    return wndOpen(script, prefab, param) or wndOpen1Before(script, prefab, sync, param)
+end
+
+local wndCloseBefore = LuaBrigde.CloseWindow
+function LuaBrigde.CloseWindow(id, cache, checkErr, cacheTime)
+    id = math.tointeger(id) or id
+    local script = wnd.byId[id]
+    if script == nil then
+        return wndCloseBefore(id, cache, checkErr, cacheTime)
+    end
+    local onClose = wndClasses[script][4]
+    if onClose ~= nil then
+        onClose(wnd.comp[id])
+    end
+    Tower.LuaParam.sCloseWndParam.m_id = id
+    Tower.Global.g_eventDispatcher:DispatchEvent(Tower.EEventID.CloseWnd, Tower.LuaParam.sCloseWndParam)
+    WindowManager.Singleton:Close(tostring(id))
+    wnd.byId[id], wnd.byScript[script], wnd.comp[id] = nil, nil, nil
+    print("main.lua: [windows] closed window " .. id .. " " .. script)
+end
+
+local wndListen = Tower.Global.g_eventDispatcher
+wndListen:AddLuaEventListener(Tower.EEventID.SwitchState_Event, function()
+    if wnd.inGame then
+        return
+    end
+    wnd.inGame = true
+    LuaBrigde.OpenWindow("Chat/MainCityChatWnd", "wnd_mainCityChat", false)
+    LuaBrigde.OpenWindow("Tips/ExpAndGoldTips", "wnd_expAndGoldTips", false)
+    LuaBrigde.OpenWindow("Tips/LevelTips", "wnd_levelTips", false)
+end, wnd)
+wndListen:AddLuaEventListener(Tower.EEventID.FriendPrompt, function(owner, p)
+    if p.m_type == 2 and EntityToLuaTools.GetApplyListNum() > 0 then
+        print("main.lua: [windows] an apply came: open the apply list")
+        LuaBrigde.OpenWindow("Friends/ApplyListWnd", "wnd_applyList", false)
+    end
+end, wnd)
+-- [windows] end -------------------------------------------------------------------------------------

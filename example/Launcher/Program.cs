@@ -38,6 +38,7 @@ namespace Launcher
                 WorldLog.Frame();
                 SerialLog.Frame();
                 SettingsPlay.Frame();
+                WindowPlay.Frame();
                 if (!started && first.GetComponent<GameManagerInCS>() != null)
                 {
                     started = true;

@@ -3,8 +3,8 @@
 // requests (1242101-1242110) with the Res* messages its handlers read (1241101-1241112, 1242109), sends
 // the lists after log-in, and tells a role's friends and strangers when it goes on or off line.
 // The other player: every role logged in on the server, plus one resident role that the server plays
-// itself (OtherRoleId): it accepts an apply to it and greets its new friend with a private line, as its
-// player would. Refused (logged, nothing sent, as the client has no error message for it): applying to
+// itself (OtherRoleId): it accepts an apply to it and greets its new friend with a private line, and applies
+// again to a role that takes it off its blacklist, as its player would. Refused (logged, nothing sent, as the client has no error message for it): applying to
 // oneself, to an unknown role, to a friend, to a role that blacklisted the applicant, or a second time.
 using System;
 using System.Collections.Generic;
@@ -375,11 +375,20 @@ namespace GameServer
             string me = session.Player.roleId;
             lock (m_lock)
             {
-                if (!ListsOf(me).black.Remove(target)) { Refuse(me, "taking " + target + " off a blacklist it is not on"); return; }
+                Lists mine = ListsOf(me);
+                if (!mine.black.Remove(target)) { Refuse(me, "taking " + target + " off a blacklist it is not on"); return; }
                 ResRemoveBlacklist msg = new ResRemoveBlacklist();
                 msg.blacklistId = target;
                 session.Send((int)ResRemoveBlacklist.MsgID.eMsgID, msg);
                 GameTcpServer.Log("friends: " + me + " takes " + target + " off its blacklist");
+                if (target == OtherRoleId && !mine.applies.Contains(target))
+                {
+                    mine.applies.Add(target);
+                    ResAddApplyFriend apply = new ResAddApplyFriend();
+                    apply.applyInfo = Data(target);
+                    session.Send((int)ResAddApplyFriend.MsgID.eMsgID, apply);
+                    GameTcpServer.Log("friends: " + target + " applies to " + me + " again");
+                }
             }
         }
 

@@ -53,8 +53,8 @@ namespace UnityEngine
 
         public static void OpenURL(string url) { Debug.Log("Application.OpenURL: " + url); }
 
-        // The stand-in has no camera or microphone, so nothing is authorised.
-        public static bool HasUserAuthorization(UserAuthorization mode) { return false; }
+        // The device has no camera; its microphone (Microphone.devices) is allowed, as on Android.
+        public static bool HasUserAuthorization(UserAuthorization mode) { return mode == UserAuthorization.Microphone; }
         public static AsyncOperation RequestUserAuthorization(UserAuthorization mode) { return new AsyncOperation { m_IsDone = true }; }
 
         public static bool RequestAdvertisingIdentifierAsync(AdvertisingIdentifierCallback delegateMethod) { return false; }

@@ -182,10 +182,10 @@ namespace UnityEngine
         }
     }
 
-    // The stand-in has no microphone.
+    // One microphone, silent: nothing is recorded through the engine (the voice SDK stand-in records silence).
     public static class Microphone
     {
-        public static string[] devices { get { return new string[0]; } }
+        public static string[] devices { get { return new[] { "Built-in Microphone" }; } }
     }
 
     public static class RenderSettings

@@ -126,7 +126,7 @@ public class CombatTests : IClassFixture<CombatGame>
     }
 
     // Frames of 0.05 s (the server's timers run on the wall clock, so each frame also waits that long).
-    static void Frames(float seconds)
+    internal static void Frames(float seconds)
     {
         for (float t = 0; t < seconds; t += 0.05f)
         {
@@ -197,10 +197,12 @@ public class CombatGame : IDisposable
     }
 
     // What a program run leaves in process-wide singletons that outlive Player.Reset: its server list (a later run
-    // would connect to that port before its own list arrives) and the selection rings (their objects are gone).
+    // would connect to that port before its own list arrives) and the selection rings, which the player input keeps
+    // too (their objects are gone).
     static void ForgetRun()
     {
         typeof(ServerList).GetField("instance", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).SetValue(null, null);
+        typeof(CPlayerInput).GetField("m_instance", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).SetValue(null, null);
         typeof(CRole).Assembly.GetType("Tower.CSelectEffectMgr").GetField("m_instance", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).SetValue(null, null);
     }
 
