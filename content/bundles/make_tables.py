@@ -55,7 +55,7 @@ ROWS = {
              t_warning_range='600', t_speed=320, t_experience_value=50, t_pursue_range=800, t_scene_pursue_range=1200,
              t_corpse_disappear_time=3000, t_die_act='die', t_ascription='1', t_camp=2, t_mod_pro='100'),
         dict(t_id=1003, t_type=3, t_category=2, t_level=10, t_name='狼王', t_head_atlas='head_monster', t_head='head_1003',
-             t_resources_name='mod_boss_wolfking', t_resources_tidai='mod_monster_default', t_skill='2001', t_life_number=1,
+             t_resources_name='mod_boss_wolfking', t_resources_tidai='mod_monster_default', t_skill='2002', t_life_number=1,
              t_maxhp=20000, t_attack_up=200, t_attack_down=150, t_def_up=80, t_def_down=60, t_hit=120, t_dodage=40,
              t_warning_range='800', t_speed=280, t_experience_value=800, t_pursue_range=1200, t_scene_pursue_range=2000,
              t_corpse_disappear_time=5000, t_die_act='die', t_ascription='2', t_camp=2, t_mod_pro='150', t_boss_type=1),
@@ -72,20 +72,28 @@ ROWS = {
         dict(t_skill_id='1001', t_type_id=1, t_name='普通攻击', t_discribe=0, t_trigger='1+800', t_ref_target='6+2',
              t_distance=200, t_action='attack01', t_action_time='800', t_skill_acts='1+800+attack01', t_delay=300,
              t_effect_id='10011', t_use_sound=1, t_skill_max=1, t_skill_power=100),
+        # [combat] t_teleport 1: a dash to a target beyond t_distance, within t_distance + 400 (t_teleport_behavior
+        # "speed+extra reach+least length+cool-down ms"; t_teleport_show "action+effect kind+t_effect id+t_sound id")
         dict(t_skill_id='1002', t_type_id=2, t_name='烈火剑法', t_discribe=0, t_trigger='1+5000', t_ref_target='6+2',
+             t_teleport=1, t_teleport_behavior='1500+400+100+3000', t_teleport_show='attack02+1+10011+0',
              t_distance=300, t_action='attack02', t_action_time='1000', t_skill_acts='1+1000+attack02', t_delay=500,
              t_effect_id='10021', t_use_sound=2, t_skill_max=10, t_skill_power=250, t_skillup_lvneed=5),
         dict(t_skill_id='2001', t_type_id=1, t_name='撕咬', t_discribe=0, t_trigger='1+1500', t_ref_target='6+2',
              t_distance=150, t_action='attack01', t_action_time='800', t_skill_acts='1+800+attack01', t_delay=300,
              t_effect_id='20011', t_use_sound=1, t_skill_max=1, t_skill_power=100),
+        dict(t_skill_id='2002', t_type_id=1, t_name='狼王咆哮', t_discribe=0, t_trigger='1+1500', t_ref_target='6+2',
+             t_distance=200, t_action='attack01', t_action_time='800', t_skill_acts='1+800+attack01', t_delay=300,
+             t_effect_id='20012', t_use_sound=1, t_skill_max=1, t_skill_power=300),
     ],
     'skill_effect': [
         dict(t_skill_effect_id=10011, t_effect_type=1, t_effect_class=1, t_effect_negative=1, t_effect_target='6+2',
              t_hit_sound=3, t_effect_delay='0', t_shake_camera='0+0+0'),
         dict(t_skill_effect_id=10021, t_effect_type=1, t_effect_class=1, t_effect_negative=1, t_effect_target='6+2',
-             t_effect_sound=2, t_hit_sound=3, t_buff='1001', t_effect_delay='0', t_shake_camera='20+10+10'),
+             t_effect_sound=2, t_hit_sound=3, t_buff='1001+1002', t_effect_delay='0', t_shake_camera='20+10+10'),
         dict(t_skill_effect_id=20011, t_effect_type=1, t_effect_class=1, t_effect_negative=1, t_effect_target='6+2',
              t_hit_sound=3, t_effect_delay='0', t_shake_camera='0+0+0'),
+        dict(t_skill_effect_id=20012, t_effect_type=1, t_effect_class=1, t_effect_negative=1, t_effect_target='6+2',
+             t_hit_sound=3, t_effect_delay='0', t_shake_camera='30+10+10'),
     ],
     'buff': [
         dict(t_buff_id=1001, t_buff_source=1, t_buff_type=2, t_buff_owner_type=1, t_buff_during=3000, t_buff_gap=1000,
@@ -94,6 +102,11 @@ ROWS = {
         dict(t_buff_id=124001, t_buff_source=1, t_buff_type=1, t_buff_owner_type=1, t_buff_during=0, t_buff_value='0',
              t_buff_section=1, t_sum_type='1', t_owner_time_type=1, t_buff_name='新手保护', t_ico_tuji='buff',
              t_ico='buff_124001', t_buff_description_value='0'),
+        # [combat] t_buff_type 3 stuns (the game server stand-in): a coma of t_buff_during ms, the action
+        # t_buff_value and the effect t_buff_addEffect (t_effect)
+        dict(t_buff_id=1002, t_buff_source=1, t_buff_type=3, t_buff_owner_type=1, t_buff_during=2000, t_buff_value='xuanyun',
+             t_buff_section=1, t_sum_type='1', t_owner_time_type=1, t_buff_addEffect=10030, t_buff_name='眩晕',
+             t_ico_tuji='buff', t_ico='buff_1002', t_buff_description_value='2'),
     ],
     'item': [
         dict(t_id=-1, t_name='金币', t_type=1, t_max=999999999, t_describe='通用货币', t_default=2,
@@ -143,6 +156,8 @@ ROWS = {
         (10222, '00ff00'), (10223, '0096ff'), (10224, 'c800ff'), (10225, 'ff8c00'), (10230, 100), (10243, ''),
         (10254, '300+0.1+0.05'), (10264, '-1+-2+-4'), (10268, '0+180+0'), (10283, 1), (10301, '1+3'),
         (10373, '20021'), (10375, 'http://127.0.0.1:8080/feedback'), (10376, 0),
+        # the chat cool-downs, 'channel+ms' joined by ';' (ChatService)
+        (10379, '1+2000;3+2000;6+2000'),
         # [ai] CDefinition.GLOBAL_CONFIG (escort): deliver distance (1/100), deliver NPC's map, follow distance
         (19001, 300), (19002, 1), (19003, 300)]],
     # [cut-scenes] a cut-scene by id (CAIPlaySerial: PlaySerial, or a CAIList step "2+id"): t_name is the
@@ -222,10 +237,25 @@ ROWS = {
     # [sound and settings] window open/close sounds by window name (no C# code reads them: the Lua UI's)
     'wnd_sound': [dict(t_wnd='ChatWnd', t_open_snd='snd_ui_click', t_close_snd='snd_ui_click'),
                   dict(t_wnd='FriendsWnd', t_open_snd='snd_ui_click', t_close_snd='snd_ui_click')],
+    # titles: t_title_get 1 = gained on reaching level t_title_parameter (the game server stand-in); the head
+    # label shows t_title_icon from the atlas t_title_bigicon
     'title': [
-        dict(t_title_id=7001, t_title_bigicon='title_big_7001', t_title_icon='title_7001', t_title_name=0,
-             t_title_property='1+100', t_title_get=1, t_title_parameter='10', t_title_lose='0', t_title_describe=0),
+        dict(t_title_id=7001, t_title_bigicon='ui_title', t_title_icon='title_7001', t_title_name=0,
+             t_title_property='1+100', t_title_get=1, t_title_parameter='2', t_title_lose='0', t_title_describe=0),
     ],
+    # view effects by fixed id: 10000 an entity entering the map (CEntity), 10011 the skills' and the dash's
+    # (t_job, t_skill), 10030 a coma (buff 1002), 10046 / 10047 a transfer's end / start (CTransforActivity),
+    # 10056 a level-up (CPlayer), 20021 / 20022 a flight and its landing (CFlyActivity, t_global 10373)
+    'effect': [dict(t_id=k, t_time=t, t_offset='0+0+0', t_point='', t_resource=r, t_first=0, t_zoom=100)
+               for k, t, r in [(10000, 1000, 'eff_enter_map'), (10011, 800, 'eff_skill_slash'), (10030, 2000, 'eff_coma'),
+                               (10046, 1000, 'eff_transfer_end'), (10047, 1000, 'eff_transfer_start'),
+                               (10056, 1500, 'eff_level_up'), (20021, 0, 'eff_fly_trail'), (20022, 1000, 'eff_fly_land')]],
+    # the VIP levels (CAIAutoBackHP reads the next level's t_drug_auto: 1, potions are bought automatically)
+    'vip': [dict(t_vip_id=1, t_exp_level=100, t_vip_level=1, t_drug_auto=1)],
+    # scene effects by map file (t_map t_map_file_id), shown while the role is within t_xDistance / t_yDistance
+    # (x / z) of t_pos "x,z" (SceneEffects)
+    'sceneeffect': [dict(t_id=1, t_xDistance=12, t_yDistance=12, t_name='eff_scene_smoke', t_map_file_id=1, t_pos='32,16'),
+                    dict(t_id=2, t_xDistance=12, t_yDistance=12, t_name='eff_scene_fire', t_map_file_id=2, t_pos='8,8')],
 }
 
 

@@ -475,7 +475,8 @@ end
 -- the PK button sends ReqSetPkMode (1 modeId) itself; the revive window dispatches OnClickRevival_Event with
 -- a CReqReviveParam (value1 entity id, value2 0 = normal). Once in the play state a short sequence plays the
 -- player's part: skill button when a monster is seen (until one is killed; its drop is picked up by CGoods),
--- PK mode after the kill, revive when the role dies.
+-- PK mode after the kill, in map 2 the skill button on the boss, revive when the role dies. Levels and titles
+-- gained are printed.
 local combat = { listening = false, watched = {}, hp = {}, kills = 0, pk = false, t = 0, attackAt = nil }
 -- combatAuto = false leaves the player's part out (the buttons, the listeners and the bag answer stay).
 combatAuto = true
@@ -538,6 +539,10 @@ local function combatListen()
         if p.entityType == MONSTER_TYPE then
             combatWatch(p.entityID, "monster", EntityToLuaTools.GetEntityEventDispatcher(p.entityID))
             combat.attackAt = combat.attackAt or (combat.t + 1)
+            if combat.inMap2 and not combat.bossDone then
+                combat.bossDone = true
+                combat.bossAt = combat.t + 3
+            end
         end
     end, combat)
     d:AddLuaEventListener(Tower.EEventID.PackageCurrencyChanged, function()
@@ -552,7 +557,16 @@ local function combatListen()
         combat.reviveAt = combat.t + 2
     end, combat)
     d:AddLuaEventListener(Tower.EEventID.RoleRevival, function()
-        print("main.lua: [combat] the role is revived")
+        print("main.lua: [combat] the role is revived (HP " .. EntityToLuaTools.GetPropertyWithType1(16) .. "/" .. EntityToLuaTools.GetPropertyWithType1(15) .. ")")
+    end, combat)
+    d:AddLuaEventListener(Tower.EEventID.RoleLevelUp, function()
+        print("main.lua: [combat] the role reaches level " .. EntityToLuaTools.GetRoleLevel())
+    end, combat)
+    d:AddLuaEventListener(Tower.EEventID.ObtainTitle, function(owner, p)
+        print("main.lua: [combat] title " .. p.titleId .. " gained")
+    end, combat)
+    d:AddLuaEventListener(Tower.EEventID.ChangeMap_Event, function()
+        combat.inMap2 = EntityToLuaTools.GetMapID() == 2
     end, combat)
     combatWatch("", "role", EntityToLuaTools.GetRoleEventDispatcher())
 end
@@ -581,6 +595,12 @@ function UpdateBeat(deltaTime, unscaledDeltaTime)
     if combat.kills > 0 and not combat.pk then
         combat.pk = true
         combatSetPkMode(5)
+    end
+    -- In map 2, once: the skill button on its boss (which hits back hard enough to kill the role).
+    if combat.bossAt ~= nil and combat.t >= combat.bossAt and allUIShown ~= false then
+        combat.bossAt = nil
+        print("main.lua: [combat] map 2: skill button on the boss")
+        combatSkillButton("1002")
     end
     if combat.reviveAt ~= nil and combat.t >= combat.reviveAt then
         combat.reviveAt = nil

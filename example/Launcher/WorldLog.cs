@@ -1,7 +1,8 @@
 // [world] What the world looks like, in the log (the engine draws nothing here): once the play state
 // is entered, the map the role is in (its t_map row and grid); then every entity of the screen as its view
 // loads: kind, id, name, model, and the label HangPointManager gave it (the label's own entity and text); an
-// entity leaving the screen; and the game camera against the role. Lines start with "[world]".
+// entity leaving the screen; the map's scene effects (t_sceneeffect) as they show; an entity falling into a
+// coma, the role dashing and the title it wears; and the game camera against the role. Lines start with "[world]".
 using System.Collections.Generic;
 using System.Reflection;
 using Tower;
@@ -17,6 +18,10 @@ namespace Launcher
         static float s_cameraAt = -1;
         static readonly Dictionary<int, string> s_shown = new Dictionary<int, string>();
         static readonly Dictionary<int, float> s_firstSeen = new Dictionary<int, float>();
+        static readonly HashSet<int> s_inComa = new HashSet<int>();
+        static bool s_dashing;
+        static readonly List<string> s_sceneEffects = new List<string>();
+        static int s_title;
 
         /// <summary>Called after each frame.</summary>
         public static void Frame()
@@ -42,6 +47,20 @@ namespace Launcher
                     + ", map rect " + CMap.GetInstance().GetMapRect() + "; role's cell (" + c + "," + r + ") walkable: "
                     + CMapTileManager.GetInstance().IsPassByGridPosition(mapId, c, r));
                 s_cameraAt = Time.time + 1;
+                s_sceneEffects.Clear();
+                foreach (Data.Beans.t_sceneeffectBean fx in ConfigBean.getAllBean<Data.Beans.t_sceneeffectBean>())
+                {
+                    if (row != null && fx.t_map_file_id == row.t_map_file_id) s_sceneEffects.Add(fx.t_name);
+                }
+            }
+            foreach (string name in s_sceneEffects.ToArray())
+            {
+                GameObject fx = GameObject.Find(name);
+                if (fx != null && fx.activeSelf)
+                {
+                    s_sceneEffects.Remove(name);
+                    Debug.Log("[world] scene effect " + name + " shown at " + fx.transform.position);
+                }
             }
             Dictionary<CEntity, string> labels = Labels();
             HashSet<int> present = new HashSet<int>();
@@ -49,6 +68,10 @@ namespace Launcher
             {
                 int id = e.GetEntityID();
                 present.Add(id);
+                if (e.GetState() == CEntity.EEntityState.Coma ? s_inComa.Add(id) : s_inComa.Remove(id))
+                {
+                    Debug.Log("[world] " + e.GetType().Name + " " + id + " \"" + e.GetName() + "\" " + (s_inComa.Contains(id) ? "falls into a coma" : "wakes up"));
+                }
                 if (s_shown.ContainsKey(id)) return false;
                 if (!s_firstSeen.ContainsKey(id))
                 {
@@ -77,6 +100,17 @@ namespace Launcher
                     s_shown.Remove(id);
                     s_firstSeen.Remove(id);
                 }
+            }
+            CRole role = CRole.GetInstance();
+            if (role.GetActivityMgr().GetFirstActivity() is CDashActivity != s_dashing)
+            {
+                s_dashing = !s_dashing;
+                Debug.Log("[world] the role " + (s_dashing ? "dashes from " : "ends its dash at ") + role.GetPosition());
+            }
+            if (role.GetCurrentTitiel() != s_title)
+            {
+                s_title = role.GetCurrentTitiel();
+                Debug.Log("[world] the role wears title " + s_title + " (titles " + role.GetTitiels().Count + ")");
             }
             if (s_cameraAt > 0 && Time.time >= s_cameraAt && Camera.main != null)
             {

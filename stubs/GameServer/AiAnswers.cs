@@ -286,7 +286,7 @@ namespace GameServer
 
         // ---- bag ----
 
-        static void AddItem(GameSession session, int itemId, int count)
+        internal static void AddItem(GameSession session, int itemId, int count)
         {
             int now;
             lock (s_bags)

@@ -6,17 +6,20 @@
 //   defence, at least 1 → RES_USE_EFFECT; an effect's t_buff (t_buff) is added for t_buff_during ms
 //   (RES_PLAYER_ADDBUFF), ticks -t_buff_value HP every t_buff_gap ms (NET_ResBuffChangeBlood) and is
 //   removed at its end (RES_PLAYER_REMOVEBUF). A monster that is hit bites back with its own t_skill every
-//   t_trigger ms while its attacker stays within t_pursue_range.
-// - HP 0: RES_DEAD; a monster's t_drop row (keyed by the monster id; t_item_id "item+count;…") drops goods
-//   owned by the killer beside the corpse on the killer's side; the corpse leaves the screen after
-//   t_corpse_disappear_time ms.
-// - REQ_NORMAL_REVIVE / REQ_IN_PLACE_REVIVE: a dead role gets full HP (ResSetProperty) and RES_REVIVE.
+//   t_trigger ms while its attacker stays within t_pursue_range (not while in a coma).
+// - A buff of t_buff_type 3 stuns: RES_COMA ("t_buff_during+t_buff_value action+t_buff_addEffect effect") and
+//   RES_CHANGE_MARK adding the Attack and Move marks, which it takes off again at its end.
+// - HP 0: RES_DEAD; a monster killed by a role gives it exp (RoleAnswers); a monster's t_drop row (keyed by
+//   the monster id; t_item_id "item+count;…") drops goods owned by the killer beside the corpse on the killer's
+//   side; the corpse leaves the screen after t_corpse_disappear_time ms.
+// - REQ_NORMAL_REVIVE / REQ_IN_PLACE_REVIVE: a dead role gets full HP (ServerWorld.ChangeHp, the change as the
+//   client applies it) and RES_REVIVE.
 // - REQ_PICKUP_GOODS: goods of the role (or of anyone) within PickRange → ResPickupItem, the goods leave
 //   the screen; a currency item (t_item -1 gold, -2 money, -4 bound money) adds its count and sends
-//   ResCurrencyChanged with the new total.
+//   ResCurrencyChanged with the new total; any other item goes into the bag (AiAnswers, as gathering's).
 // - ReqSetPkMode → RES_PKMODE.
 // The handlers read the RES_* battle messages as binary (BinaryStreamReader), so those go as type 1
-// frames in the order the handlers read them; ResPickupItem, ResCurrencyChanged, ResSetProperty are protobuf.
+// frames in the order the handlers read them; ResPickupItem and ResCurrencyChanged are protobuf.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -38,7 +41,8 @@ namespace GameServer
         public const int RES_BUFF_CHANGE_BLOOD = (int)Message.ResBuffChangeBlood.MsgID.eMsgID;
         public const int RES_PICKUP_ITEM = (int)Message.ResPickupItem.MsgID.eMsgID;
         public const int RES_CURRENCY_CHANGED = (int)Message.ResCurrencyChanged.MsgID.eMsgID;
-        public const int RES_SET_PROPERTY = (int)Message.ResSetProperty.MsgID.eMsgID;
+        public const int RES_COMA = (int)Message.ResComa.MsgID.eMsgID;
+        public const int RES_CHANGE_MARK = (int)Message.ResChangeMrak.MsgID.eMsgID;
 
         /// <summary>Currencies a role starts with, as GameTcpServer.PlayerInfo sends them: gold 1000, diamond 0, bound diamond 100.</summary>
         static readonly int[,] START_PURSE = { { -1, 1000 }, { -2, 0 }, { -4, 100 } };
@@ -60,7 +64,10 @@ namespace GameServer
         readonly Dictionary<int, int> m_fightBack = new Dictionary<int, int>();
         /// <summary>"entity id:buff id" → how many times it was added (the latest one ticks).</summary>
         readonly Dictionary<string, int> m_buffGen = new Dictionary<string, int>();
+        /// <summary>Entity id → until when (UTC ticks) it is in a coma.</summary>
+        readonly Dictionary<int, long> m_comaUntil = new Dictionary<int, long>();
         readonly List<Timer> m_timers = new List<Timer>();
+        readonly RoleAnswers m_roles;
 
         public static void Register(GameTcpServer server)
         {
@@ -71,6 +78,7 @@ namespace GameServer
         {
             m_server = server;
             m_world = server.World;
+            m_roles = new RoleAnswers(server);
             string bundles = Path.Combine(server.ContentFolder, "bundles");
             foreach (t_skillBean row in GameTcpServer.ReadTable<t_skillBean>(bundles, "t_skillBean", (b, d) => b.LoadData(d))) m_skills[row.t_skill_id] = row;
             foreach (t_skill_effectBean row in GameTcpServer.ReadTable<t_skill_effectBean>(bundles, "t_skill_effectBean", (b, d) => b.LoadData(d))) m_effects[row.t_skill_effect_id] = row;
@@ -155,6 +163,10 @@ namespace GameServer
                 GameTcpServer.Log("combat: currency " + item.Key + " of " + role.Name + " is now " + total);
                 session.Send(RES_CURRENCY_CHANGED, new Message.ResCurrencyChanged { Currency = item.Key, value = total });
             }
+            else
+            {
+                AiAnswers.AddItem(session, item.Key, item.Value);
+            }
         }
 
         void Revive(GameSession session, int msgId, byte[] body)
@@ -167,11 +179,8 @@ namespace GameServer
                 GameTcpServer.Log("combat: revive of " + req.entityId + " refused: " + (role == null || role.Id != req.entityId ? "not the role" : "alive"));
                 return;
             }
-            role.Hp = role.MaxHp;
+            m_world.ChangeHp(role, role.MaxHp - role.Hp);
             GameTcpServer.Log("combat: " + role.Name + " revives (" + (msgId == (int)Message.ReqReviveNormal.MsgID.eMsgID ? "normal" : "in place") + ") with " + role.Hp + " HP");
-            Message.ResSetProperty hp = new Message.ResSetProperty();
-            hp.properties.Add(new Message.Property { type = 16, valueType = 1, value = role.Hp });   // CURRENT_HP, BASE
-            session.Send(RES_SET_PROPERTY, hp);
             m_world.SendToMap(role.MapId, RES_REVIVE, TYPE_BINARY, Binary(w => w.Write(role.Id)), null);
         }
 
@@ -273,6 +282,10 @@ namespace GameServer
             Func<bool> current = () => { lock (m_lock) return m_buffGen[key] == generation && m_world.Get(target.Id) != null; };
             GameTcpServer.Log("combat: buff " + buff.t_buff_id + " (" + buff.t_buff_name + ") on " + target + " for " + buff.t_buff_during + " ms");
             m_world.SendToMap(target.MapId, RES_ADD_BUFF, TYPE_BINARY, Binary(w => { w.Write(buff.t_buff_id); w.Write(target.Id); w.Write(buff.t_buff_during); }), null);
+            if (buff.t_buff_type == 3)
+            {
+                Coma(target, buff);
+            }
             float tick;
             float.TryParse((buff.t_buff_value ?? "").Split('+')[0], System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out tick);
             int ticks = buff.t_buff_gap > 0 && tick != 0 ? buff.t_buff_during / buff.t_buff_gap : 0;
@@ -300,6 +313,44 @@ namespace GameServer
                 if (i < ticks) next(i + 1); else end();
             });
             if (ticks > 0) next(1); else Later(buff.t_buff_during, end);
+        }
+
+        /// <summary>A stun: the target is in a coma for the buff's time, its Attack and Move marks on meanwhile.</summary>
+        void Coma(ServerEntity target, t_buffBean buff)
+        {
+            long until = DateTime.UtcNow.AddMilliseconds(buff.t_buff_during).Ticks;
+            lock (m_lock)
+            {
+                m_comaUntil[target.Id] = until;
+            }
+            GameTcpServer.Log("combat: " + target + " is in a coma for " + buff.t_buff_during + " ms");
+            m_world.SendToMap(target.MapId, RES_COMA, TYPE_BINARY, Binary(w =>
+            {
+                w.Write(target.Id);
+                WriteString(w, buff.t_buff_during + "+" + buff.t_buff_value + "+" + buff.t_buff_addEffect);
+            }), null);
+            // isAdd 0 adds, 1 removes; the marks: Attack (2), Move (3)
+            Action<short> marks = isAdd => m_world.SendToMap(target.MapId, RES_CHANGE_MARK, TYPE_BINARY,
+                Binary(w => { w.Write(target.Id); w.Write(isAdd); w.Write((short)2); w.Write((short)2); w.Write((short)3); }), null);
+            marks(0);
+            Later(buff.t_buff_during, () =>
+            {
+                lock (m_lock)
+                {
+                    if (m_comaUntil[target.Id] != until) return;   // a later stun goes on
+                }
+                GameTcpServer.Log("combat: " + target.Id + " wakes from its coma");
+                marks(1);
+            });
+        }
+
+        bool InComa(ServerEntity e)
+        {
+            long until;
+            lock (m_lock)
+            {
+                return m_comaUntil.TryGetValue(e.Id, out until) && DateTime.UtcNow.Ticks < until;
+            }
         }
 
         /// <summary>The monster bites its attacker with its first skill every t_trigger ms while both live and stay close.</summary>
@@ -334,7 +385,7 @@ namespace GameServer
                         return;
                     }
                 }
-                if (Distance(monster, enemy) <= skill.t_distance / 100f + 1f)
+                if (Distance(monster, enemy) <= skill.t_distance / 100f + 1f && !InComa(monster))
                 {
                     Cast(monster, enemy, skill, null, null);
                 }
@@ -354,6 +405,12 @@ namespace GameServer
             if (dead.Kind != EntityKind.Monster)
             {
                 return;
+            }
+            t_monsterBean row;
+            m_world.Monsters.TryGetValue(dead.TemplateId, out row);
+            if (row != null && killer.Session != null)
+            {
+                m_roles.AddExp(killer.Session, killer, row.t_experience_value);
             }
             t_dropBean drop;
             if (m_drops.TryGetValue(dead.TemplateId, out drop))
@@ -380,8 +437,6 @@ namespace GameServer
                     GameTcpServer.Log("combat: " + dead.Name + " drops item " + itemId + " x" + count + " (goods " + goods.Id + ")");
                 }
             }
-            t_monsterBean row;
-            m_world.Monsters.TryGetValue(dead.TemplateId, out row);
             Later(row != null ? row.t_corpse_disappear_time : 3000, () => m_world.Remove(dead.Id));
         }
 

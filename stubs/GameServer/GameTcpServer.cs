@@ -252,24 +252,25 @@ namespace GameServer
         }
 
         /// <summary>
-        /// Log-in: a new role in the first map of t_map at its start point. Answers main.lua with
+        /// Log-in: the account's role (new, or as it was left) in the first map of t_map at its start point. Answers main.lua with
         /// RES_LOGIN, then the client's C# side with ResPlayerInfo and ResPlayerEnterMap.
         /// </summary>
         void AnswerLogin(GameSession session, int msgId, byte[] body)
         {
             LoginRequest req = Deserialize<LoginRequest>(body);
             string account = string.IsNullOrEmpty(req.account) ? "guest" : req.account;
-            PlayerRecord role = new PlayerRecord();
             int hash = 0;
             foreach (char c in account)
             {
                 hash = (hash * 31 + c) & 0xFFFF;
             }
-            role.roleId = (100000 + hash).ToString();
-            role.nickname = account;
-            role.level = 1;
-            role.transferLevel = 0;
-            role.profession = 1;
+            PlayerRecord role;
+            lock (m_records)
+            {
+                // A role logging in again keeps its level, exp and titles.
+                string roleId = (100000 + hash).ToString();
+                if (!m_records.TryGetValue(roleId, out role)) m_records[roleId] = role = new PlayerRecord { roleId = roleId, nickname = account };
+            }
             role.entityId = NewEntityId();
             role.mapId = StartMap != null ? StartMap.t_mapId : 1;
             role.position = ParseVector(StartMap != null ? StartMap.t_start_point : null);
@@ -294,6 +295,9 @@ namespace GameServer
             return enter;
         }
 
+        /// <summary>Every role that logged in, by role id.</summary>
+        readonly Dictionary<string, PlayerRecord> m_records = new Dictionary<string, PlayerRecord>();
+
         Message.ResPlayerInfo PlayerInfo(PlayerRecord role)
         {
             t_playerBean row;
@@ -306,14 +310,16 @@ namespace GameServer
             info.nickname = role.nickname;
             info.level = role.level;
             info.transferLevel = role.transferLevel;
-            info.fightPower = 100;
+            info.fightPower = RoleAnswers.FightPower(row);
             info.gold = 1000;
             info.diamond = 0;
             info.bindDiamond = 100;
             info.speed = 400;
             info.serverTime = DateTimeOffset.UtcNow.ToUnixTimeMilliseconds();
             // The saved role as CRole.InitInstance reads it.
-            info.data = "{\"exp\":0,\"goodEvil\":0,\"cultivation\":0,\"expToCultivationTimes\":0,\"pkMode\":0,\"goodEvilState\":0,"
+            List<string> titles = role.titles.ConvertAll(t => "{\"key\":" + t + ",\"value\":{\"id\":" + t + ",\"pastTime\":\"-1\"}}");
+            info.data = "{\"exp\":" + role.exp + ",\"goodEvil\":0,\"cultivation\":0,\"expToCultivationTimes\":0,\"pkMode\":0,\"goodEvilState\":0,"
+                + "\"title\":{\"current\":" + role.title + ",\"titles\":[" + string.Join(",", titles) + "]},"
                 + "\"attacker\":{\"skillMgr\":{\"skillManager\":[{\"key\":\"1001\"},{\"key\":\"1002\"}],\"skillExp\":0},"
                 + "\"defender\":{\"camp\":1,\"currentHp\":" + maxHp + ",\"Entity\":{\"activityManager\":[]}}},"
                 + "\"createTime\":\"" + info.serverTime + "\"}";
@@ -350,9 +356,13 @@ namespace GameServer
     {
         public string roleId;
         public string nickname;
-        public int level;
+        public int level = 1;
         public int transferLevel;
-        public int profession;
+        public int profession = 1;
+        /// <summary>Exp gained within the level; the titles gained and the one worn (0: none).</summary>
+        public int exp;
+        public List<int> titles = new List<int>();
+        public int title;
         public int entityId;
         public int mapId;
         public Message.KVector3 position;

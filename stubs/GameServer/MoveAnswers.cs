@@ -7,15 +7,19 @@
 //   the new screen list move it, ResTransforResult (1011107) ends it; refused otherwise (result false);
 // - ReqFly (1011207): a flight from a fly-board (t_fly row of the board) goes to the others on the map as ResFly
 //   (1911114) of the role with the flown path;
+// - ReqDart (1032107): a dash (a t_teleport skill) puts the role at its end and goes to the others on the map as
+//   the dash message (1921101) of the role;
 // - a monster patrol (StartPatrol, from the server program): every PatrolInterval the first live monster on each map with players walks to a point
 //   3 units off and back on the next round, at its speed (t_monster t_speed, hundredths of a unit a second),
 //   shown as ResStartMove and, once there, ResStopMove.
 // The map's moving messages are raw binary frames (type 1) read through BinaryStreamReader, little-endian:
 //   ResStartMove int32 entity id, int32 count, count x (float x, y, z); ResStopMove int32 entity id, float x, y, z
 //   (stop), float x, y, z (direction); ResFly int32 entity id, int32 t_fly id, int32 count, count x (x, y, z);
-//   ResAddTransfor int32 entity id, int32 show effect (1).
+//   ResAddTransfor int32 entity id, int32 show effect (1); the dash int32 entity id, string
+//   "skill_x,y,z (start)_x,y,z (end)_time left" (CDashCmd).
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Threading;
 using Data.Beans;
 using static GameServer.GameTcpServer;
@@ -28,11 +32,13 @@ namespace GameServer
         public const int REQ_STOP_MOVE = (int)Message.ReqStopMove.MsgID.eMsgID;
         public const int REQ_DOOR_TO = (int)Message.ReqUseTransfroGate.MsgID.eMsgID;
         public const int REQ_FLY = (int)Message.ReqFly.MsgID.eMsgID;
+        public const int REQ_DART = (int)Message.ReqDart.MsgID.eMsgID;
         public const int RES_START_MOVE = (int)Message.ResStartMove.MsgID.eMsgID;
         public const int RES_STOP_MOVE = (int)Message.ResStopMove.MsgID.eMsgID;
         public const int RES_TRANSFOR_RESULT = (int)Message.ResTransforResult.MsgID.eMsgID;
         public const int RES_FLY = 1911114;            // Tower.EEventID.ResFly
         public const int RES_ADD_TRANSFOR = 1911116;   // Tower.EEventID.ResAddTransfor
+        public const int RES_DASH = 1921101;           // Tower.EEventID.RES_DASH
 
         public static int PatrolInterval = 6000;
         /// <summary>How near the gate the role must be: the client asks at t_global 10035 (2 units), a little slack for the last step.</summary>
@@ -46,6 +52,7 @@ namespace GameServer
             server.Answers[REQ_STOP_MOVE] = StopMove;
             server.Answers[REQ_DOOR_TO] = DoorTo;
             server.Answers[REQ_FLY] = Fly;
+            server.Answers[REQ_DART] = Dash;
         }
 
         /// <summary>Starts the monster patrol (the server program does; servers inside tests go without it).</summary>
@@ -156,6 +163,30 @@ namespace GameServer
                     w.Write(v.x); w.Write(v.y); w.Write(v.z);
                 }
             }), session);
+        }
+
+        static void Dash(GameSession session, int msgId, byte[] body)
+        {
+            ServerWorld world = session.Server.World;
+            ServerEntity role = world.RoleOf(session);
+            Message.ReqDart req = GameTcpServer.Deserialize<Message.ReqDart>(body);
+            if (role == null || req.startPos == null || req.endPos == null)
+            {
+                GameTcpServer.Log("move: dash refused (" + (role == null ? "no role" : "no start or end") + ")");
+                return;
+            }
+            GameTcpServer.Log("move: dash " + role.Id + " (skill " + req.skillId + ") from " + Text(req.startPos) + " to " + Text(req.endPos));
+            world.Move(role.Id, req.endPos.x, req.endPos.y, req.endPos.z);
+            world.SendToMap(role.MapId, RES_DASH, TYPE_BINARY, Binary(w =>
+            {
+                w.Write(role.Id);
+                WriteString(w, req.skillId + "_" + Point(req.startPos) + "_" + Point(req.endPos) + "_0");
+            }), session);
+        }
+
+        static string Point(Message.KVector3 v)
+        {
+            return string.Join(",", new[] { v.x, v.y, v.z }.Select(f => f.ToString("R", System.Globalization.CultureInfo.InvariantCulture)));
         }
 
         /// <summary>One patrol round: on each map with players, its first live monster walks out or back.</summary>

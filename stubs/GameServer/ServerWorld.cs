@@ -55,6 +55,8 @@ namespace GameServer
         public string RoleId = "";
         public int Profession = 1;
         public int TransferLevel;
+        /// <summary>The title worn (0: none).</summary>
+        public int Title;
         /// <summary>The session whose role this is (players only; null for others).</summary>
         public GameSession Session;
         // goods: dropper entity id and the role ids allowed to pick it up (empty = anyone)
@@ -168,6 +170,14 @@ namespace GameServer
 
         // ---- changes ----
 
+        /// <summary>Changes an entity's HP by change and tells its map (1911103, Tower.EEventID.ResChangeProperty: entity,
+        /// target kind, one property: CURRENT_HP (16), BASE (1), the change), as the client applies HP changes.</summary>
+        public void ChangeHp(ServerEntity e, float change)
+        {
+            e.Hp += change;
+            SendToMap(e.MapId, 1911103, GameTcpServer.TYPE_BINARY, GameTcpServer.Binary(w => { w.Write(e.Id); w.Write(0); w.Write((short)1); w.Write(16); w.Write(1); w.Write(change); }));
+        }
+
         /// <summary>Puts the entity on its map (a new id if it has none) and shows it to the sessions there.</summary>
         public ServerEntity Add(ServerEntity e)
         {
@@ -222,7 +232,7 @@ namespace GameServer
             ServerEntity role = new ServerEntity
             {
                 Id = p.entityId, Kind = EntityKind.Player, MapId = p.mapId, Name = p.nickname, RoleId = p.roleId,
-                Profession = p.profession, Level = p.level, TransferLevel = p.transferLevel, Session = session,
+                Profession = p.profession, Level = p.level, TransferLevel = p.transferLevel, Title = p.title, Session = session,
                 X = p.position.x, Y = p.position.y, Z = p.position.z, Camp = 1, Speed = 400,
             };
             if (p.direction != null) { role.DirX = p.direction.x; role.DirY = p.direction.y; role.DirZ = p.direction.z; }
@@ -369,7 +379,7 @@ namespace GameServer
                     w.Write((short)0);                                // owns a boss
                     w.Write(-1L);                                     // guild id
                     WriteString(w, "");                               // guild name
-                    w.Write(0); w.Write(0); w.Write(0); w.Write(0);   // title, pet, vip, guild job
+                    w.Write(e.Title); w.Write(0); w.Write(0); w.Write(0);   // title, pet, vip, guild job
                     w.Write(100);                                     // fight power
                     w.Write(0);                                       // magic show
                     w.Write((short)0);                                // equips

@@ -49,7 +49,7 @@ namespace GameServer
             }
             else if (mapId == 2)
             {
-                world.Add(world.NewMonster(1003, 2, 20, 20));
+                world.Add(world.NewMonster(1003, 2, 14, 14));
                 world.Add(world.NewGate(5002));
             }
         }

@@ -73,7 +73,8 @@ public class CombatTests : IClassFixture<CombatGame>
     [Fact]
     public void ABurnBuffTicksUntilItsEndAndThenTheHpStays()
     {
-        // 1002 hits the bandit (1200 HP) and adds buff 1001 (t_buff_during 3000, t_buff_gap 1000, t_buff_value 50).
+        // 1002 hits the bandit (1200 HP) and adds buff 1001 (t_buff_during 3000, t_buff_gap 1000, t_buff_value 50), and
+        // its 2 s stun (buff 1002).
         int bandit = AddMonster(1002, Role().x + 1f, Role().z);
         Run(() => CEntityManager.GetInstance().GetEntity(bandit) != null, 10);
         CDefender target = (CDefender)CEntityManager.GetInstance().GetEntity(bandit);
@@ -85,7 +86,7 @@ public class CombatTests : IClassFixture<CombatGame>
             if (hp.Count == 0 || hp[hp.Count - 1] != now) hp.Add(now);
         }, this);
         bool removed = false;
-        target.GetEventDispatcher().AddEventListener(EEventID.RemoveBuff_Event, p => removed = true, this);
+        target.GetEventDispatcher().AddEventListener(EEventID.RemoveBuff_Event, p => removed |= ((StaticParam.CBuffEventParam)p).m_buffId == 1001, this);
         CPlayerInput.GetInstance().SetTarget(bandit);
         Run(() => Ready("1002"), 8);
 
@@ -197,10 +198,13 @@ public class CombatGame : IDisposable
     }
 
     // What a program run leaves in process-wide singletons that outlive Player.Reset: its server list (a later run
-    // would connect to that port before its own list arrives) and the selection rings, which the player input keeps
-    // too (their objects are gone).
+    // would connect to that port before its own list arrives), the selection rings, which the player input keeps
+    // too (their objects are gone), and the map grids (a test may have put its own in place of map 1's).
     static void ForgetRun()
     {
+        ((System.Collections.IDictionary)typeof(CMapTileManager).GetField("m_mapIdTMapGrid", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+            .GetValue(CMapTileManager.GetInstance())).Clear();
+        ResManager.Singleton.GCByName("mapgrid_01.bytes", false, false);
         typeof(ServerList).GetField("instance", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).SetValue(null, null);
         typeof(CPlayerInput).GetField("m_instance", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).SetValue(null, null);
         typeof(CRole).Assembly.GetType("Tower.CSelectEffectMgr").GetField("m_instance", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).SetValue(null, null);

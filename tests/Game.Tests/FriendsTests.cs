@@ -176,7 +176,7 @@ public class FriendsTests : IDisposable
 
     // The other player's client: logs in on its own socket and keeps every frame it gets
     // (frame: int32 length = 5 + body, int32 id, byte type, body; little-endian).
-    class Other
+    internal class Other
     {
         readonly TcpClient client = new TcpClient();
         readonly List<KeyValuePair<int, byte[]>> frames = new List<KeyValuePair<int, byte[]>>();
@@ -207,9 +207,15 @@ public class FriendsTests : IDisposable
 
         T WaitFor<T>(int id)
         {
+            return GameTcpServer.Deserialize<T>(WaitForBody(id));
+        }
+
+        /// <summary>The body of the first frame with this id (binary frames too).</summary>
+        public byte[] WaitForBody(int id)
+        {
             byte[] body = null;
             NetworkTests.Wait(() => { lock (frames) body = frames.Where(f => f.Key == id).Select(f => f.Value).FirstOrDefault(); return body != null; });
-            return GameTcpServer.Deserialize<T>(body);
+            return body;
         }
 
         public void Close()

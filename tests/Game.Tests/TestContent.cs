@@ -52,7 +52,15 @@ static class TestContent
         UnityEngine.Player.Reset();
         UnityEngine.Player.Init(content, persistent);
         typeof(WindowManager).GetField("mSingleton", System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.NonPublic).SetValue(null, null);
-        // Likewise the login-history server EntityToLuaTools picked per account (an earlier run's download server).
+        // Likewise LuaBrigde (it holds an earlier run's Lua table), SceneEffects (the map it loaded effects for),
+        // ChatService (its channel cool-downs, which a second start adds again and throws on) and the login-history
+        // server EntityToLuaTools picked per account (an earlier run's download server).
+        foreach (Type single in new[] { typeof(Tower.LuaBrigde), typeof(SceneEffects), typeof(Tower.ChatService) })
+        {
+            System.Reflection.FieldInfo field = single.GetField("m_instance", System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.NonPublic)
+                ?? single.GetField("instance", System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.NonPublic);
+            field.SetValue(null, null);
+        }
         ((System.Collections.IDictionary)typeof(EntityToLuaTools).GetField("loginMsg", System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.NonPublic).GetValue(null)).Clear();
         new UnityEngine.GameObject("GameLauncher").AddComponent<GameLauncher>();
     }
