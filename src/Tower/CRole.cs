@@ -591,6 +591,7 @@ namespace Tower
                         }
                         if (CanTriggerDash(skillbean, selectEntity.GetEntityID()))
                         {
+                            m_lastTriggerDash = Time.realtimeSinceStartup;
                             CActivity first = _BuildDashActivity(skillID, selectEntity.GetPosition());
                             CActivity second = _BuildUseSkillActivity(skillID, selectEntity);
                             // The dash runs first and the skill activity is queued after it.

@@ -53,7 +53,7 @@ public class ProgressTests : IClassFixture<CombatGame>
     }
 
     [Fact]
-    public void ADashToAFarTargetMovesTheRoleAndReachesTheOthersOnTheMap()
+    public void ADashToAFarTargetMovesTheRoleAndReachesTheOthersOnTheMap_ThenWaitsItsCoolDown()
     {
         FriendsTests.Other other = new FriendsTests.Other(server.Port, "watcher");
         try
@@ -70,6 +70,10 @@ public class ProgressTests : IClassFixture<CombatGame>
             Assert.Equal(CRole.GetInstance().GetEntityID(), BitConverter.ToInt32(dash, 0));
             Assert.StartsWith("1002_", System.Text.Encoding.UTF8.GetString(dash, 6, BitConverter.ToInt16(dash, 4)));
             Assert.True(server.World.Get(CRole.GetInstance().GetEntityID()).X > from.x + 2f);
+
+            // Within its cool-down (t_teleport_behavior: 3 s) no dash starts, even to a target in reach.
+            int wolf2 = Add(1001, -5f).Id;
+            Assert.False(CRole.GetInstance().CanTriggerDash(ConfigBean.getBean<Data.Beans.t_skillBean, string>("1002"), wolf2));
         }
         finally
         {
