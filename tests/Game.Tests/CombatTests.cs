@@ -136,14 +136,16 @@ public class CombatTests : IClassFixture<CombatGame>
         }
     }
 
-    internal static void Run(Func<bool> done, float seconds)
+    // Frames until done; with sleepMs 50 at the wall clock's pace (GameManagerInCS runs the entities on it: frames
+    // faster than it carry their time over, so a short state could start and end within one step).
+    internal static void Run(Func<bool> done, float seconds, int sleepMs = 10)
     {
         DateTime limit = DateTime.Now.AddSeconds(seconds);
         while (!done())
         {
             Assert.True(DateTime.Now < limit && !Player.HasQuit, "timed out; the log's end:\n" + CombatGame.LogEnd());
             Player.Frame(0.05f);
-            Thread.Sleep(10);
+            Thread.Sleep(sleepMs);
         }
     }
 }

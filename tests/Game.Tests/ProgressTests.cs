@@ -46,10 +46,10 @@ public class ProgressTests : IClassFixture<CombatGame>
         Func<CEntity> bandit = () => CEntityManager.GetInstance().GetEntity(id);
         Cast("1002", id);
 
-        InRealTime(() => bandit().GetState() == CEntity.EEntityState.Coma, 5);
+        CombatTests.Run(() => bandit().GetState() == CEntity.EEntityState.Coma, 5, 50);
         Assert.False(bandit().GetMarkMgr().IsNoMark(EMark.Move));
         Assert.False(bandit().GetMarkMgr().IsNoMark(EMark.Attack));
-        InRealTime(() => bandit().GetState() != CEntity.EEntityState.Coma && bandit().GetMarkMgr().IsNoMark(EMark.Move), 5);
+        CombatTests.Run(() => bandit().GetState() != CEntity.EEntityState.Coma && bandit().GetMarkMgr().IsNoMark(EMark.Move), 5, 50);
     }
 
     [Fact]
@@ -123,19 +123,6 @@ public class ProgressTests : IClassFixture<CombatGame>
         ServerEntity e = server.World.Add(server.World.NewMonster(monster, CMap.GetInstance().GetMapID(), at.x + east, at.z));
         CombatTests.Run(() => CEntityManager.GetInstance().GetEntity(e.Id) != null, 10);
         return e;
-    }
-
-    // Frames at the wall clock's pace (GameManagerInCS runs the entities on it: frames faster than it carry their
-    // time over, so a 2 s coma could start and end within one step) until done.
-    static void InRealTime(Func<bool> done, float seconds)
-    {
-        DateTime limit = DateTime.Now.AddSeconds(seconds);
-        while (!done())
-        {
-            Assert.True(DateTime.Now < limit, "timed out; the log's end:\n" + CombatGame.LogEnd());
-            Player.Frame(0.05f);
-            System.Threading.Thread.Sleep(50);
-        }
     }
 
     static void Cast(string skill, int target)

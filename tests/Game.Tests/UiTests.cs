@@ -37,7 +37,7 @@ public class UiTests : IDisposable
         try { Directory.Delete(persistent, true); } catch (IOException) { }
     }
 
-    static void Click(GameObject go, GameObject enter = null)
+    internal static void Click(GameObject go, GameObject enter = null)
     {
         PointerEventData data = new PointerEventData(EventSystem.current);
         data.pointerPress = go;

@@ -136,13 +136,11 @@ public class WindowTests : IClassFixture<CombatGame>, IDisposable
 
     static void Click(Transform control)
     {
-        Pointer(control, ExecuteEvents.pointerClickHandler);
+        UiTests.Click(control.gameObject);
     }
 
     static void Pointer<T>(Transform control, ExecuteEvents.EventFunction<T> handler) where T : IEventSystemHandler
     {
-        PointerEventData data = new PointerEventData(EventSystem.current);
-        data.pointerPress = data.pointerEnter = control.gameObject;
-        ExecuteEvents.Execute(control.gameObject, data, handler);
+        ExecuteEvents.Execute(control.gameObject, new PointerEventData(EventSystem.current), handler);
     }
 }
