@@ -323,19 +323,25 @@ namespace GameServer
                 + "\"attacker\":{\"skillMgr\":{\"skillManager\":[{\"key\":\"1001\"},{\"key\":\"1002\"}],\"skillExp\":0},"
                 + "\"defender\":{\"camp\":1,\"currentHp\":" + maxHp + ",\"Entity\":{\"activityManager\":[]}}},"
                 + "\"createTime\":\"" + info.serverTime + "\"}";
-            // CDefender.EPropertyType values with EPropertyFlag.BASE (1).
-            AddProperty(info, 15, maxHp);
-            AddProperty(info, 16, maxHp);
-            AddProperty(info, 109, row != null ? row.t_attack_down : 48);
-            AddProperty(info, 110, row != null ? row.t_attack_up : 70);
-            AddProperty(info, 9, row != null ? row.t_def_down : 24);
-            AddProperty(info, 10, row != null ? row.t_def_up : 35);
+            AddLevelProperties(info.properties, row);
+            AddProperty(info.properties, 16, maxHp);   // CURRENT_HP: full
             return info;
         }
 
-        static void AddProperty(Message.ResPlayerInfo info, int type, float value)
+        /// <summary>A level's HP and attack / defence (t_player row, defaults without one) as the client sets them.</summary>
+        public static void AddLevelProperties(List<Message.Property> to, t_playerBean row)
         {
-            info.properties.Add(new Message.Property { type = type, valueType = 1, value = value });
+            AddProperty(to, 15, row != null ? row.t_maxhp : 1200);
+            AddProperty(to, 109, row != null ? row.t_attack_down : 48);
+            AddProperty(to, 110, row != null ? row.t_attack_up : 70);
+            AddProperty(to, 9, row != null ? row.t_def_down : 24);
+            AddProperty(to, 10, row != null ? row.t_def_up : 35);
+        }
+
+        // A CDefender.EPropertyType value with EPropertyFlag.BASE (1).
+        static void AddProperty(List<Message.Property> to, int type, float value)
+        {
+            to.Add(new Message.Property { type = type, valueType = 1, value = value });
         }
 
         /// <summary>"x,y,z" → Message.KVector3 (zero for missing parts).</summary>

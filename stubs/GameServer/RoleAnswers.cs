@@ -55,11 +55,7 @@ namespace GameServer
                     role.MaxHp = next.t_maxhp;
                     session.Send((int)Message.ResLevelUp.MsgID.eMsgID, new Message.ResLevelUp { level = p.level, exp = -row.t_exp });
                     Message.ResSetProperty props = new Message.ResSetProperty();
-                    foreach (float[] tv in new[] { new float[] { 15, next.t_maxhp }, new float[] { 109, next.t_attack_down },
-                        new float[] { 110, next.t_attack_up }, new float[] { 9, next.t_def_down }, new float[] { 10, next.t_def_up } })
-                    {
-                        props.properties.Add(new Message.Property { type = (int)tv[0], valueType = 1, value = tv[1] });
-                    }
+                    AddLevelProperties(props.properties, next);
                     session.Send((int)Message.ResSetProperty.MsgID.eMsgID, props);
                     session.Send((int)Message.ResFightPower.MsgID.eMsgID, new Message.ResFightPower { fightPower = FightPower(next) - FightPower(row) });
                     m_server.World.ChangeHp(role, role.MaxHp - role.Hp);
