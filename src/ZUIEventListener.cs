@@ -3,7 +3,7 @@ using UnityEngine;
 using UnityEngine.EventSystems;
 
 /// <summary>
-/// Base of the per-event listener components (ZUIClickListener, ZUIDownListener): one component
+/// Base of the per-event listener components (ZUIClickListener, ZUIDownListener, ZUIUpListener): one component
 /// per event type on a GameObject, holding the callbacks that its handler passes to sendEvent. The
 /// statics are what UIExtension's GameObject extensions call; they find (or add) the listener for
 /// an event type. Killing a listener disables it (the event system skips disabled components) or
@@ -44,6 +44,8 @@ public abstract class ZUIEventListener : MonoBehaviour
                 return typeof(ZUIClickListener);
             case ZUIEventType.Down:
                 return typeof(ZUIDownListener);
+            case ZUIEventType.Up:
+                return typeof(ZUIUpListener);
         }
         return null;
     }

@@ -2,8 +2,9 @@
 // game's C#) has opened them, it uses their controls as a player would (pointer events through ExecuteEvents,
 // text typed into their input fields):
 //   the chat window: send with an empty line (refused), then an emoticon and a line typed and sent; when the line
-//   comes back, what its rich text shows (labels with their colours, images); the voice button held for 2 s (a
-//   voice message recorded on the silent microphone and sent); when it comes back, a tap on it plays it; close;
+//   comes back, what its rich text shows (labels with their colours, images); the voice button tapped (refused as
+//   too short), then held for 2 s (a voice message recorded on the silent microphone and sent); when it comes
+//   back, a tap on it plays it; close;
 //   the friends window: its add button, then in the add-friend window the first recommended player's name
 //   typed and added; the team invite on that friend (its head, then the menu's button);
 //   the apply list: agree on the apply that comes.
@@ -62,16 +63,21 @@ namespace Launcher
                     }
                     break;
                 case 3:
+                case 5:
                     Pointer(t.Find("WindowContent/btnyuyin"), ExecuteEvents.pointerDownHandler);
                     Next(ref s_chat, ref s_chatAt, now, "chat window: voice button pressed");
                     break;
                 case 4:
+                    Pointer(t.Find("WindowContent/btnyuyin"), ExecuteEvents.pointerUpHandler);
+                    Next(ref s_chat, ref s_chatAt, now, "chat window: voice button released after a short tap");
+                    break;
+                case 6:
                     if (now - s_chatAt < 2f) return;
                     s_cells = Views(t, "WindowContent/contentList").Count;
                     Pointer(t.Find("WindowContent/btnyuyin"), ExecuteEvents.pointerUpHandler);
                     Next(ref s_chat, ref s_chatAt, now, "chat window: voice button released");
                     break;
-                case 5:
+                case 7:
                     ChatVoice voice = NewCell<ChatVoice>(t, "WindowContent/contentList");
                     if (voice != null)
                     {
@@ -80,7 +86,7 @@ namespace Launcher
                         Click(voice.ShowObj.transform.Find("btnvoice"));
                     }
                     break;
-                case 6:
+                case 8:
                     if (!YoumeIMManager.GetInstance().GetIsPlaying())
                     {
                         Next(ref s_chat, ref s_chatAt, now, "chat window: the voice message played; close pressed");

@@ -70,12 +70,19 @@ public class WindowTests : IClassFixture<CombatGame>, IDisposable
         Assert.Contains(rich.GetComponentsInChildren<Text>(), l => l.text == "你好" && l.color == new Color(1f, 0f, 1f));
         Assert.Contains(rich.GetComponentsInChildren<ZUIImage>(), i => i.sprite != null && i.sprite.name == "emoji_01");
 
+        // A tap under 1.5 s is refused; a 2 s hold comes back as a 2〃 message.
         before = lines.GetViews().Count;
+        Pointer(t.Find("WindowContent/btnyuyin"), ExecuteEvents.pointerDownHandler);
+        CombatTests.Frames(0.5f);
+        Pointer(t.Find("WindowContent/btnyuyin"), ExecuteEvents.pointerUpHandler);
+        Assert.Contains("main.lua: tip (1) 语音时间过短，发送语音消息失败", log);
         Pointer(t.Find("WindowContent/btnyuyin"), ExecuteEvents.pointerDownHandler);
         CombatTests.Frames(2f);
         Pointer(t.Find("WindowContent/btnyuyin"), ExecuteEvents.pointerUpHandler);
-        CombatTests.Run(() => lines.GetViews().Count > before && lines.GetViews().Last().IsShowing, 10);
+        CombatTests.Run(() => lines.GetViews().Count > before && lines.GetViews().Last().IsShowing, 5);
         ChatVoice voice = Assert.IsType<ChatVoice>(lines.GetViews().Last());
+        Assert.Equal(before + 1, lines.GetViews().Count);
+        Assert.Equal("2〃", voice.ShowObj.transform.Find("btnvoice/texmiaoshu").GetComponent<ZUIText>().text);
         Click(voice.ShowObj.transform.Find("btnvoice"));
         Assert.True(YoumeIMManager.GetInstance().GetIsPlaying());
         CombatTests.Run(() => !YoumeIMManager.GetInstance().GetIsPlaying(), 10);
