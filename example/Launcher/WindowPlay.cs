@@ -5,8 +5,8 @@
 //   comes back, what its rich text shows (labels with their colours, images); the voice button tapped (refused as
 //   too short), then held for 2 s (a voice message recorded on the silent microphone and sent); when it comes
 //   back, a tap on it plays it; close;
-//   the friends window: its add button, then in the add-friend window the first recommended player's name
-//   typed and added; the team invite on that friend (its head, then the menu's button);
+//   the friends window: its add button, then in the add-friend window add with the name empty (refused), and
+//   the first recommended player's name typed and added; the team invite on that friend (its head, then the menu's button);
 //   the apply list: agree on the apply that comes.
 // And what the exp, gold and level tips show. Lines start with "[windows]".
 using System.Collections.Generic;
@@ -111,6 +111,14 @@ namespace Launcher
                     Click(t.Find("WindowContent/Down/btnAdd"));
                     break;
                 case 1:
+                    AddFriendsWnd empty = Object.FindObjectOfType<AddFriendsWnd>();
+                    if (empty != null)
+                    {
+                        Next(ref s_friends, ref s_friendsAt, now, "add-friend window: add pressed with the name empty");
+                        Click(empty.transform.Find("WindowContent/middle/btnpreciseAdd"));
+                    }
+                    break;
+                case 2:
                     AddFriendsWnd add = Object.FindObjectOfType<AddFriendsWnd>();
                     Transform first = add == null ? null : add.transform.Find("WindowContent/imglistDT/imgrecommendDT1");
                     if (first != null && first.gameObject.activeSelf)
@@ -121,7 +129,7 @@ namespace Launcher
                         Click(add.transform.Find("WindowContent/middle/btnpreciseAdd"));
                     }
                     break;
-                case 2:
+                case 3:
                     FriendItem friend = Cell<FriendItem>(t, "WindowContent/friendList");
                     if (friend != null)
                     {
@@ -130,11 +138,11 @@ namespace Launcher
                         Click(friend.ShowObj.transform.Find("imghead"));
                     }
                     break;
-                case 3:
+                case 4:
                     Next(ref s_friends, ref s_friendsAt, now, "friends window: team invite pressed");
                     Click(t.Find("WindowContent/imgdropDown/btnteamInvite"));
                     break;
-                case 4:
+                case 5:
                     ApplyListWnd applies = Object.FindObjectOfType<ApplyListWnd>();
                     ApplyListItem apply = applies == null ? null : Cell<ApplyListItem>(applies.transform, "WindowContent/friendList");
                     if (apply != null)

@@ -101,6 +101,9 @@ public class WindowTests : IClassFixture<CombatGame>, IDisposable
         Transform add = UnityEngine.Object.FindObjectOfType<AddFriendsWnd>().transform;
         Transform first = add.Find("WindowContent/imglistDT/imgrecommendDT1");
         CombatTests.Run(() => first.gameObject.activeSelf, 10);
+        Click(add.Find("WindowContent/middle/btnpreciseAdd"));
+        Assert.Contains("main.lua: tip (1) 搜索条件不能为空", log);
+        CombatTests.Frames(0.2f);   // past the add button's cool-down (100 ms)
         add.Find("WindowContent/middle/inputName").GetComponent<ZUIInputField>().text = first.Find("txtplayerName").GetComponent<ZUIText>().text;
         Click(add.Find("WindowContent/middle/btnpreciseAdd"));
 
