@@ -116,6 +116,7 @@ public class NetworkTests : IDisposable
         int languageId = 0;
         Global.g_eventDispatcher.AddEventListener(EEventID.Logout, p => { logouts++; languageId = ((StaticParam.LogoutParam)p).languageId; }, owner);
 
+        Wait(() => server.Sessions.Any());
         GameSession session = server.Sessions.Single();
         for (int i = 0; i < 2001; i++) session.Send(1001299, GameTcpServer.TYPE_PROTOBUF, new byte[] { 1 });
         Wait(() => MessageHandle.GetInstance().GetQueueLength() > 2000);
