@@ -74,7 +74,7 @@ public class AudioClipConverter
             float[] floatData = new float[audioClip.samples];
 
             audioClip.GetData(floatData, 0);
-            int length = Mathf.CeilToInt(frequency * s_curSecond);
+            int length = Mathf.Min(Mathf.CeilToInt(frequency * s_curSecond), floatData.Length);
             float[] d = new float[length];
             Array.Copy(floatData, d, length);
 
