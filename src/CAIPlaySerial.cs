@@ -30,13 +30,14 @@ public class CAIPlaySerial : CAIBase
                     LuaBrigde.GetInstance().ToggleAllUI(false);
                 }
                 // The AI finishes only when the cutscene manager calls _StopSerial. A missing bean
-                // logs an error but does not set m_finished.
+                // logs an error and finishes the AI at once.
                 CSerialManager.GetInstance().Play(bean.t_name, _StopSerial);
                 
             }
             else
             {
                 Debuger.Err("剧情不存在" + param.m_serialId);
+                m_finished = true;
             }
         }
         else
