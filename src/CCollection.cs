@@ -19,6 +19,7 @@ public class CCollection : CEntity {
         base.FakeCtr(param);
         m_collectionId = 0;
         m_visitCollection = false;
+        m_select = false;
         p = CClassCacheManager.New<CNPCHangPointParam>(null);
         // The configured distance is in hundredths. For example, 300 means 3 units.
         m_distance = ConfigBean.getBean<
