@@ -69,7 +69,7 @@ public class ChatTools
             {
                 continue;
             }
-            sb.AppendFormat("|{0}", bword);
+            sb.AppendFormat("|{0}", Regex.Escape(bword));
         }
 
         if (sb.Length > 0)
