@@ -340,12 +340,13 @@ public class ChatWnd : MonoBehaviour
 
         m_anyuyin.gameObject.SetActive(false);
         
-        // Recordings of 1.5 s or less are cancelled in the IM SDK instead of sent. The return here
-        // skips ResumeChannel at the end, so the talk channel paused in _OnVoiceDown is not
-        // resumed on this path. The same applies to the earlier returns after mFlag is cleared.
+        // Recordings of 1.5 s or less are cancelled in the IM SDK instead of sent, and the talk
+        // channel paused in _OnVoiceDown is resumed. The earlier returns after mFlag is cleared
+        // skip ResumeChannel.
         if (mCostTime <= 1.5f)
         {
             YoumeIMManager.GetInstance().CancleAudioMessage();
+            YoumeTalkService.GetInstance().ResumeChannel();
             string str = "语音时间过短，发送语音消息失败";
             t_languageBean temp = ConfigBean.getBean<t_languageBean>(116248);
             if (temp != null)
@@ -361,6 +362,8 @@ public class ChatWnd : MonoBehaviour
         // 频道判断
         if (!IsChannelChat(m_currentType))
         {
+            YoumeIMManager.GetInstance().CancleAudioMessage();
+            YoumeTalkService.GetInstance().ResumeChannel();
             LuaBrigde.GetInstance().ShowTip(1,m_promptContent);
             return;
         }
@@ -867,9 +870,16 @@ public class ChatWnd : MonoBehaviour
         Vector3 roleVec = CRole.GetInstance().GetPosition();
         string str = ConfigBean.getBean<t_mapBean>(CMap.GetInstance().GetMapID()).t_mapName;
         
-        // Sent on m_currentType unchanged, so All is not mapped to World here, unlike text and
-        // voice.
-        ChatService.GetInstance().ReqSendData((int)m_currentType, 1, 
+        // 频道判断
+        if (!IsChannelChat(m_currentType))
+        {
+            LuaBrigde.GetInstance().ShowTip(1, m_promptContent);
+            return;
+        }
+
+        // As with text and voice, the All tab sends to World.
+        EChannelType type = m_currentType == EChannelType.All ? EChannelType.World : m_currentType;
+        ChatService.GetInstance().ReqSendData((int)type, 1, 
             ChatTools.CreateChatHyperlink(ConfigBean.getBean<t_languageBean>(116020).t_content + str  + "[" + (int)roleVec.x+ "," + (int)roleVec.y+ "," + (int)roleVec.z + "]" ,
             "1" + "+" + CMap.GetInstance().GetMapID() + "+" + roleVec.x + "+" + roleVec.y + "+" + roleVec.z,
             tempStr), null, "-1", string.Empty);
