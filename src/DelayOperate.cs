@@ -30,9 +30,8 @@ public class DelayOperate : MonoBehaviour
 
         foreach (Operate val in OperateArr)
         {
-            // Entries whose spawnDelay is not above 0 are skipped, even when they have a
-            // recycleDelay.
-            if (val.spawnDelay > 0 && val.obj != null)
+            // Entries with neither spawnDelay nor recycleDelay above 0 are skipped.
+            if ((val.spawnDelay > 0 || val.recycleDelay > 0) && val.obj != null)
             {
                 Delay delay = delayObj.AddComponent<Delay>();
                 delay.obj = val.obj;
