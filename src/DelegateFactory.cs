@@ -216,10 +216,12 @@ public static class DelegateFactory
         /// </summary>
         public UnityEngine.Vector3 Call()
         {
-            func.Call();
-			// Call runs the function and then reads its first result as a Vector3. Moving the read
-			// before the call would read a stale value.
+            func.BeginPCall();
+            func.PCall();
+			// PCall runs the function and then its first result is read as a Vector3, before
+			// EndPCall. Moving the read before the call would read a stale value.
 			UnityEngine.Vector3 __o = func.CheckVector3();
+			func.EndPCall();
 			return __o;
         }
     }
@@ -280,10 +282,12 @@ public static class DelegateFactory
 
         public System.Single Call()
         {
-            func.Call();
+            func.BeginPCall();
+            func.PCall();
 			// Lua numbers are doubles, so the value is narrowed to float. For example, 0.1 from
 			// the script becomes 0.1f, which can lose precision.
 			System.Single __o = (float)func.CheckNumber();
+			func.EndPCall();
 			return __o;
         }
     }
@@ -648,14 +652,17 @@ public static class DelegateFactory
         public ZUIDrag_GetDragObjDelegate_Event(LuaFunction func) : base(func) { }
 
         /// <summary>
-        /// Gets the object to drag from the script. It has no arguments, so a plain Call is used.
+        /// Gets the object to drag from the script. It has no arguments, but the result is read
+        /// between PCall and EndPCall.
         /// </summary>
         public UnityEngine.GameObject Call()
         {
-            func.Call();
+            func.BeginPCall();
+            func.PCall();
 			// The result is checked against GameObject before it is cast, so the cast only sees
 			// values that pass that check.
 			UnityEngine.GameObject __o = (UnityEngine.GameObject)func.CheckObject(typeof(UnityEngine.GameObject));
+			func.EndPCall();
 			return __o;
         }
     }
