@@ -24,9 +24,10 @@ public static class DotweenLua
 				if (onUpdate != null)
 				{
 					_CallLuaFunc(onUpdate, x);
-					onUpdate.Dispose();
 				}
 			}, endValue, duration);
+		if (tweenner != null && onUpdate != null)
+			tweenner.OnKill(() => onUpdate.Dispose());
 
 		if (tweenner == null)
 			return;
@@ -60,9 +61,10 @@ public static class DotweenLua
 				if (onUpdate != null)
 				{
 					_CallLuaFunc(onUpdate, x);
-					onUpdate.Dispose();
 				}
 			}, endValue, duration);
+		if (tweenner != null && onUpdate != null)
+			tweenner.OnKill(() => onUpdate.Dispose());
 		
 		if (tweenner == null)
 			return;

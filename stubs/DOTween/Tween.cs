@@ -1,5 +1,5 @@
 // Stands in for DOTween's tween classes (DG.Tweening.Tween, Tweener, Sequence) and the chained
-// settings the code calls (SetEase, OnComplete, OnUpdate, Kill).
+// settings the code calls (SetEase, OnComplete, OnUpdate, OnKill, Kill).
 using System;
 using UnityEngine;
 
@@ -14,6 +14,7 @@ namespace DG.Tweening
         internal Ease ease = DOTween.defaultEaseType;
         internal TweenCallback onComplete;
         internal TweenCallback onUpdate;
+        internal TweenCallback onKill;
         bool m_killed;
         bool m_started;
 
@@ -34,7 +35,7 @@ namespace DG.Tweening
                 if (onComplete != null)
                     onComplete();
             }
-            m_killed = true;
+            Killed();
         }
 
         internal void Step(float deltaTime)
@@ -44,7 +45,7 @@ namespace DG.Tweening
             if (target is UnityEngine.Object unityTarget && unityTarget == null)
             {
                 // The target was destroyed: the tween dies quietly, as DOTween's safe mode does.
-                m_killed = true;
+                Killed();
                 return;
             }
             elapsed += deltaTime;
@@ -57,7 +58,17 @@ namespace DG.Tweening
                 m_killed = true;
                 if (onComplete != null)
                     onComplete();
+                Killed();
             }
+        }
+
+        /// <summary>Marks the tween dead and runs OnKill; a completed tween is killed too.</summary>
+        void Killed()
+        {
+            m_killed = true;
+            if (onKill != null)
+                onKill();
+            onKill = null;
         }
 
         void Goto(float t)
@@ -109,6 +120,13 @@ namespace DG.Tweening
         {
             if (t != null)
                 t.onComplete = action;
+            return t;
+        }
+
+        public static T OnKill<T>(this T t, TweenCallback action) where T : Tween
+        {
+            if (t != null)
+                t.onKill = action;
             return t;
         }
 
