@@ -513,7 +513,7 @@ public class EntityToLuaTools
     {
         // The HP property holds the maximum, while CURRENT_HP holds the current value. Both
         // methods return -1 for a missing id.
-        CPlayer player = (CPlayer)CEntityManager.GetInstance().GetEntity(entityId);
+        CDefender player = CEntityManager.GetInstance().GetEntity(entityId) as CDefender;
         if (player == null)
         {
             return -1;
@@ -524,7 +524,7 @@ public class EntityToLuaTools
     // 获得entityID的当前血量值
     public static float GetEntityCurrentHp(int entityId)
     {
-        CPlayer player = (CPlayer)CEntityManager.GetInstance().GetEntity(entityId);
+        CDefender player = CEntityManager.GetInstance().GetEntity(entityId) as CDefender;
         if (player == null)
         {
             return -1;
@@ -875,6 +875,7 @@ public class EntityToLuaTools
     public static string CalculateResidueTiem(string time)
     {
         long v1 = TimeUtils.CalculateDelta(Int64.Parse(time));
+        v1 = -v1;
         v1 = TimeUtils.SecondsToMin(v1 / 1000);
         // Remaining minutes are clamped to 0..100000, so a past time reads "0" instead of a
         // negative number.
