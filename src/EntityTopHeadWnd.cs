@@ -335,7 +335,7 @@ public class EntityTopHeadWnd : MonoBehaviour
 
     void InitHeadInfo(CEntity cent)
     {
-        if (m_entityType == (int)CEntity.EEntityType.otherPlayer)
+        if (m_entityType == (int)CEntity.EEntityType.otherPlayer || m_entityType == (int)CEntity.EEntityType.hostPlayer)
         {
             //等级
             m_level_normal.text = m_level.ToString();
@@ -386,7 +386,7 @@ public class EntityTopHeadWnd : MonoBehaviour
 
     /// <summary>
     /// Full and zero health are nudged inside the range so the boss segment math below never shows
-    /// an empty top bar or zero segments. Example: max 300, 3 bars, hp 300 becomes 299.99999,
+    /// an empty top bar or zero segments. Example: max 300, 3 bars, hp 300 becomes 299.997,
     /// giving count 3 and a near-full fill.
     /// </summary>
     void OnHpChangeImp(float hp)
@@ -394,7 +394,7 @@ public class EntityTopHeadWnd : MonoBehaviour
         m_hp = hp;
         if (m_hp == m_maxhp)
         {
-            m_hp = m_maxhp - 0.00001f;
+            m_hp = m_maxhp * 0.99999f;
         }
         if (m_hp == 0)
         {
@@ -460,7 +460,7 @@ public class EntityTopHeadWnd : MonoBehaviour
     void _ShowHpNum(float hp, float maxHp)
     {
         //显示血量数据
-        if (m_entityType == (int)CEntity.EEntityType.otherPlayer)
+        if (m_entityType == (int)CEntity.EEntityType.otherPlayer || m_entityType == (int)CEntity.EEntityType.hostPlayer)
         {
             // From 100000 up, values are shown in units of 10000 with two decimals; 250000 shows
             // as 25.
