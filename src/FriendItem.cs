@@ -27,6 +27,7 @@ public class FriendItem : ZUIListCellView
     /// </summary>
     private ZUIImage m_backGround;
     private GameObject m_imgredDian;
+    private bool m_isResetting;
     public override void Show()
     {
         base.Show();
@@ -68,7 +69,9 @@ public class FriendItem : ZUIListCellView
         }
         else
         {
+            m_isResetting = true;
             m_chekeBox.isOn = false;
+            m_isResetting = false;
         }
         m_imgredDian.SetActive(m_data.m_isReading);
         LuaUITools.SetImageSprite(m_imghead, m_friendsWnd.GetProfessionalIcon(m_data.m_friendData.profession), m_friendsWnd.GetAtlasName(), true, true);
@@ -90,7 +93,7 @@ public class FriendItem : ZUIListCellView
             m_friendsWnd.SetSelectID(Index,m_data);
             m_imgredDian.SetActive(false);
         }
-        else if (m_friendsWnd.m_checkBoxGroup.GetOnBoxLen() == 0)
+        else if (!m_isResetting && m_friendsWnd.m_checkBoxGroup.GetOnBoxLen() == 0)
         {
             m_friendsWnd.SetSelectID(-1,null);
         }
