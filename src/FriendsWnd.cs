@@ -685,10 +685,11 @@ public class FriendsWnd : MonoBehaviour
         m_anyuyin.gameObject.SetActive(false);
 
         // Recordings of 1.5 seconds or less are cancelled in the IM SDK instead of sent; the voice
-        // channel is then not resumed on this path.
+        // channel is resumed on this path as well.
         if (mCostTime <= 1.5f)
         {
             YoumeIMManager.GetInstance().CancleAudioMessage();
+            YoumeTalkService.GetInstance().ResumeChannel();
             var des = "语音时间过短，发送语音消息失败";
             var lastStr = ConfigBean.getBean<t_languageBean, int>(116248);
             if (lastStr != null)
@@ -735,8 +736,8 @@ public class FriendsWnd : MonoBehaviour
         mCostTime = 0;
         mFlag = true;
         mDisplayTime = 0;
-        // The live voice channel is paused before recording starts and resumed only after a
-        // successful send.
+        // The live voice channel is paused before recording starts and resumed when the recording
+        // is sent or cancelled.
         YoumeTalkService.GetInstance().PauseChannel();
         YoumeIMManager.GetInstance().SendAudioMessage(5, 2, string.Empty, m_friendRoleId);
     }
