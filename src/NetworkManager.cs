@@ -102,9 +102,9 @@ public class NetworkManager
 
     public bool IsConnect()
     {
-        // Needs a connect to have run first, since m_socket is created only in
+        // Returns false until a connect has run, since m_socket is created only in
         // _ThreadHandleConnectTo.
-        return m_socket.IsConnect();
+        return m_socket != null && m_socket.IsConnect();
     }
 
     void ReportError(string str)
