@@ -246,6 +246,7 @@ public class SceneEffects
             }
         }
         m_sceneEffectMap.Clear();
+        m_mapId = -1;
     }
 
     //创建特效后回调
