@@ -206,12 +206,18 @@ namespace Tower
 
                 int needMapNodeNum = column * row;
 
-                // A larger grid adds fresh marks at state 0 and restarts the tags at 1 and 2.
+                // A larger grid adds fresh marks, sets every mark to state 0 and restarts the tags
+                // at 1 and 2.
                 if (needMapNodeNum > m_mapList.Count)
                 {
                     while (needMapNodeNum > m_mapList.Count)
                     {
                         m_mapList.Add(CClassCacheManager.New<CMapNode>(null));
+                    }
+                    for (int i = 0; i < m_mapList.Count; i++)
+                    {
+                        m_mapList[i].state = 0;
+                        m_mapList[i].index = 0;
                     }
                     m_colNum = column;
                     m_rowNum = row;
@@ -693,20 +699,21 @@ namespace Tower
                     }
                     else
                     {
-                        // A later node is written only when its offset from the last written point
-                        // P1 differs from P. P and P1 then move to that node.
+                        // A later node is written only when the step into it from the previous
+                        // node P1 differs from the step on to its parent. P1 then moves to it.
                         P3.x = thisTimeNode.col;
                         P3.y = thisTimeNode.row;
                         Vec2 PTEMP;
                         PTEMP = P1 - P3;
+                        P.x = P3.x - thisTimeNode.parent.col;
+                        P.y = P3.y - thisTimeNode.parent.row;
                         if (P != PTEMP)
                         {
                             _AddFirstNode(result, P3, len);
                             len++;
-                            P = PTEMP;
-                            P1.x = thisTimeNode.col;
-                            P1.y = thisTimeNode.row;
                         }
+                        P1.x = thisTimeNode.col;
+                        P1.y = thisTimeNode.row;
                     }
                     thisTimeNode = thisTimeNode.parent;
                 }
@@ -844,15 +851,15 @@ namespace Tower
                     {
                         P3.Set(thisTimeNode.col, thisTimeNode.row);
                         Vector2 PTEMP = P1 - P3;
+                        P.Set(P3.x - thisTimeNode.parent.col, P3.y - thisTimeNode.parent.row);
                         if (P != PTEMP)
                         {
                             m_pathPos.Set((P3.x + 0.5f) * tileSizeX, 0.0f, (P3.y + 0.5f) * tileSizeY);
                             CMapSetting.FixMapPos(ref m_pathPos);
                             m_path.Insert(0, m_pathPos);
-                            P = PTEMP;
-                            P1.x = thisTimeNode.col;
-                            P1.y = thisTimeNode.row;
                         }
+                        P1.x = thisTimeNode.col;
+                        P1.y = thisTimeNode.row;
                     }
                     thisTimeNode = thisTimeNode.parent;
                 }
