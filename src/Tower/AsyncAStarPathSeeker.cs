@@ -150,8 +150,8 @@ namespace Tower
                 end = m_end;
             }
 
-            // If this returns false, no callback is made. Finish() must still be called before
-            // another search can start.
+            // If this returns false, no callback is made and the finish flag is set again here,
+            // so another search can start.
             if (m_pathSeeker.BeginSeekPath(start.x, start.y, end.x, end.y))
             {
                 int retCode = 0;
@@ -169,6 +169,14 @@ namespace Tower
                 {
                     m_seekPathCallback(m_retCache, nodeCnt);
                 }
+                else
+                {
+                    m_currentFinish = true;
+                }
+            }
+            else
+            {
+                m_currentFinish = true;
             }
         }
 
