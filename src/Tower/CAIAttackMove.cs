@@ -210,10 +210,10 @@ namespace Tower
                         {
                             t_skillBean skill = ConfigBean.getBean<t_skillBean, string>(m_toUseSkillId);
                             // Inside m_skillDis the role still closes in unless it can dash, or
-                            // the target is within t_distance/100. This is integer division, so
-                            // 250 becomes 2. A skill id with no config row gives a null skill
+                            // the target is within t_distance/100. This is float division, so
+                            // 250 becomes 2.5. A skill id with no config row gives a null skill
                             // here.
-                            if (role.CanTriggerDash(skill, m_targetId) || UnityEngine.Vector3.Distance(m_entity.GetPosition(), target.GetPosition()) <= skill.t_distance / 100)
+                            if (role.CanTriggerDash(skill, m_targetId) || UnityEngine.Vector3.Distance(m_entity.GetPosition(), target.GetPosition()) <= skill.t_distance / 100f)
                                 _AttackTarget();
                             else
                                 _MoveToTarget();
