@@ -187,7 +187,7 @@ namespace Tower
                     }
                     // itemid is the last id examined, not necessarily a level-fit one: if the scan
                     // ends without a match, it is the final candidate checked.
-                    if (itemid > 0 && LuaBrigde.GetInstance().CallLua<bool>("IsRoleHasItem", itemid))
+                    if (find && itemid > 0 && LuaBrigde.GetInstance().CallLua<bool>("IsRoleHasItem", itemid))
                     {
                         if (LuaBrigde.GetInstance().CallLua<bool>("IsRoleHasItem", itemid, true))
                         {
