@@ -16,8 +16,7 @@ namespace Tower
         {
             base.FakeCtr(param);
 
-            // Set only when taken from the pool, so the closest distance carries over between
-            // scans within one run.
+            // Set when taken from the pool; each scan also resets the closest distance.
             distance = -1f;
         }
 
@@ -79,6 +78,7 @@ namespace Tower
         {
             // -1 means no resource was found; GetEntity is then called with that id.
             collectionId = -1;
+            distance = -1f;
             CEntityManager.GetInstance().VisitEntity(_GetCollection);
             return collectionId;
         }
