@@ -202,7 +202,10 @@ namespace Tower
                 if (m_flagOwnerId != 0)
                 {
                     CPlayer owner = (CPlayer)CEntityManager.GetInstance().GetEntity(m_flagOwnerId);
-                    SetCenter(owner.GetPosition());
+                    if (owner != null)
+                    {
+                        SetCenter(owner.GetPosition());
+                    }
                 }
                 if (entity == m_entity)
                 {
