@@ -296,7 +296,7 @@ namespace Tower
             if(glb != null)
             {
                 // Config 10079 lists the transfer item ids in order of preference. m_transfers
-                // stays null when this config is absent, and _AutoTransfer then reads its Length.
+                // stays null when this config is absent, and _AutoTransfer then skips the transfer.
                 string[] ss = glb.t_string_param.Split('+');
                 if(ss != null)
                 {
@@ -708,7 +708,7 @@ namespace Tower
             }
             if(m_setting.AutoTransfer.GetValue<bool>() &&
                leftPH < m_setting.AutoTransferPercent.GetValue<float>() &&
-               m_transfers.Length > 0)
+               m_transfers != null && m_transfers.Length > 0)
             {
                 int transferItemId = -1;
                 // transferItemId is checked before it is first assigned, so m_transfers[0] is
