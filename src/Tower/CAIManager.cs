@@ -439,7 +439,23 @@ namespace Tower
 
         public void Dispose()
         {
-            // The lists are emptied without calling Stop or Delete on the AIs they hold.
+            // Every AI the lists hold is stopped and returned to the cache before the lists are emptied.
+            for (int i = 0; i < m_aiList.Count; ++i)
+            {
+                if (m_aiList[i] != null)
+                {
+                    m_aiList[i].Stop();
+                    CClassCacheManager.Delete(m_aiList[i]);
+                }
+            }
+            for (int i = 0; i < m_alwaysAIList.Count; ++i)
+            {
+                if (m_alwaysAIList[i] != null)
+                {
+                    m_alwaysAIList[i].Stop();
+                    CClassCacheManager.Delete(m_alwaysAIList[i]);
+                }
+            }
             m_aiList.Clear();
             m_alwaysAIList.Clear();
             Global.g_eventDispatcher.RemoveEventListenerOfObj(this);
