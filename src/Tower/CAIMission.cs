@@ -381,13 +381,13 @@ namespace Tower
                         var npcBean = ConfigBean.getBean<t_npcBean, int>(npcSpawerBean.t_entity_id);
                         if (npcBean != null)
                         {
-                            // The function list is parsed but not used below. int.Parse throws on
-                            // a non-numeric entry.
+                            // The function list is parsed but not used below. A non-numeric entry
+                            // is left as 0.
                             string[] functionStrs = npcBean.t_npc_function.Split('+');
                             int[] functionInts = new int[functionStrs.Length];
                             for (int i = 0; i < functionStrs.Length; ++i)
                             {
-                                functionInts[i] = int.Parse(functionStrs[i]);
+                                int.TryParse(functionStrs[i], out functionInts[i]);
                             }
 
                             // Finishes only once the hand-in NPC is found among the loaded
