@@ -98,9 +98,13 @@ namespace Tower
             // Reads the entity id from the shared stream, so it must run while the RES_REVIVE
             // payload is current.
             int entid = BinaryStreamReader.Singleton.ReadInt32();
-            // The direct cast throws if the entity is not a CPlayer, and target is null if the id
-            // is unknown.
-            CPlayer target = (CPlayer)CEntityManager.GetInstance().GetEntity(entid);
+            // Ids that are unknown or do not belong to a CPlayer are skipped.
+            CPlayer target = CEntityManager.GetInstance().GetEntity(entid) as CPlayer;
+            if (target == null)
+            {
+                Debuger.Err("CBattleService._ResRevive >> 找不到实体", entid);
+                return;
+            }
 
             CRevivalCmd cmd = CClassCacheManager.New<CRevivalCmd>(null);
             target.GetActivityCmdMgr().Add(cmd, true);
