@@ -65,8 +65,8 @@ public class CBulletEffect: CViewEffect
         }
 
         // Speed is recomputed so a moving target is still reached in the same total time,
-        // truncated to a whole number.
-        m_speed = (int)(Vector3.Distance(m_startPos, m_endPos) / m_time);
+        // kept as a fraction so slow bullets still move.
+        m_speed = Vector3.Distance(m_startPos, m_endPos) / m_time;
 
         // Moves along the direction set on the previous frame, which is first the configured
         // forward.
