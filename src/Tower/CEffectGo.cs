@@ -38,10 +38,10 @@ namespace Tower
                     for (int j = 0, jEnd = particleSystems.Length; j < jEnd; j++)
                     {
                         ps = particleSystems[j];
-                        // Systems whose start lifetime is longer than `time` are fast-forwarded to
-                        // that moment. Shorter ones would be finished by then, so they are stopped
-                        // and cleared instead of simulated.
-                        if (ps.startLifetime > time)
+                        // Looping systems and systems whose start lifetime is longer than `time` are
+                        // fast-forwarded to that moment. Shorter non-looping ones would be finished by
+                        // then, so they are stopped and cleared instead of simulated.
+                        if (ps.loop || ps.startLifetime > time)
                         {
                             ps.Stop();
                             ps.time = time;
