@@ -381,7 +381,7 @@ namespace Tower
 
                     for (int i = 0; i < clips.Length; i++)
                     {
-                        m_aniTimeMap.Add(clips[i].name, clips[i].length);
+                        m_aniTimeMap[clips[i].name] = clips[i].length;
                     }
 
                 }
