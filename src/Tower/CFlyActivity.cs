@@ -381,8 +381,8 @@ namespace Tower
                             }
                             else
                             {
+                                wayLen = Vector3.Distance(target, next);
                                 target = next;
-                                dirLen -= wayLen;
                                 continue;
                             }
                         }
