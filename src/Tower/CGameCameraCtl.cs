@@ -196,8 +196,8 @@ namespace Tower
             this.m_camera = new GameObject("MainCamera");
             this.m_camera.tag = "MainCamera";
             Camera tcamera = this.m_camera.AddComponent<Camera>();
-            tcamera.clearFlags = CameraClearFlags.SolidColor;
-            // A transparent clear lets cameras with lower depth show through underneath.
+            tcamera.clearFlags = CameraClearFlags.Depth;
+            // Clearing only depth lets cameras with lower depth show through underneath.
             tcamera.backgroundColor = Color.clear;
             tcamera.cullingMask = LayerMask.GetMask("Entity", "Map2D", "Effect");   
             tcamera.depth = 2.0f;
