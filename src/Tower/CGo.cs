@@ -484,6 +484,12 @@ namespace Tower
                 _AddCommand(com);
             }
 
+            if (localR && m_parentGo != null && !m_parentGo.IsLoaded())
+            {   //父节点未完成加载   额外记录 保证设置朝向生效
+                CViewCmd<Vector3, bool> parentCom = CClassCacheManager.New<CViewCmd<Vector3, bool>>();
+                parentCom.Init(rotation, localR, _SetRotation);
+                m_parentChangeCommands.Add(parentCom);
+            }
         }
 
         void _SetRotation(Vector3 rotation, bool localR)
@@ -499,13 +505,6 @@ namespace Tower
                 {
                     obj.transform.rotation = Quaternion.Euler(rotation);
                 }
-            }
-
-            if (localR && m_parentGo != null && !m_parentGo.IsLoaded())
-            {   //父节点未完成加载   额外记录 保证设置朝向生效
-                CViewCmd<Vector3, bool> com = CClassCacheManager.New<CViewCmd<Vector3, bool>>();
-                com.Init(rotation, localR, _SetRotation);
-                m_parentChangeCommands.Add(com);
             }
         }
 
