@@ -237,6 +237,7 @@ namespace Tower
 
         public override void SetPosition(Vector3 pos)
         {
+            m_pos = pos;
             m_showObject_.SetPosition(pos);
             m_tilePos.Set((float)Math.Floor(m_pos.x / CMapSetting.MapTileSize.x), (float)Math.Floor(m_pos.z / CMapSetting.MapTileSize.y));
             SetTransparent(CMap.GetInstance().IsTileAlpha(CMapSetting.FixWorldPos(m_pos)));
