@@ -349,7 +349,10 @@ namespace Tower
             {
                 Message.ResBroadcastChangePetName msg = Message.MessageTools.deserialize<Message.ResBroadcastChangePetName>(networkMsg.m_content, networkMsg.m_len);
                 CPet pet = (CPet)CEntityManager.GetInstance().GetEntity(msg.entityId);
-                pet.SetName(msg.name);
+                if (pet != null)
+                {
+                    pet.SetName(msg.name);
+                }
                 // PetEventParam is a shared static object whose fields are overwritten for each
                 // rename. Read them during the event only.
                 StaticParam.PetEventParam.m_entityId = msg.entityId;
@@ -800,8 +803,11 @@ namespace Tower
                 Message.ResChangeAttackPunishment msg = Message.MessageTools.deserialize<Message.ResChangeAttackPunishment>(networkMsg.m_content, networkMsg.m_len);
                 CPlayer player = (CPlayer)CEntityManager.GetInstance().GetEntity(msg.entityId);
                 StaticParam.ChangeAttackPunishmentEventParam.m_punishment = msg.Sign;
-                player.SetAttackSign(msg.Sign);
-                player.GetEventDispatcher().DispatchEvent(EEventID.ChangeAttackPunishment_Event, StaticParam.ChangeAttackPunishmentEventParam);
+                if (player != null)
+                {
+                    player.SetAttackSign(msg.Sign);
+                    player.GetEventDispatcher().DispatchEvent(EEventID.ChangeAttackPunishment_Event, StaticParam.ChangeAttackPunishmentEventParam);
+                }
             }
         }
 
@@ -886,7 +892,10 @@ namespace Tower
             {
                 Message.ResChangeCampId msg = Message.MessageTools.deserialize<Message.ResChangeCampId>(networkMsg.m_content, networkMsg.m_len);
                 CDefender entity = CEntityManager.GetInstance().GetEntity(msg.entityId) as CDefender;
-                entity.SetCompId(msg.compId);
+                if (entity != null)
+                {
+                    entity.SetCompId(msg.compId);
+                }
             }
         }
     }
