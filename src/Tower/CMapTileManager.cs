@@ -40,6 +40,10 @@ namespace Tower
         {
             // Loads synchronously, so the first query for a map can stall the frame.
             TextAsset pb = _LoadObjSync(mapFile, null, typeof(TextAsset)) as TextAsset;
+            if (pb == null)
+            {
+                return;
+            }
             _AnalysisData(mapId, pb);
         }
 
@@ -81,9 +85,8 @@ namespace Tower
             {
                 return false;
             }
-            // Only the upper bound is checked here; negative or edge coordinates fall through to
-            // the index check inside CMapTile, which returns false.
-            if(x > mapTile.GetxNum() || y > mapTile.GetyNum())
+            // Coordinates outside the grid on either axis are rejected here before indexing.
+            if(x < 0 || y < 0 || x >= mapTile.GetxNum() || y >= mapTile.GetyNum())
             {
                 Debuger.Err("根据玩家地图坐标算玩家块坐标越界。地图", x, mapTile.GetxNum(), y, mapTile.GetyNum());
                 return false;
@@ -102,7 +105,7 @@ namespace Tower
             // Map units become cell indexes; with grid size 0.5, mapx 3.2 gives cell 6.
             int x = (int)Math.Floor(mapx / mapTile.GetGridSizeX());
             int y = (int)Math.Floor(mapy / mapTile.GetGridSizeY());
-            if (x > mapTile.GetxNum() || y > mapTile.GetyNum())
+            if (x < 0 || y < 0 || x >= mapTile.GetxNum() || y >= mapTile.GetyNum())
             {
                 Debuger.Err("根据玩家地图坐标算玩家块坐标越界。地图地图Id:" + mapId+ "x:"+x+"y:"+y);
                 return false;
@@ -120,7 +123,7 @@ namespace Tower
             }
             int x = (int)Math.Floor(mapx / mapTile.GetGridSizeX());
             int y = (int)Math.Floor(mapy / mapTile.GetGridSizeY());
-            if (x > mapTile.GetxNum() || y > mapTile.GetyNum())
+            if (x < 0 || y < 0 || x >= mapTile.GetxNum() || y >= mapTile.GetyNum())
             {
                 Debuger.Err("根据玩家地图坐标算玩家块坐标越界。地图地图Id:" + mapId + "x:" + x + "y:" + y);
                 return false;
@@ -138,7 +141,7 @@ namespace Tower
             }
             int x = (int)Math.Floor(posX / mapTile.GetGridSizeX());
             int y = (int)Math.Floor(posY/ mapTile.GetGridSizeY());
-            if (x > mapTile.GetxNum() || y > mapTile.GetyNum())
+            if (x < 0 || y < 0 || x >= mapTile.GetxNum() || y >= mapTile.GetyNum())
             {
                 Debuger.Err("根据玩家地图坐标算玩家块坐标越界。地图地图Id:" + mapId + "x:" + x + "y:" + y);
                 return false;
@@ -156,7 +159,7 @@ namespace Tower
             }
             int x = (int)Math.Floor(posX / mapTile.GetGridSizeX());
             int y = (int)Math.Floor(posY / mapTile.GetGridSizeY());
-            if (x > mapTile.GetxNum() || y > mapTile.GetyNum())
+            if (x < 0 || y < 0 || x >= mapTile.GetxNum() || y >= mapTile.GetyNum())
             {
                 Debuger.Err("根据玩家地图坐标算玩家块坐标越界。地图地图Id:" + mapId + "x:" + x + "y:" + y);
                 return false;
