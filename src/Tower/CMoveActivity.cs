@@ -88,7 +88,7 @@ namespace Tower
                     }
                     m_speedAdd = true;
                 }
-                // _DoMove resets m_speed from GetSpeed every frame, so this value is overwritten.
+                // _DoMove recomputes m_speed from GetSpeed and m_speedProportion every frame.
                 m_speed = mover.GetSpeed() / 100f * m_speedProportion;
             }
         }
@@ -127,7 +127,7 @@ namespace Tower
                     return;
                 }
 
-                m_speed = mover.GetSpeed() / 100f;
+                m_speed = mover.GetSpeed() / 100f * m_speedProportion;
                 float moveLen = m_speed * dt;
 
                 Vector3 target = mover.GetWayPoints().First();
@@ -164,10 +164,10 @@ namespace Tower
                             }
                             else
                             {
+                                // When skipping a whole segment, its length is subtracted on the
+                                // next pass of the loop.
+                                wayLen = Vector3.Distance(target, next);
                                 target = next;
-                                // When skipping a whole segment, the first segment's length is
-                                // subtracted again rather than the skipped segment's length.
-                                dirLen -= wayLen;
                                 continue;
                             }
                         }
