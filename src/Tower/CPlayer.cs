@@ -1345,7 +1345,7 @@ namespace Tower
                 RideDown();
                 RideOn();
             }
-            if (MagicShowing())
+            if (MagicShowing() || m_magicShowId != -1)
             {
                 MagicDown();
                 MagicOn();
