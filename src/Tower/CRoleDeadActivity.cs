@@ -51,6 +51,7 @@ namespace Tower
                 StaticParam.OpenRevivalWndParam.m_killerName = m_roleName;
                 StaticParam.OpenRevivalWndParam.m_entityId = m_entity.GetEntityID();
                 StaticParam.OpenRevivalWndParam.m_killerRoleid = m_roleId;
+                Global.g_eventDispatcher.AddEventListener(EEventID.WinClosed_Event, OnRevivalWndClose, this);
                 LuaBrigde.GetInstance().OpenWindow("InGame/RevivalWnd", "wnd_battleResults", StaticParam.OpenRevivalWndParam);
             }
 
