@@ -233,8 +233,8 @@ namespace Tower
                 offTime = Time.realtimeSinceStartup - startTime;
                 if (offTime >= MAX_TIME_DELAY_PRE_FRAME)
                 {
-                    // Set before the removals below, so if finished commands before n are removed,
-                    // the index no longer matches.
+                    // Set before the removals below, which move it back by one for each finished
+                    // command removed before n.
                     m_currentIndex = n;
                     break;
                 }
@@ -243,6 +243,10 @@ namespace Tower
             {
                 for (int i = m_removeList.Count - 1; i >= 0; --i)
                 {
+                    if (m_removeList[i] < m_currentIndex)
+                    {
+                        m_currentIndex--;
+                    }
                     m_cmdList.RemoveAt(m_removeList[i]);
                     m_removeList.RemoveAt(i);
                 }
