@@ -154,13 +154,11 @@ namespace Tower
         {
             if (seq != null)
             {
+                System.Action callback = null;
                 if (m_nowSerial.serial != null)
                 {
                     m_nowSerial.serial.Stop();
-                    if (m_nowSerial.callback != null)
-                    {
-                        m_nowSerial.callback();
-                    }
+                    callback = m_nowSerial.callback;
 
                     // The whole root object is handed back and destroyed, not only the child that
                     // holds the sequencer.
@@ -173,6 +171,10 @@ namespace Tower
                 m_nowSerial.name = null;
                 m_nowSerial.callback = null;
                 m_nowSerial.serial = null;
+                if (callback != null)
+                {
+                    callback();
+                }
             }
         }
     }
