@@ -133,7 +133,7 @@ namespace Tower
                 }
                 // With no time left before the hit, nothing is shown. The durations passed on are
                 // what remains of eftDelay and totalDelay.
-                if (warning.eftDelay - startTime > 0)
+                if (warning.selector != null && warning.eftDelay - startTime > 0)
                 {
                     CSkillWarningZone warningObj = CClassCacheManager.New<CSkillWarningZone>();
                     warningObj._ShowWarning(attackerId, warning.selector, pos, dir, warning.eftDelay - startTime, warning.totalDelay - startTime);
