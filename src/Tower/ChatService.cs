@@ -27,7 +27,7 @@ namespace Tower
         private List<CChatParam> m_allChatMsg = new List<CChatParam>();
         private List<CChatRecord> m_chatRecord = new List<CChatRecord>();
         /// <summary>
-        /// Remaining world-channel sends. It is decremented on a successful voice send or a
+        /// Remaining world-channel sends. It is decremented on a successful world voice send or a
         /// confirmed server chat, and set to 0 when the server refuses.
         /// </summary>
         private int m_worldChatRemainNum = 20;
@@ -133,7 +133,7 @@ namespace Tower
         }
 
         /// <summary>
-        /// Clears the message histories and the blacklist only. The cooldown table, the trumpet
+        /// Clears the message histories, the blacklist and the cooldown table. The trumpet
         /// queue, the quota and the send-strategy counters survive.
         /// </summary>
         public void UninitService()
@@ -142,6 +142,7 @@ namespace Tower
             m_blackList.Clear();
             m_chatChannelMsg.Clear();
             m_allChatMsg.Clear();
+            m_channelTime.Clear();
         }
 
         private void InitData()
@@ -283,7 +284,9 @@ namespace Tower
         {
             // A positive value is the remaining whole seconds of cooldown; in that case the send
             // is refused and any voice recording in progress is cancelled.
-            int retn = GetChannelCD((EChannelType)channelType);
+            // The all tab goes out on the world channel (ChatDataBuild), so it waits out the
+            // world cooldown.
+            int retn = GetChannelCD((EChannelType)(channelType == CChatPublic.CHAT_TYPE_ALL ? CChatPublic.CHAT_TYPE_WORLD : channelType));
             if (retn > 0)
             {
                 string tipStr = "秒后可以发送消息";
@@ -328,14 +331,19 @@ namespace Tower
             {
                 // The world quota check applies only to voice here. Text world sends rely on the
                 // server's S2C_CHAT response instead.
-                if (m_worldChatRemainNum <= 0 && channelType == CChatPublic.CHAT_TYPE_WORLD)
+                if (IsBanned())
+                {
+                    YoumeIMManager.GetInstance().CancleAudioMessage();
+                    return false;
+                }
+                if (m_worldChatRemainNum <= 0 && kData.channel == CChatPublic.CHAT_TYPE_WORLD)
                 {
                     YoumeIMManager.GetInstance().CancleAudioMessage();
                     LuaBrigde.GetInstance().OpenButtonTips(1);
                     return false;
                 }
                 code = YoumeIMManager.GetInstance().StopAudioMessage(ChatDataToJson(kData));
-                if (code == YIMEngine.ErrorCode.Success)
+                if (code == YIMEngine.ErrorCode.Success && kData.channel == CChatPublic.CHAT_TYPE_WORLD)
                     --m_worldChatRemainNum;
             }
             else
@@ -361,9 +369,9 @@ namespace Tower
             {
                 CReqTostrongData(channelType);
 
-                if (m_channelTime.ContainsKey((EChannelType)channelType))
+                if (m_channelTime.ContainsKey((EChannelType)kData.channel))
                 {
-                    m_channelTime[(EChannelType)channelType].m_lastTime = TimeUtils.currentMilliseconds();
+                    m_channelTime[(EChannelType)kData.channel].m_lastTime = TimeUtils.currentMilliseconds();
 
                     Global.g_eventDispatcher.DispatchEvent(EEventID.RefreshChannelActiveState);
                 }
@@ -861,6 +869,8 @@ namespace Tower
             }
             else
             {
+                if (m_tempChatDataList.Count > 0)
+                    m_tempChatDataList.RemoveAt(0);
                 LuaBrigde.GetInstance().ShowTip(1, ConfigBean.getBean<t_languageBean, int>(114022).t_content);
             }
         }
