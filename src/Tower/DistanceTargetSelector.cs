@@ -41,29 +41,19 @@ namespace Tower
             }
 
             /// <summary>
-            /// Returns -1 when a is larger, so sorting with it puts larger distances first. It
-            /// never returns 0.
+            /// Puts smaller distances first. Equal distances compare as 0.
             /// </summary>
             public static int sortByMin(magnitudeData a, magnitudeData b)
             {
-                if (a.magnitude > b.magnitude)
-                {
-                    return -1;
-                }
-                return 1;
+                return a.magnitude.CompareTo(b.magnitude);
             }
 
             /// <summary>
-            /// Puts smaller distances first. Equal values return -1, which List.Sort may reorder
-            /// arbitrarily.
+            /// Puts larger distances first. Equal distances compare as 0.
             /// </summary>
             public static int sortByMax(magnitudeData a, magnitudeData b)
             {
-                if (a.magnitude > b.magnitude)
-                {
-                    return 1;
-                }
-                return -1;
+                return b.magnitude.CompareTo(a.magnitude);
             }
         }
 
