@@ -56,6 +56,15 @@ namespace Tower
 			base.EndEvent ();
 			GameObject.DestroyImmediate (bo);
 		}
+
+		public override void StopEvent ()
+		{
+			base.StopEvent ();
+			if (bo != null) {
+				GameObject.DestroyImmediate (bo);
+				bo = null;
+			}
+		}
 		
 	}
 }
