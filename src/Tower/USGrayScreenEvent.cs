@@ -49,7 +49,21 @@ namespace Tower
 		public override void EndEvent ()
 		{
 			base.EndEvent ();
-			GameObject.DestroyImmediate (ccc);
+			RemoveColorCorrection ();
+		}
+
+		public override void StopEvent ()
+		{
+			base.StopEvent ();
+			RemoveColorCorrection ();
+		}
+
+		private void RemoveColorCorrection ()
+		{
+			if (ccc != null) {
+				GameObject.DestroyImmediate (ccc);
+				ccc = null;
+			}
 		}
 	}
 }
