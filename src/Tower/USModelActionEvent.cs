@@ -19,6 +19,7 @@ namespace Tower
 		public override void FireEvent ()
 		{
 			Duration = waitTime;
+			played = false;
 			_tryPlay ();
 		}
 		
