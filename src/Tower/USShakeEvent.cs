@@ -45,6 +45,12 @@ namespace Tower
 			base.StopEvent ();
 			target.localPosition = originalPos;
 		}
+
+		public override void EndEvent ()
+		{
+			base.EndEvent ();
+			target.localPosition = originalPos;
+		}
 		
 	}
 }
