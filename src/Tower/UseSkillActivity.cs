@@ -294,7 +294,7 @@ namespace Tower
                                         param.hasPos = true;
                                         param.pos = this.m_selectPos;
                                         // Starts the effect part-way when the cast joined late.
-                                        param.fromTime = this.m_startTime - time;
+                                        param.fromTime = Mathf.Max(0.0f, this.m_startTime - time);
                                         //提前执行的原因是：添加子弹特效本身不耗时
                                         ulong idx = Global.g_effectManager.AddEffect(param);
                                         m_effectIds.Add(idx);
