@@ -105,6 +105,10 @@ public class CViewEffectManager : IClassCache {
     public ulong AddEffect (CAddViewEffectParam param ) {
 
         ulong uid = 0;
+        // Only skill casts set fromTime on the shared param, so it is taken once and cleared for
+        // the callers that leave it alone.
+        float fromTime = param.fromTime;
+        param.fromTime = 0;
 
         t_effectBean bean = ConfigBean.getBean<t_effectBean, int>(param.effectId);
 
@@ -127,6 +131,7 @@ public class CViewEffectManager : IClassCache {
             cfg.forward = param.forward;
             cfg.hasPos = param.hasPos;
             cfg.pos = param.pos;
+            cfg.formTime = fromTime;
             effect = CClassCacheManager.New<CViewEffect>(cfg);
         } else if (param.type == EViewEffectEType.Bullet) {
             uid = _NewId();
