@@ -116,12 +116,13 @@ public static class UIExtension
             return;
         }
 
+        int originIdx = resList.FindIndex(r => r.gameObject == originRay.gameObject);
         for (int i = 0; i < resList.Count; i++)
         {
             RaycastResult ray = resList[i];
             // Skips the origin and hits ranked at or before it, so only elements beneath it
             // receive the event.
-            if (ray.index <= originRay.index
+            if (i <= originIdx
                 || ray.gameObject == originRay.gameObject)
             {
                 continue;
