@@ -124,7 +124,10 @@ public class WindowEffect : MonoBehaviour
 	public void Show(System.Action callback = null)
 	{
 		initialize ();
-		// A second Show or Hide replaces the pending callback. The earlier tween is not killed.
+		// A second Show or Hide replaces the pending callback. The earlier tween is killed.
+		if (tween != null) {
+			tween.Kill (false);
+		}
 		mCallback = callback;
 
 		if (HideBackground) {
@@ -151,6 +154,9 @@ public class WindowEffect : MonoBehaviour
 	public void Hide(System.Action callback = null)
 	{
 		initialize ();
+		if (tween != null) {
+			tween.Kill (false);
+		}
 		mCallback = callback;
 		if (HideBackground) {
 			copyImgBackground ();
