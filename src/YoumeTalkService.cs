@@ -127,8 +127,8 @@ public class YoumeTalkService : BaseBehaviour
     {
         WWW www = new WWW(url);
         yield return www;
-        // On error the null placeholder stays in the map, so later requests for this role never
-        // download again and GetSprite returns null.
+        // On error the null placeholder is removed from the map, so a later request for this role
+        // can download again.
         if (www.error == null)
         {
             Texture2D texture2d = www.texture;
@@ -146,6 +146,7 @@ public class YoumeTalkService : BaseBehaviour
         }
         else
         {
+            m_anchorSpriteInfo.Remove(roleId);
             Tower.Global.g_eventDispatcher.DispatchEvent(Tower.EEventID.SpriteLoadComplete, null);
         }
     }
