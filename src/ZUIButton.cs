@@ -49,7 +49,7 @@ public class ZUIButton : Button
         var cur = DateTime.Now.Ticks;
         var span = cur - lastClickTime;
         // Returns milliseconds elapsed since the last accepted click, not the time remaining.
-        return (int) (cur - lastClickTime)/10000;
+        return (int) Math.Min((cur - lastClickTime)/10000, int.MaxValue);
     }
 
     public void SetNotColdCallBack(Action callback)
