@@ -23,9 +23,13 @@ public class ZUIButtonOffset : ZUIButtonEffect
 	protected override void DoEffect ()
 	{
 		base.DoEffect ();
-		// The rest position is read again on every press. A press that starts mid-reverse
-		// therefore offsets from a point that has already moved.
-		orgPos = transform.localPosition;
+		// The rest position is read again on every press that starts while no tween is running.
+		// A press that starts mid-motion stops the running tween and keeps the earlier rest position.
+		if (tween != null && tween.IsActive ()) {
+			tween.Kill (false);
+		} else {
+			orgPos = transform.localPosition;
+		}
 		tween = transform.DOLocalMove (orgPos + Offset, Duration).SetEase (Method).OnComplete (this.EffectReached);
 	}
 
