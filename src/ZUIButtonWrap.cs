@@ -29,8 +29,10 @@ public class ZUIButtonWrap
 	[LuaInterface.MonoPInvokeCallback(typeof(LuaInterface.LuaCSFunction))]
 	static int OnPointerClick(System.IntPtr L)
 	{
-		// Unlike the other wrappers, this one has no try block, so a C# exception thrown by
-		// CheckObject or by the click handler is not turned into a Lua error here.
+		// As in the other wrappers, a C# exception thrown by CheckObject or by the click handler
+		// is turned into a Lua error here.
+		try
+		{
 		int count = LuaInterface.LuaDLL.lua_gettop(L);
 
 		// Exactly two stack slots are accepted, the button and the event data; any other count
@@ -45,6 +47,11 @@ public class ZUIButtonWrap
 		else
 		{
 			return LuaInterface.LuaDLL.luaL_throw(L, "invalid arguments to method: ZUIButton.OnPointerClick");
+		}
+		}
+		catch (System.Exception e)
+		{
+			return LuaInterface.LuaDLL.toluaL_exception(L, e);
 		}
 	}
 
