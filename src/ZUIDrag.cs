@@ -160,7 +160,7 @@ public class ZUIDrag : MonoBehaviour, IDragHandler, IBeginDragHandler, IEndDragH
 
     public void OnEndDrag(PointerEventData eventData)
     {
-        if (!enabled)
+        if (!enabled || DraggingObj == null)
         {
             return;
         }
@@ -205,7 +205,7 @@ public class ZUIDrag : MonoBehaviour, IDragHandler, IBeginDragHandler, IEndDragH
     {
         // Losing focus ends the drag and still raises the end callback, since OnEndDrag may never
         // arrive.
-        if (paused)
+        if (paused && DraggingObj != null)
         {
             if (DraggingObj != null)
             {
