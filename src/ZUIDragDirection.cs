@@ -67,7 +67,10 @@ public class ZUIDragDirection : MonoBehaviour, IDragHandler, IBeginDragHandler, 
         if (!Input.GetMouseButton(0) && Input.touchCount <= 0)
         {
 
-            drag.enabled = false;
+            if (!Input.GetMouseButtonUp(0))
+            {
+                drag.enabled = false;
+            }
 
 
             triggered = false;
