@@ -106,7 +106,8 @@ public class ZUIDropdown : MonoBehaviour
     public void Show()
     {
         // Show reads element 0, so it needs at least one item in the list.
-        m_itemBag.localPosition = m_ItemGameList[0].transform.localPosition;
+        if (m_ItemGameList.Count > 0)
+            m_itemBag.localPosition = m_ItemGameList[0].transform.localPosition;
         m_listBg.gameObject.SetActive(true);
         m_listPanel.gameObject.SetActive(true);
     }
@@ -149,7 +150,8 @@ public class ZUIDropdown : MonoBehaviour
             return;
         }
         this.m_list = list.ToList();
-        // Only the label text is set; m_curIndex stays the same and OnChange is not called.
+        // The label text and m_curIndex are reset to entry 0; OnChange is not called.
+        m_curIndex = 0;
         m_curText.text = m_list[0];
         m_ItemGameList = SetList(m_list);
     }
@@ -161,6 +163,10 @@ public class ZUIDropdown : MonoBehaviour
         for (int i = 0; i < mCount; i++)
         {
             obj.Add(CretaItme(i));
+        }
+        for (int i = mCount; m_content.FindChild(i.ToString()) != null; i++)
+        {
+            m_content.FindChild(i.ToString()).gameObject.SetActive(false);
         }
         if (obj.Count == 1)
         {
@@ -190,8 +196,7 @@ public class ZUIDropdown : MonoBehaviour
     }
     GameObject CretaItme(int index)
     {
-        // Items are reused by child name, so a shorter list leaves the old extra children in
-        // place.
+        // Items are reused by child name; extra children left from a longer list are hidden.
         Transform mObj = m_content.FindChild(index.ToString());
         if (mObj == null)
         {
@@ -201,6 +206,7 @@ public class ZUIDropdown : MonoBehaviour
             mObj.localScale = Vector3.one;
             mObj.gameObject.SetActive(true);
         }
+        mObj.gameObject.SetActive(true);
         // The label is the item's first child Text if it has children, otherwise a Text on the
         // item itself.
         if (mObj.childCount > 0)
@@ -232,8 +238,8 @@ public class ZUIDropdown : MonoBehaviour
             }
             else
             {
-                // Up items after the first do not add half the height, unlike item 0.
-                mObj.GetComponent<RectTransform>().anchoredPosition = new Vector2(0, index * (m_itemHeight + m_spacing) + m_startOffset);
+                // Up items after the first add half the height, like item 0.
+                mObj.GetComponent<RectTransform>().anchoredPosition = new Vector2(0, index * (m_itemHeight + m_spacing) + m_startOffset + m_itemHeight * 0.5f);
             }
         }
         UGUIEventListener g = UGUIEventListener.Get(mObj.gameObject);
