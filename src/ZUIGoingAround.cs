@@ -114,28 +114,28 @@ public class ZUIGoingAround : MonoBehaviour
                 {
                     XRadian = curRadian <=  Mathf.PI / 4 ? curRadian : curRadian -2* Mathf.PI;
                     OffX = width / 2;
-                    // At +-45 degrees, 4/PI * PI/4 = 1, so the offset reaches +-width/2, the
+                    // At +-45 degrees, 4/PI * PI/4 = 1, so the offset reaches +-height/2, the
                     // corner.
-                    OffY = width * 0.5f * 4 / Mathf.PI * XRadian;
+                    OffY = height * 0.5f * 4 / Mathf.PI * XRadian;
                 }
                 else if (curRadian > Mathf.PI / 4 && curRadian <=2* Mathf.PI/4+Mathf.PI / 4)
                 {
                     XRadian = curRadian -1* Mathf.PI/2;
-                    // The top and bottom edges use height for their length, the left and right
-                    // edges width.
-                    OffX = -height * 0.5f * 4 / Mathf.PI * XRadian;
+                    // The top and bottom edges use width for their length, the left and right
+                    // edges height.
+                    OffX = -width * 0.5f * 4 / Mathf.PI * XRadian;
                     OffY = height / 2;
                 }
-                else if (curRadian > 2 * Mathf.PI / 4+ Mathf.PI / 4 && curRadian <=3* Mathf.PI/4+Mathf.PI / 4)
+                else if (curRadian > 2 * Mathf.PI / 4+ Mathf.PI / 4 && curRadian <=4* Mathf.PI/4+Mathf.PI / 4)
                 {
                     XRadian = curRadian - 2*Mathf.PI/2;
                     OffX = -width / 2;
-                    OffY = -width * 0.5f * 4 / Mathf.PI * XRadian;
+                    OffY = -height * 0.5f * 4 / Mathf.PI * XRadian;
                 }
-                else if (curRadian > 3 * Mathf.PI / 4 + Mathf.PI / 4 && curRadian <= 4 * Mathf.PI / 4 + Mathf.PI / 4)
+                else if (curRadian > 4 * Mathf.PI / 4 + Mathf.PI / 4 && curRadian <= 6 * Mathf.PI / 4 + Mathf.PI / 4)
                 {
                     XRadian = curRadian - 3 * Mathf.PI / 2;
-                    OffX = height * 0.5f * 4 / Mathf.PI * XRadian;
+                    OffX = width * 0.5f * 4 / Mathf.PI * XRadian;
                     OffY = -height / 2;
                 }
             }
