@@ -43,6 +43,7 @@ public class ZUIGradient : BaseMeshEffect
 		bottomColor.r = r;
 		bottomColor.g = g;
 		bottomColor.b = b;
+		graphic.SetVerticesDirty();
 	}
 
 	/// <summary>
