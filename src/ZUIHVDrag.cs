@@ -80,7 +80,7 @@ public class ZUIHVDrag : MonoBehaviour, IDragHandler, IBeginDragHandler, IEndDra
 
 				// While the pointer has not moved the normalized offset is zero, so the timer
 				// restarts and the direction stays undecided.
-				if (Mathf.Abs(offset.y-offset.x) < 1) {
+				if (offset == Vector3.zero) {
 					orgTime = DateTime.Now.Ticks/10000;
 					return;
 				}
