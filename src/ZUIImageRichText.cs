@@ -210,12 +210,12 @@ public class ZUIImageRichText : MonoBehaviour {
 						// line is closed and the segment restarts at the left edge; the next pass
 						// gets the full width.
 						if (nextCharIdx == 0) { //  一个字符超出宽度
-							widCount = 0;
 							posX = OffsetX;
 							fixAlignment(lineList);
 							lineList.Clear();
 							posY -= maxLineHeight + LineSpace;
 							maxWid = Mathf.Max(selfRT.rect.width - posX - OffsetX, widCount + 0.1f);
+							widCount = 0;
 							maxLineHeight = 0;
 						} else { // 换行
 							ZUIText txt = getText();
@@ -232,7 +232,7 @@ public class ZUIImageRichText : MonoBehaviour {
 							
 							txt.FixWithContentText(true, true, 0);
 							setPosition(txt, new Vector2(posX, posY));
-							widCount = 0;
+							widCount = infos[nextCharIdx].advance;
 							posX = OffsetX;
 							maxLineHeight = Mathf.Max(gra.rectTransform.sizeDelta.y, maxLineHeight);
 							posY -= maxLineHeight + LineSpace;
@@ -375,10 +375,10 @@ public class ZUIImageRichText : MonoBehaviour {
 			foreach(var img in imgUsedList) {
 				// Children are placed from the top-left under the old size, so after the resize
 				// they are moved by the pivot share of the size change to keep their place.
-				img.transform.localPosition += new Vector3((img.rectTransform.pivot.x-1f)*addX, (1-img.rectTransform.pivot.y)*addY);
+				img.transform.localPosition += new Vector3(-selfRT.pivot.x*addX, (1-selfRT.pivot.y)*addY);
 			}
 			foreach(var txt in txtUsedList) {
-				txt.transform.localPosition += new Vector3((txt.rectTransform.pivot.x-1f)*addX, (1-txt.rectTransform.pivot.y)*addY);
+				txt.transform.localPosition += new Vector3(-selfRT.pivot.x*addX, (1-selfRT.pivot.y)*addY);
 			}
 		}
 	}
