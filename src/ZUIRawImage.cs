@@ -297,6 +297,7 @@ public class ZUIRawImage : RawImage
             // Takes the source texture and camera without releasing the source's reference.
             sharedRTName = rwaImage.sharedRTName;
             this.RenderText = rwaImage.RenderText;
+            texture = this.RenderText;
             this.RenderCamera = rwaImage.RenderCamera;
             RenderTexture rt = null;
             foreach (var key in rtMap.Keys)
@@ -304,8 +305,8 @@ public class ZUIRawImage : RawImage
                 rt = key;
                 if (rt != null && rt.name == this.RenderText.name)
                 {
-                    // Adds 10 to the count rather than 1.
-                    rtMap[rt] += 10;
+                    // Adds 1 to the count for this holder.
+                    rtMap[rt]++;
                     break;
                 }
 
