@@ -492,6 +492,7 @@ public class ZUIRichText : MonoBehaviour, IPointerClickHandler
 			GameObject lineGo = this.getCacheImage (false);
 			ZUIImage lineImg = lineGo.GetComponent<ZUIImage> ();
 			lineImg.color = elem.color;
+			lineImg.sprite = null;
 			lineImg.GetComponent<RectTransform> ().sizeDelta = new Vector2 (text.preferredWidth, 1);
 			lineGo.transform.SetParent (this.transform);
 			lineGo.transform.localScale = new Vector2 (1, 1);
@@ -518,12 +519,19 @@ public class ZUIRichText : MonoBehaviour, IPointerClickHandler
 	{
 		ZUIImage image = img.GetComponent<ZUIImage> ();
 		if (image != null) {
+			image.color = Color.white;
+			image.GetComponent<RectTransform> ().sizeDelta = new Vector2 (elem.width, elem.height);
 			if (this.setImgFunc != null) {
 				// The path is split at ',' into two arguments, for example "a,b". With fewer than
 				// two parts, nothing is set.
 				string[] temp = elem.path.Split (new char[] { ',' });
 				if (temp.Length >= 2) {
 					this.setImgFunc (image, temp [0], temp [1]);
+				}
+			} else if (this.spriteGetter != null) {
+				string[] temp = elem.path.Split (new char[] { ',' });
+				if (temp.Length >= 2) {
+					image.sprite = this.spriteGetter (temp [0], temp [1]);
 				}
 			}
 		}
@@ -533,12 +541,17 @@ public class ZUIRichText : MonoBehaviour, IPointerClickHandler
 	{
 		var ani = anim.GetComponent<ZUIFrameAnimation> ();
 		if (ani != null) {
-			if (this.setImgFunc != null) {
+			if (this.setImgFunc != null || this.spriteGetter != null) {
 				string[] temp = elem.path.Split (new char[] { ',' });
 				if (temp.Length >= 2) {
 					// The part after the comma lists the frame names joined by '+'.
 					string[] imageNames = temp [1].Split (new char[] { '+' });
-					ani.Initialize (imageNames, temp [0], this.setImgFunc, elem.fs, true, false, true);
+					Action<ZUIImage, string, string> setter = this.setImgFunc;
+					if (setter == null) {
+						Func<string, string, Sprite> getter = this.spriteGetter;
+						setter = (im, a, b) => im.sprite = getter (a, b);
+					}
+					ani.Initialize (imageNames, temp [0], setter, elem.fs, true, false, true);
 				}
 			}
 		}
@@ -691,7 +704,7 @@ public class ZUIRichText : MonoBehaviour, IPointerClickHandler
 		bool isInStr = false;
 		List<char> chas = new List<char>();
 		for(int i = 0; i < chars.Length; i++){
-			if(chars[i] == '"' && chars[i - 1] != '\\'){
+			if(chars[i] == '"' && (i == 0 || chars[i - 1] != '\\')){
 				isInStr = !isInStr;
 			}
 			if(chars[i] == separater){
