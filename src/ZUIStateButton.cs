@@ -33,8 +33,8 @@ public class ZUIStateButton : ZUIButton
 	{
 		if (stateMap == null) return;
 		if (!stateMap.ContainsKey(CurrentState)) return;
-		// Throws if the state was added with a null callback.
-		stateMap[CurrentState].callBack();
+		if (stateMap[CurrentState].callBack != null)
+			stateMap[CurrentState].callBack();
 	}
 
 	/// <summary>
@@ -84,7 +84,7 @@ public class ZUIStateButton : ZUIButton
 		Image img = targetGraphic as Image;
 		if (img != null)
 			img.sprite = bs.sprite;
-		if (stateMap[stateId] != null)
+		if (stateMap[stateId].callBack != null)
 			stateMap[stateId].callBack();
 	}
 
