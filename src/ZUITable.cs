@@ -87,6 +87,9 @@ public class ZUITable : MonoBehaviour{
         // at 3.
         toIndex =  Mathf.Clamp(toIndex, 0, TableTitles.Count);
         TableTitles.Insert(toIndex, title);
+        if (inited && toIndex <= CurrentIndex) {
+            CurrentIndex++;
+        }
 
         title.Owner = this;
 
@@ -97,6 +100,8 @@ public class ZUITable : MonoBehaviour{
                 TablePanels.Add(null);
             }
             TablePanels.Insert(toIndex,panel);
+        } else if (toIndex < TablePanels.Count) {
+            TablePanels.Insert(toIndex, null);
         }
 
 
