@@ -57,12 +57,14 @@ public class ZUIViewSwitcher : MonoBehaviour
 		if (objs == null)
 			return;
 		for (int i = 0; i < objs.Length; i++) {
+			bool show = false;
 			foreach (int j in idxs) {
 				if (j == i && j >= 0 && j < objs.Length) {
-					objs [i].SetActive (true);
+					show = true;
 					break;
 				}
 			}
+			objs [i].SetActive (show);
 		}
 	}
 
