@@ -351,15 +351,16 @@ namespace selrotor
             }
 
             int index = 0;
+            int keyIndex = 0;
 
             List<int> jumpIdList = new List<int>();
 
             foreach (var v in nlist)
             {
                 int dayCount = v.t_day;
-                // The stored-date key follows emitted entries, not t_id. index only advances for
-                // entries that are sent.
-                string tagE = "dayNotify_" + index;
+                // The stored-date key follows the entry's position in the list, not t_id. index
+                // only advances for entries that are sent.
+                string tagE = "dayNotify_" + keyIndex++;
                 string str = PlayerPrefs.GetString(tagE, string.Empty);
                 // A stored date is reused only when present, t_is_const >= 0 and t_day != -1.
                 // Otherwise a new time is computed and saved.
