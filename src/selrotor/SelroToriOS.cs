@@ -119,9 +119,9 @@ namespace selrotor
             userInfo.uid = data["uuid"].Value;
             userInfo.token = data["token"].Value;
 
-            // The parsed node is passed on, and onLoginSuccess looks for the user fields under a
+            // The raw message is passed on, and onLoginSuccess looks for the user fields under a
             // "data" member inside it.
-            this.onLoginSuccess(data);
+            this.onLoginSuccess(msg);
             Debug.Log("登录成功");
         }
 
@@ -173,12 +173,8 @@ namespace selrotor
 
         public void OnExitSuccess(string msg)
         {
-            // A native exit success leads to exitGame only when HasExitConfirm is true; otherwise
-            // nothing happens.
-            if(SelroToriOS.getInstance().HasExitConfirm())
-            {
-                SelroToriOS.getInstance().ExitGame();
-            }
+            // A native exit success clears the stored user and quits the app.
+            this.onExitSuccess();
         }
         public void OnExitFailed(string msg)
         {
@@ -242,9 +238,9 @@ namespace selrotor
                 payResult.orderId = "-1";
                 payResult.extraParam = orderInfo != null ? orderInfo.extrasParams : null;
                 payResult.cpOrderId = orderInfo != null ? orderInfo.cpOrderID : "0";
-                // This goes through the string overload, which parses its argument as JSON before
-                // dispatching PayFailed.
-                OnPayFailed("订单信息为空");
+                // The built result is passed straight to the typed overload, which dispatches
+                // PayFailed.
+                this.onPayFailed(payResult);
                 return;
             }
             SelroToriOS.getInstance().Pay(orderInfo, gameRoleInfo);
