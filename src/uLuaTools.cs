@@ -36,8 +36,15 @@ public class uLuaTools
 
         func.PCall();
         // The cast throws if the script returns a value that is not a T.
-        T ret = (T)func.CheckVariant();
-        func.EndPCall();
+        T ret;
+        try
+        {
+            ret = (T)func.CheckVariant();
+        }
+        finally
+        {
+            func.EndPCall();
+        }
 
         return ret;
     }
