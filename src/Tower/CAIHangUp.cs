@@ -836,7 +836,7 @@ namespace Tower
                                 // plain cast distance; otherwise the role moves closer until it is
                                 // inside t_distance/100.
                                 if(role.CanTriggerDash(skill, m_targetId) ||
-                                    Vector3.Distance(m_entity.GetPosition(), entity.GetPosition()) <= (skill.t_distance / 100))
+                                    Vector3.Distance(m_entity.GetPosition(), entity.GetPosition()) <= (skill.t_distance / 100f))
                                 {
                                     _AttackTarget();
                                 }
