@@ -209,13 +209,13 @@ namespace Tower
                 t_npcBean bean = ConfigBean.getBean<t_npcBean, int>((int)m_npcId);
                 if (bean != null)
                 {
-                    // The function ids are parsed without being used; a non-numeric entry still
-                    // throws before the AI finishes.
+                    // The function ids are parsed without being used; a non-numeric entry is
+                    // left as 0.
                     string[] ids = bean.t_npc_function.Split(CDefinition.SPLIT_PATTERN_PLUS);
                     int[] number_id = new int[ids.Length];
                     for (int s = 0; s < ids.Length; s++)
                     {
-                        number_id[s] = int.Parse(ids[s]);
+                        int.TryParse(ids[s], out number_id[s]);
                     }
 
                     _StopInnerAI();
