@@ -45,5 +45,14 @@ namespace Tower
 			base.EndEvent ();
 			GameObject.DestroyImmediate (vca);
 		}
+
+		public override void StopEvent ()
+		{
+			base.StopEvent ();
+			if (vca != null) {
+				GameObject.DestroyImmediate (vca);
+				vca = null;
+			}
+		}
 	}
 }

@@ -51,5 +51,14 @@ namespace Tower
 			// Removes the component added in FireEvent.
 			GameObject.DestroyImmediate (dof);
 		}
+
+		public override void StopEvent ()
+		{
+			base.StopEvent ();
+			if (dof != null) {
+				GameObject.DestroyImmediate (dof);
+				dof = null;
+			}
+		}
 	}
 }
