@@ -1254,8 +1254,15 @@ public class LuaUIListener
             object[] param = view.GetParams();
             condition.Push(param[0]);
             condition.PCall();
-            bool result = condition.CheckBoolean();
-            condition.EndPCall();
+            bool result;
+            try
+            {
+                result = condition.CheckBoolean();
+            }
+            finally
+            {
+                condition.EndPCall();
+            }
             return result;
         });
 

@@ -653,8 +653,15 @@ public class ZUIList : MonoBehaviour
 			condition.BeginPCall();
 			condition.Push(adapter.view);
 			condition.PCall();
-			bool result = condition.CheckBoolean();
-			condition.EndPCall();
+			bool result;
+			try
+			{
+				result = condition.CheckBoolean();
+			}
+			finally
+			{
+				condition.EndPCall();
+			}
 			return result;
 		});
 		for (int i = 0, cnt = findlist.Count; i < cnt; i++)

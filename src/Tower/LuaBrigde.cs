@@ -217,8 +217,15 @@ namespace Tower
             func.BeginPCall();
             func.Push(roleId);
             func.PCall();
-            bool isEnemy = func.CheckBoolean();
-            func.EndPCall();
+            bool isEnemy;
+            try
+            {
+                isEnemy = func.CheckBoolean();
+            }
+            finally
+            {
+                func.EndPCall();
+            }
             return isEnemy;
         }
 
@@ -285,8 +292,15 @@ namespace Tower
             LuaFunction func = m_funcCache["IsManualMountDown"];
             func.BeginPCall();
             func.PCall();
-            bool result = func.CheckBoolean();
-            func.EndPCall();
+            bool result;
+            try
+            {
+                result = func.CheckBoolean();
+            }
+            finally
+            {
+                func.EndPCall();
+            }
             return result;
         }
 
@@ -422,8 +436,15 @@ namespace Tower
             LuaFunction func = m_funcCache["HasTeam"];
             func.BeginPCall();
             func.PCall();
-            bool flag = func.CheckBoolean();
-            func.EndPCall();
+            bool flag;
+            try
+            {
+                flag = func.CheckBoolean();
+            }
+            finally
+            {
+                func.EndPCall();
+            }
             return flag;
         }
         public int GetTeamId()
