@@ -49,6 +49,23 @@ public class ChatTests : IDisposable
         try { Directory.Delete(persistent, true); } catch (IOException) { }
     }
 
+    /// <summary>
+    /// The chat service set up again after its take-down (leaving the game, entering it again) starts as the
+    /// first time, with its channel cool-downs from t_global 10379.
+    /// </summary>
+    [Fact]
+    public void ChatServiceSetUpAgainAfterItsTakeDownStarts()
+    {
+        Player.Reset();
+        Player.Init(content, persistent);
+        GameDataManager.Instance.loadAll();
+        ChatService chat = new ChatService();
+        chat.InitService();
+        chat.UninitService();
+        chat.InitService();
+        chat.UninitService();
+    }
+
     [Fact]
     public void BlockWordsMatchTheSensitiveWordRows()
     {

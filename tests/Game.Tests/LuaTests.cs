@@ -107,6 +107,25 @@ public class LuaTests
         }
     }
 
+    /// <summary>
+    /// A tween's getter made by DelegateFactory from a Lua function gives back what the function returns.
+    /// </summary>
+    [Fact]
+    public void GetterDelegateFromALuaFunctionReturnsItsValue()
+    {
+        LuaState lua = NewBoundState();
+        try
+        {
+            lua.DoString("function getter() return 0.5 end");
+            var getter = (DG.Tweening.Core.DOGetter<float>)DelegateFactory.CreateDelegate(typeof(DG.Tweening.Core.DOGetter<float>), lua.GetFunction("getter"));
+            Assert.Equal(0.5f, getter());
+        }
+        finally
+        {
+            lua.Dispose();
+        }
+    }
+
     [Fact]
     public void LuaErrorInACalledFunctionThrowsLuaException()
     {

@@ -86,6 +86,24 @@ public class MoveTests : IDisposable
         return found;
     }
 
+    /// <summary>
+    /// The split commands (a screen list's entities) each run once and in order, also when the 10 ms budget of a
+    /// frame ends after one of them.
+    /// </summary>
+    [Fact]
+    public void SplitCommandsPastAFramesBudgetEachRunOnceInOrder()
+    {
+        CSeparateManager manager = new CSeparateManager();
+        List<int> ran = new List<int>();
+        for (int k = 0; k < 3; k++)
+        {
+            int id = k;
+            manager.AddCommand(() => { System.Threading.Thread.Sleep(12); ran.Add(id); }, null, null);
+        }
+        for (int i = 0; i < 10 && manager.IsRunning(); i++) manager.Update(0.02f);
+        Assert.Equal(new[] { 0, 1, 2 }, ran);
+    }
+
     [Fact]
     public void PathSeekerFindsTheShortestWayRoundAWall()
     {

@@ -194,4 +194,27 @@ public class ResourceTests : IDisposable
         LuaManager.Singleton.Clear();
         Assert.False(ResManager.Singleton.IsLoaded("startup.bytes"));
     }
+
+    /// <summary>
+    /// A child's local rotation set while its parent still shows its placeholder is put on the child once the
+    /// parent takes it in, and the taking in ends.
+    /// </summary>
+    [Fact]
+    public void ChildRotatedWhileItsParentLoadsGetsTheRotationOnceAttached()
+    {
+        Tower.Resource.Singleton.Request("eff_coma", res => { });
+        Player.Frame(0.03f);
+        Tower.CGo parent = Tower.CClassCacheManager.New<Tower.CGo>();
+        parent.Load("eff_level_up", "eff_coma");
+        Tower.CGo child = Tower.CClassCacheManager.New<Tower.CGo>();
+        child.Load("eff_coma");
+        System.Threading.Tasks.Task attach = System.Threading.Tasks.Task.Run(() =>
+        {
+            child.SetParent(parent);
+            child.SetRotation(new Vector3(0, 90, 0), true);
+            child.SetParent(parent);
+        });
+        Assert.True(attach.Wait(5000), "attaching the child did not end");
+        Assert.Equal(90f, child.GetRealObj().transform.localRotation.eulerAngles.y, 2);
+    }
 }

@@ -78,6 +78,16 @@ public class SerialTests : IClassFixture<CombatGame>, IDisposable
     }
 
     /// <summary>
+    /// A PlaySerial of an id that t_serial lacks ends its AI at once, so the UI comes back.
+    /// </summary>
+    [Fact]
+    public void PlaySerialOfAMissingRowEndsItsAIAtOnce()
+    {
+        Lua("serialPlay(99999)");
+        CombatTests.Run(() => Lines("main.lua: [serial] ToggleAllUI true").Count > 0, 5);
+    }
+
+    /// <summary>
     /// A Play while another runs skips the running one to its end (its callback first); the name is taken
     /// lower-cased without spaces; a name with no sequence still calls back.
     /// </summary>

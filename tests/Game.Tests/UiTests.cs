@@ -220,4 +220,50 @@ public class UiTests : IDisposable
         Click(go, labels[1].gameObject);
         Assert.Equal("chat:3+1+10+20", Lua("return table.concat(links, ',')")[0]);
     }
+
+    /// <summary>
+    /// A plain line whose text holds quotes is laid out, not given up with an exception.
+    /// </summary>
+    [Fact]
+    public void RichTextLaysOutALineThatHoldsQuotes()
+    {
+        GameObject go = new GameObject("txtChat", typeof(RectTransform));
+        ZUIRichText rich = go.AddComponent<ZUIRichText>();
+        rich.parseRichDefaultString("a\" \"b");
+        Assert.Contains(go.GetComponentsInChildren<Text>(), t => t.text == "a");
+    }
+
+    /// <summary>
+    /// ZUIImageRichText lays out a text wider than its rect a character a line, and the layout ends.
+    /// </summary>
+    [Fact]
+    public void ImageRichTextNarrowerThanACharacterPutsOneOnEachLine()
+    {
+        GameObject go = new GameObject("txtNarrow", typeof(RectTransform));
+        go.GetComponent<RectTransform>().sizeDelta = new Vector2(8, 40);
+        ZUIImageRichText rich = go.AddComponent<ZUIImageRichText>();
+        System.Threading.Tasks.Task layout = System.Threading.Tasks.Task.Run(() => rich.text = "ab");
+        Assert.True(layout.Wait(5000), "the layout did not end");
+        List<string> texts = new List<string>();
+        foreach (Text t in go.GetComponentsInChildren<Text>()) if (t.text != "") texts.Add(t.text);
+        Assert.Equal(new[] { "a", "b" }, texts.ToArray());
+    }
+
+    /// <summary>
+    /// DotweenLua.To from Lua hands every value of the tween to the update function, up to the end value, and
+    /// calls the complete function once.
+    /// </summary>
+    [Fact]
+    public void ValueTweenFromLuaCallsItsUpdateEachFrameUpToTheEnd()
+    {
+        Lua(@"local ease = ...
+            updates, last, done = 0, nil, 0
+            DotweenLua.To(0, 10, 0.5, ease, function(x) updates = updates + 1; last = x end,
+                function() done = done + 1 end, nil)", DG.Tweening.Ease.Linear);
+        for (int i = 0; i < 10; i++) Player.Frame(0.1f);
+        object[] r = Lua("return updates, last, done");
+        Assert.True(Num(r[0]) >= 5, "updates: " + r[0]);
+        Assert.Equal(10.0, Num(r[1]), 3);
+        Assert.Equal(1.0, Num(r[2]));
+    }
 }

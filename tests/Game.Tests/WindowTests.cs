@@ -34,6 +34,12 @@ public class WindowTests : IClassFixture<CombatGame>, IDisposable
         lock (log) log.Add(text);
     }
 
+    static bool TalkPaused()
+    {
+        return (bool)typeof(YouMe.YouMeVoiceAPI).GetField("m_paused", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+            .GetValue(YouMe.YouMeVoiceAPI.GetInstance());
+    }
+
     [Fact]
     public void GoldPickedUpShowsItsTipInTheTipsWindowOpenedWithThePlayState()
     {
@@ -70,12 +76,15 @@ public class WindowTests : IClassFixture<CombatGame>, IDisposable
         Assert.Contains(rich.GetComponentsInChildren<Text>(), l => l.text == "你好" && l.color == new Color(1f, 0f, 1f));
         Assert.Contains(rich.GetComponentsInChildren<ZUIImage>(), i => i.sprite != null && i.sprite.name == "emoji_01");
 
-        // A tap under 1.5 s is refused; a 2 s hold comes back as a 2〃 message.
+        // A tap under 1.5 s is refused, and the talk channel paused while it records plays again; a 2 s
+        // hold comes back as a 2〃 message.
         before = lines.GetViews().Count;
         Pointer(t.Find("WindowContent/btnyuyin"), ExecuteEvents.pointerDownHandler);
+        Assert.True(TalkPaused());
         CombatTests.Frames(0.5f);
         Pointer(t.Find("WindowContent/btnyuyin"), ExecuteEvents.pointerUpHandler);
         Assert.Contains("main.lua: tip (1) 语音时间过短，发送语音消息失败", log);
+        Assert.False(TalkPaused());
         Pointer(t.Find("WindowContent/btnyuyin"), ExecuteEvents.pointerDownHandler);
         CombatTests.Frames(2f);
         Pointer(t.Find("WindowContent/btnyuyin"), ExecuteEvents.pointerUpHandler);
