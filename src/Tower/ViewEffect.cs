@@ -12,7 +12,7 @@ public class CViewEffectParam: IParam {
     public Vector3 forward;
     public Vector3 pos;
     public bool hasPos;
-    public float formTime;
+    public float fromTime;
 }
 
 /// <summary>
@@ -62,7 +62,7 @@ public class CViewEffect: IClassCache {
         m_dir = data.forward;
         m_ownerMgr = data.mgr;
         // A start time above zero means the effect begins part way through its life.
-        m_passedTime = data.formTime;
+        m_passedTime = data.fromTime;
 
         if( bean != null ) {
             m_first = bean.t_first;

@@ -131,7 +131,7 @@ public class CViewEffectManager : IClassCache {
             cfg.forward = param.forward;
             cfg.hasPos = param.hasPos;
             cfg.pos = param.pos;
-            cfg.formTime = fromTime;
+            cfg.fromTime = fromTime;
             effect = CClassCacheManager.New<CViewEffect>(cfg);
         } else if (param.type == EViewEffectEType.Bullet) {
             uid = _NewId();
