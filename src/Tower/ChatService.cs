@@ -75,11 +75,11 @@ namespace Tower
         /// </summary>
         public void InitService()
         {
-            Global.g_eventDispatcher.AddEventListener((EEventID)1141101, _ResReceiveData, this);
-            Global.g_eventDispatcher.AddEventListener((EEventID)1141102, _ResPullinBlacklist, this);
-            Global.g_eventDispatcher.AddEventListener((EEventID)1141103, _ResPushoutBlacklist, this);
-            Global.g_eventDispatcher.AddEventListener((EEventID)1141104, _ResReceiveOfflineData, this);
-            Global.g_eventDispatcher.AddEventListener((EEventID)1141110, _ResUseTrumpet, this);
+            Global.g_eventDispatcher.AddEventListener((EEventID)Message.ResReceiveData.MsgID.eMsgID, _ResReceiveData, this);
+            Global.g_eventDispatcher.AddEventListener((EEventID)Message.ResPullinBlacklist.MsgID.eMsgID, _ResPullinBlacklist, this);
+            Global.g_eventDispatcher.AddEventListener((EEventID)Message.ResPushoutBlacklist.MsgID.eMsgID, _ResPushoutBlacklist, this);
+            Global.g_eventDispatcher.AddEventListener((EEventID)Message.ResReceiveOfflineData.MsgID.eMsgID, _ResReceiveOfflineData, this);
+            Global.g_eventDispatcher.AddEventListener((EEventID)Message.ResUseTrumpet.MsgID.eMsgID, _ResUseTrumpet, this);
             Global.g_eventDispatcher.AddEventListener((EEventID)BaseEvent.S2C_CHAT, _ResChat, this);
             Global.g_eventDispatcher.AddEventListener((EEventID)BaseEvent.S2C_SETCHATNUM, _ResSetChatNum, this);
             Global.g_eventDispatcher.AddEventListener((EEventID)BaseEvent.S2C_SILENT, _ResSilent, this);
