@@ -282,11 +282,15 @@ namespace Tower
         public bool ReqSendData(int channelType, int msgType, string strContent,
             byte[] bytesContent = null, string receiverId = "-1", string receiverName = "")
         {
+            //去掉聊天内容中的回车
+            strContent = ChatTools.RemoveEnterKey(strContent);
+
+            var kData = ChatDataBuild(channelType, msgType, strContent, bytesContent, receiverId, receiverName);
+
             // A positive value is the remaining whole seconds of cooldown; in that case the send
-            // is refused and any voice recording in progress is cancelled.
-            // The all tab goes out on the world channel (ChatDataBuild), so it waits out the
-            // world cooldown.
-            int retn = GetChannelCD((EChannelType)(channelType == CChatPublic.CHAT_TYPE_ALL ? CChatPublic.CHAT_TYPE_WORLD : channelType));
+            // is refused and any voice recording in progress is cancelled. The cooldown is the one
+            // of the channel the message goes out on (the all tab sends on world).
+            int retn = GetChannelCD((EChannelType)kData.channel);
             if (retn > 0)
             {
                 string tipStr = "秒后可以发送消息";
@@ -305,11 +309,6 @@ namespace Tower
             }
             var reqMsg = new Message.ReqSendData();
      
-
-            //去掉聊天内容中的回车
-            strContent = ChatTools.RemoveEnterKey(strContent);
-
-            var kData = ChatDataBuild(channelType, msgType, strContent, bytesContent, receiverId, receiverName);
             reqMsg.data = kData;
             reqMsg.data.isShowMsg = true;
 
