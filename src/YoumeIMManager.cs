@@ -281,7 +281,7 @@ public class YoumeIMManager : BaseBehaviour
                 // Team id -1 means no team, so no room.
                 if (teamId != -1)
                 {
-                    roomId = string.Format("ZLLIMTeam{0}{1}", CRole.GetInstance().GetServerID(), teamId);
+                    roomId = string.Format("ZLLIMTeam{0}_{1}", CRole.GetInstance().GetServerID(), teamId);
                 }
                 break;
             case EChannelType.Trumpet:
@@ -294,13 +294,13 @@ public class YoumeIMManager : BaseBehaviour
                 // No guild is either empty or "-1".
                 if (!string.IsNullOrEmpty(guildId) && !guildId.Equals("-1"))
                 {
-                    roomId = string.Format("ZLLIMParty{0}{1}", CRole.GetInstance().GetServerID(), guildId);
+                    roomId = string.Format("ZLLIMParty{0}_{1}", CRole.GetInstance().GetServerID(), guildId);
                 }
                 break;
             case EChannelType.Scene:
-                // Values are joined with no separator, e.g. server 1, line 2, map 30 give
-                // "ZLLIMScene1230".
-                roomId = string.Format("ZLLIMScene{0}{1}{2}", CRole.GetInstance().GetServerID(), CRole.GetInstance().GetLineId(), CMap.GetInstance().GetMapID());
+                // Values are joined with a separator, e.g. server 1, line 2, map 30 give
+                // "ZLLIMScene1_2_30", so server 12, line 3, map 0 gets another room.
+                roomId = string.Format("ZLLIMScene{0}_{1}_{2}", CRole.GetInstance().GetServerID(), CRole.GetInstance().GetLineId(), CMap.GetInstance().GetMapID());
                 break;
             case EChannelType.Mail:
                 break;

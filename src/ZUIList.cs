@@ -64,7 +64,7 @@ public class ZUIList : MonoBehaviour
 	public bool SmallContentScrollAble = false;
 
 	private float lastNorlmalizedPos;
-	private List<ZUIListAdapter> adapterList = new List<ZUIListAdapter>();
+	internal List<ZUIListAdapter> adapterList = new List<ZUIListAdapter>();
 	private List<ZUIListAdapter> adapterListCopy = new List<ZUIListAdapter>();
 	private ZUIListObjectPool pool = new ZUIListObjectPool();
 
@@ -523,16 +523,19 @@ public class ZUIList : MonoBehaviour
 		if (childRoot == null) { return; }
 		StopMovement();
 		Vector3 moveV3 = childRoot.localPosition;
+		// Offsets count from the aligned edge, so the content moves the other way for
+		// RightOrBottom, as in GotoOffset.
+		float e = alignment == Alignment.LeftOrTop ? 1 : -1;
 		if (deriction == Deriction.Vertical)
 		{
 			// This moves the content directly by the pixel difference between the target offset
 			// and the current one. OnUpdate feeds the resulting scroll position back, so cells
 			// appear while the tween runs.
-			moveV3.y = offset - GetCurrentOffset() + childRoot.localPosition.y;
+			moveV3.y = e * (offset - GetCurrentOffset()) + childRoot.localPosition.y;
 		}
 		else
 		{
-			moveV3.x = offset - GetCurrentOffset() + childRoot.localPosition.x;
+			moveV3.x = -e * (offset - GetCurrentOffset()) + childRoot.localPosition.x;
 		}
 		tween = childRoot.DOLocalMove(moveV3, time).SetEase(ease).
 		OnUpdate(() =>
@@ -549,6 +552,8 @@ public class ZUIList : MonoBehaviour
 	public void Reset()
 	{
 		initComponents();
+		// A show pass still running would go on with the adapters disposed below.
+		if (viewCoroutine != null) { StopCoroutine(viewCoroutine); }
 		foreach (ZUIListAdapter adapter in adapterList)
 		{
 			adapter.dispose();
@@ -627,6 +632,8 @@ public class ZUIList : MonoBehaviour
 		{
 			adapterList[idx].dispose();
 			adapterList.RemoveAt(idx);
+			// The cells after it move up one place, and so do their indices.
+			for (int i = idx; i < adapterList.Count; i++) { adapterList[i].view.Index = i; }
 		}
 	}
 	public void RemoveCell(ZUIListCellView cell)
@@ -644,6 +651,7 @@ public class ZUIList : MonoBehaviour
 		{
 			adapterList[idx].dispose();
 			adapterList.RemoveAt(idx);
+			for (int i = idx; i < adapterList.Count; i++) { adapterList[i].view.Index = i; }
 		}
 	}
 	public void RemoveCellForLua(LuaFunction condition)
@@ -778,12 +786,16 @@ public class ZUIListAdapter
 		rect.width = defaultSize.x;
 		rect.height = defaultSize.y;
 		// With UseTemplate the prefab object itself goes into the pool, so the first shown cell
-		// reuses the template instead of cloning it. Either way the template is hidden.
-		if (_list.UseTemplate)
+		// reuses the template instead of cloning it. Either way the template is hidden, unless a
+		// cell already holds it.
+		if (!_list.adapterList.Exists(a => a.instance == prefab))
 		{
-			pool.recycleObject(prefab, prefab);
+			if (_list.UseTemplate)
+			{
+				pool.recycleObject(prefab, prefab);
+			}
+			prefab.SetActive(false);
 		}
-		prefab.SetActive(false);
 	}
 
 	internal bool willChangeShowState

@@ -44,17 +44,14 @@ public class ZUIParasiteManager : MonoBehaviour {
 				parasiteList.RemoveAt(i);
 				continue;
 			}
-			// Once the host goes inactive the entry leaves the list for good; later host state no
-			// longer matters.
-			if (par.Parasitifer.activeInHierarchy == false) {
-				if (par.KillWhenDeActive) {
-					Destroy(par.Parasite);
-				}
+			// A host gone inactive kills its parasite when asked to; else the parasite stays in the
+			// list and follows the host below.
+			if (par.Parasitifer.activeInHierarchy == false && par.KillWhenDeActive) {
+				Destroy(par.Parasite);
 				parasiteList.RemoveAt(i);
 				continue;
 			}
 			if (par.RelyActive) {
-				// The host is active here, so this can only switch the parasite on.
 				if (par.Parasitifer.activeInHierarchy != par.Parasite.activeSelf) {
 					par.Parasite.SetActive(par.Parasitifer.activeInHierarchy);
 				}

@@ -89,16 +89,15 @@ namespace Tower
                 else//角色所在的地图与离开点地图相同
                 {
                     m_pos = (Vector3)param.objValue;
-                    // Returns early before the EscortStop listener is added, so this instance
-                    // never hears EscortStop, while Stop still removes it.
-                    if (!m_entity.GetMarkMgr().IsNoMark(EMark.Move))
-                        return;
-                    if (!m_entity.GetActivityCmdMgr().IsEmpty())
-                        return;
-                    CAIMoveParam p = LuaParam.RoleMoveParam;
-                    p.moveType = (int)CAIMoveParam.EMoveType.ToPosition;
-                    p.targetPos = m_pos;
-                    _StartInnerAI(p);
+                    // The move waits while moving is blocked or commands are queued; the EscortStop
+                    // listener below is added either way.
+                    if (m_entity.GetMarkMgr().IsNoMark(EMark.Move) && m_entity.GetActivityCmdMgr().IsEmpty())
+                    {
+                        CAIMoveParam p = LuaParam.RoleMoveParam;
+                        p.moveType = (int)CAIMoveParam.EMoveType.ToPosition;
+                        p.targetPos = m_pos;
+                        _StartInnerAI(p);
+                    }
                 }
             }
             else

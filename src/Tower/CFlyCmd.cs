@@ -3,8 +3,8 @@ using UnityEngine;
 namespace Tower
 {
     /// <summary>
-    /// The fly time reaches the shared param after the activity is built, so a newly made activity
-    /// does not see it through that param.
+    /// The fly time reaches the shared param before the activity is built, so a newly made activity
+    /// starts that far along its flight.
     /// </summary>
     public class CFlyCmd : CActivityCmd
     {
@@ -44,13 +44,13 @@ namespace Tower
             // A popped activity that is not a fly activity is replaced; a fly activity in progress
             // is reused for the new path.
             CFlyActivity flyActivity = tmpAc as CFlyActivity;
+            StaticParam.FlyCmdParam.time = m_flyTime;
             if (flyActivity == null)
             {
                 StaticParam.FlyCmdParam.entity = entity;
                 StaticParam.FlyCmdParam.templeteID = m_boardTmpId;
                 flyActivity = CClassCacheManager.New<CFlyActivity>(StaticParam.FlyCmdParam);
             }
-            StaticParam.FlyCmdParam.time = m_flyTime;
             CMover mover = entity as CMover;
             if (mover != null)
             {

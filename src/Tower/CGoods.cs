@@ -334,7 +334,7 @@ namespace Tower
         /// </summary>
         public override CEntity.EEntityType GetEntityType()
         {
-            return EEntityType.TransforGate;
+            return EEntityType.Goods;
         }
 
         // 离开地图

@@ -143,9 +143,9 @@ namespace Tower
 
             Vector2 tmpvect;
             // Keeps the view center at least half a view from each edge so the view never passes
-            // the map border.
+            // the map border; the height is taken into grid space, as the row count in _LoadMap.
             tmpvect.x = Mathf.Clamp(this.m_centerPos.x, (float)(this.m_viewWid / 2f), (float)(this.m_mapWid - (this.m_viewWid / 2f)));
-            tmpvect.y = Mathf.Clamp(this.m_centerPos.z, (this.m_viewHei / 2f), (float)(this.m_mapHei - (this.m_viewHei / 2f)));
+            tmpvect.y = Mathf.Clamp(this.m_centerPos.z, (this.m_viewHei / 2f), (float)(this.m_mapHei * CMapSetting.EntityPosReviseZ - (this.m_viewHei / 2f)));
             // Returns early while the shown area still covers the view plus the load margin on
             // every side.
             if (((!m_forceUpdate) && ((this.m_topright.x - tmpvect.x) - (this.m_viewWid / 2f)) > this.m_loadDis) && (((this.m_topright.y - tmpvect.y) - (this.m_viewHei / 2f)) > this.m_loadDis))

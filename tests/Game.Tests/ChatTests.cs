@@ -203,6 +203,25 @@ public class ChatTests : IDisposable
             chat.UninitService();
             globals.Remove(10379);
         }
+
+        // The scene room follows the role's server and line: server 12, line 3 is another room than server 1,
+        // line 23, so the role moving from one to the other leaves the first and joins the second.
+        CRole role = CRole.GetInstance();
+        int serverId = role.GetServerID(), lineId = role.GetLineId();
+        try
+        {
+            role.SetServerID(1);
+            role.SetLineId(23);
+            Assert.Equal(ErrorCode.Success, YoumeIMManager.GetInstance().JoinChatRoom((int)EChannelType.Scene));
+            role.SetServerID(12);
+            role.SetLineId(3);
+            Assert.Equal(ErrorCode.Success, YoumeIMManager.GetInstance().JoinChatRoom((int)EChannelType.Scene));
+        }
+        finally
+        {
+            role.SetServerID(serverId);
+            role.SetLineId(lineId);
+        }
     }
 
     // The other player: a second client of the in-process IM service.

@@ -105,14 +105,9 @@ public class UiTests : IDisposable
     [Fact]
     public void ListFillsTheCellsInViewFromACountThroughTheLuaCallbacks()
     {
-        GameObject listObj = new GameObject("list", typeof(RectTransform));
-        ((RectTransform)listObj.transform).sizeDelta = new Vector2(200f, 100f);
-        GameObject content = new GameObject("content", typeof(RectTransform));
-        content.transform.SetParent(listObj.transform, false);
-        ZUIList list = listObj.AddComponent<ZUIList>();
-        GameObject cell = new GameObject("cell", typeof(RectTransform));
-        ((RectTransform)cell.transform).sizeDelta = new Vector2(200f, 40f);
-        cell.transform.SetParent(content.transform, false);
+        GameObject cell;
+        ZUIList list = MakeList(new Vector2(200f, 100f), new Vector2(200f, 40f), out cell);
+        GameObject listObj = list.gameObject;
 
         Lua(@"local go, list, prefab, count = ...
             shown, hidden = {}, {}
@@ -137,6 +132,115 @@ public class UiTests : IDisposable
         r = Lua("return table.concat(shown, ','), table.concat(hidden, ',')");
         Assert.Equal("item1,item2,item3,item6,item7,item8", r[0]);
         Assert.Equal("item1,item2,item3", r[1]);
+    }
+
+    // A list of the given size whose content holds one cell template of the given size, as a window's prefab has it.
+    static ZUIList MakeList(Vector2 size, Vector2 cellSize, out GameObject cell)
+    {
+        GameObject listObj = new GameObject("list", typeof(RectTransform));
+        ((RectTransform)listObj.transform).sizeDelta = size;
+        GameObject content = new GameObject("content", typeof(RectTransform));
+        content.transform.SetParent(listObj.transform, false);
+        ZUIList list = listObj.AddComponent<ZUIList>();
+        cell = new GameObject("cell", typeof(RectTransform));
+        ((RectTransform)cell.transform).sizeDelta = cellSize;
+        cell.transform.SetParent(content.transform, false);
+        return list;
+    }
+
+    /// <summary>
+    /// With the template in use as the first shown cell, a cell added after it leaves that cell shown and gets
+    /// an object of its own; a removed cell's followers take its place and its index, so a cell added then gets
+    /// the next one.
+    /// </summary>
+    [Fact]
+    public void ListCellAddedWhileTheTemplateShowsKeepsItsOwnObject_AndRemovingRenumbersTheRest()
+    {
+        GameObject cell;
+        ZUIList list = MakeList(new Vector2(200f, 100f), new Vector2(200f, 40f), out cell);
+        list.AddCell(cell, "a");
+        list.Reposition();
+        for (int i = 0; i < 3; i++) Player.Frame(0.02f);
+        Assert.Same(cell, list.GetView(0).ShowObj);
+
+        list.AddCell(cell, "b");
+        Assert.True(cell.activeSelf);
+        list.GotoIndex(0);
+        for (int i = 0; i < 3; i++) Player.Frame(0.02f);
+        Assert.NotNull(list.GetView(1).ShowObj);
+        Assert.NotSame(list.GetView(0).ShowObj, list.GetView(1).ShowObj);
+
+        list.RemoveCellAt(0);
+        list.AddCell(cell, "c");
+        Assert.Equal(new[] { 0, 1 }, list.GetViews().ConvertAll(v => v.Index).ToArray());
+    }
+
+    /// <summary>
+    /// A list reset while its cells are still coming in one a frame ends that pass: the frames after it run
+    /// without an error and show none of the old cells.
+    /// </summary>
+    [Fact]
+    public void ListResetWhileItsCellsComeOneAFrameEndsThatPass()
+    {
+        GameObject cell;
+        ZUIList list = MakeList(new Vector2(200f, 100f), new Vector2(200f, 40f), out cell);
+        for (int i = 0; i < 10; i++) list.AddCell(cell, i);
+        list.Reposition();
+        Player.Frame(0.02f);
+        List<string> errors = new List<string>();
+        Application.LogCallback onLog = (text, trace, type) => { if (type == LogType.Exception || type == LogType.Error) errors.Add(text); };
+        Application.logMessageReceived += onLog;
+        try
+        {
+            list.Reset();
+            for (int i = 0; i < 5; i++) Player.Frame(0.02f);
+        }
+        finally
+        {
+            Application.logMessageReceived -= onLog;
+        }
+        Assert.Empty(errors);
+        Assert.Equal(0, list.GetCellLength());
+    }
+
+    /// <summary>
+    /// Tweening a left-aligned horizontal list to a later cell moves its content left by that cell's offset.
+    /// </summary>
+    [Fact]
+    public void ListTweenToALaterCellOfAHorizontalListMovesTheContentLeft()
+    {
+        GameObject cell;
+        ZUIList list = MakeList(new Vector2(100f, 40f), new Vector2(40f, 40f), out cell);
+        list.deriction = ZUIList.Deriction.Horizontal;
+        for (int i = 0; i < 10; i++) list.AddCell(cell, i);
+        list.Reposition();
+        for (int i = 0; i < 3; i++) Player.Frame(0.02f);
+        Transform content = list.transform.GetChild(0);
+        float start = content.localPosition.x;
+
+        list.TweenToIdx(5, 0.1f);
+        for (int i = 0; i < 10; i++) Player.Frame(0.02f);
+        Assert.Equal(start - list.GetIndexOffset(5), content.localPosition.x, 3);
+    }
+
+    /// <summary>
+    /// A parasite that is not killed with its host hides while the host is inactive and shows again with it.
+    /// </summary>
+    [Fact]
+    public void ParasiteHidesWithItsInactiveHostAndShowsAgainWithIt()
+    {
+        GameObject host = new GameObject("host");
+        GameObject go = new GameObject("effect");
+        ZUIParasite parasite = go.AddComponent<ZUIParasite>();
+        parasite.Parasitifer = host;
+        Player.Frame(0.02f);
+
+        host.SetActive(false);
+        Player.Frame(0.02f);
+        Assert.False(go.activeSelf);
+        host.SetActive(true);
+        Player.Frame(0.02f);
+        Assert.True(go.activeSelf);
     }
 
     /// <summary>
