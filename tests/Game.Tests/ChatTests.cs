@@ -204,18 +204,19 @@ public class ChatTests : IDisposable
             globals.Remove(10379);
         }
 
-        // The scene room follows the role's server and line: server 12, line 3 is another room than server 1,
-        // line 23, so the role moving from one to the other leaves the first and joins the second.
+        // The scene room follows the role's server and line (the rooms are joined again when the server is
+        // set): server 12, line 3 is another room than server 1, line 23, so the role moving from one to the
+        // other is not told that it is in that room already.
         CRole role = CRole.GetInstance();
         int serverId = role.GetServerID(), lineId = role.GetLineId();
         try
         {
-            role.SetServerID(1);
             role.SetLineId(23);
-            Assert.Equal(ErrorCode.Success, YoumeIMManager.GetInstance().JoinChatRoom((int)EChannelType.Scene));
-            role.SetServerID(12);
+            role.SetServerID(1);
+            lock (log) log.Clear();
             role.SetLineId(3);
-            Assert.Equal(ErrorCode.Success, YoumeIMManager.GetInstance().JoinChatRoom((int)EChannelType.Scene));
+            role.SetServerID(12);
+            Assert.False(Logged("已经在该房间了"), string.Join("\n", log));
         }
         finally
         {
