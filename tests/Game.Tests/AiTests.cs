@@ -118,6 +118,42 @@ public class AiTests : IClassFixture<CombatGame>
         Assert.Equal(1, ends);
     }
 
+    /// <summary>
+    /// With no cart yet, the follow-escort AI started with a leave point on the role's own map waits while the
+    /// role cannot move; the escort's end (EscortStop, as CEscortService sends it) still ends that AI.
+    /// </summary>
+    [Fact]
+    public void FollowEscortWaitingOnABlockedMoveEndsOnEscortStop()
+    {
+        ClearMap();
+        Assert.Equal(1, CMap.GetInstance().GetMapID());
+        List<CAIBase> running = (List<CAIBase>)typeof(CAIManager).GetField("m_aiList", System.Reflection.BindingFlags.NonPublic
+            | System.Reflection.BindingFlags.Instance).GetValue(CRole.GetInstance().GetAIManager());
+        Func<bool> following = () => running.Any(ai => ai.GetAIType() == EAIType.FollowEscort);
+        CNewAIParam param = CClassCacheManager.New<CNewAIParam>();
+        CRole.GetInstance().GetMarkMgr().AddMark(EMark.Move);
+        try
+        {
+            param.evtId = EEventID.FollowEscort;
+            param.objValue = CRole.GetInstance().GetPosition() + new Vector3(3f, 0, 0);
+            Global.g_eventDispatcher.DispatchEvent(EEventID.FollowEscort, param);
+            Assert.True(following(), "the follow-escort AI did not start");
+
+            Global.g_eventDispatcher.DispatchEvent(EEventID.EscortStop, null);
+            int frames = 0;
+            CombatTests.Run(() => ++frames > 10, 5);
+            Assert.False(following(), "the follow-escort AI still runs after EscortStop");
+        }
+        finally
+        {
+            // The move unblocked, and the minimap transfer's input (t_role_ai 23) ends a follow-escort AI left over.
+            CRole.GetInstance().GetMarkMgr().RemoveMark(EMark.Move);
+            param.evtId = EEventID.InputMiniMapTransfor;
+            Global.g_eventDispatcher.DispatchEvent(EEventID.InputMiniMapTransfor, param);
+            CClassCacheManager.Delete(param);
+        }
+    }
+
     // Everything on map 1 but the sessions' roles leaves the screen (the world's own entities, the other tests'),
     // once the world's late monster has come.
     void ClearMap()
