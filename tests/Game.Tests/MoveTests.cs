@@ -5,6 +5,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using Data.Containers;
 using GameServer;
@@ -171,6 +172,46 @@ public class MoveTests : IDisposable
         finally
         {
             CEntityManager.GetInstance().RemoveEntity(7001);
+            CMapService.GetInstance().UninitService();
+        }
+    }
+
+    /// <summary>
+    /// A flight's take-off effect (20021 in the world) is spawned only when the flight starts now: an entity seen
+    /// 2 s into its flight (CFlyCmd as CMover builds it) shows only the effect of its first waypoint turn in its first
+    /// ticks, one the server sets flying afterwards (ResFly, fly time 0) the take-off effect besides.
+    /// </summary>
+    [Fact]
+    public void OnlyAFlightStartingNowSpawnsTheTakeOffEffect()
+    {
+        CMapService.GetInstance().InitService();
+        try
+        {
+            Deliver(ServerWorld.RES_ADD_SCREEN, ServerWorld.AddList(new[] { 7001, 7002 }.Select(id => new ServerEntity { Id = id,
+                Kind = EntityKind.Monster, TemplateId = 1001, MapId = 1, X = 10, Z = id - 6991, Hp = 500, MaxHp = 500, Speed = 300, Camp = 2 })));
+            CMover seen = (CMover)CEntityManager.GetInstance().GetEntity(7001), flown = (CMover)CEntityManager.GetInstance().GetEntity(7002);
+            // The world's flight effects spawned in the entity's first ticks.
+            Func<CMover, int> flightEffects = mover =>
+            {
+                ulong id = Global.g_effectManager._NewId();
+                for (int i = 0; i < 5; i++) mover.Update(0.02f);
+                Assert.IsAssignableFrom<CFlyActivity>(mover.GetActivityMgr().GetFirstActivity());
+                return Enumerable.Range(1, 10).Count(k => Global.g_effectManager.GetEffect(id + (ulong)k)?.GetEftId() == 20021);
+            };
+            CFlyCmd flyCmd = CClassCacheManager.New<CFlyCmd>();
+            flyCmd.SetPath(new List<Vector3> { new Vector3(10, 0, 10), new Vector3(40, 0, 10) });
+            flyCmd.SetFlyTime(2000);
+            flyCmd.SetTempleteID(6001);
+            seen.GetActivityCmdMgr().Add(flyCmd);
+            Assert.Equal(1, flightEffects(seen));
+            Deliver(MoveAnswers.RES_FLY, GameTcpServer.Binary(w => { w.Write(7002); w.Write(6001); w.Write(2);
+                w.Write(10f); w.Write(0f); w.Write(11f); w.Write(40f); w.Write(0f); w.Write(11f); }));
+            Assert.Equal(2, flightEffects(flown));
+        }
+        finally
+        {
+            CEntityManager.GetInstance().RemoveEntity(7001);
+            CEntityManager.GetInstance().RemoveEntity(7002);
             CMapService.GetInstance().UninitService();
         }
     }
