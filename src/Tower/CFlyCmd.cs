@@ -4,7 +4,7 @@ namespace Tower
 {
     /// <summary>
     /// The fly time reaches the shared param before the activity is built, so a newly made activity
-    /// starts that far along its flight.
+    /// reads this command's time and not the previous one's.
     /// </summary>
     public class CFlyCmd : CActivityCmd
     {
